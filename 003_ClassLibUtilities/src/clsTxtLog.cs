@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlServerCe;
 using System.Globalization;
 using System.IO;
 using System.Text;
