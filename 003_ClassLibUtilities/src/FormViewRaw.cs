@@ -313,7 +313,7 @@ namespace ClassLib_Utilities
                     switch (currFilter)
                     {
                         case EFILTERS.Averaging:
-                            var af = new AveragingFilter(fvNumbPts);
+                            var af = new DataProcessing.Filter.AveragingFilter(fvNumbPts);
                             for (int j = 0; j < d1.Length; j++)
                                 d1[j] = af.GetAvg(d1[j]);
                             af = null;
@@ -363,7 +363,7 @@ namespace ClassLib_Utilities
                     // 181 and ptsU = 73, and an empty trace gives 1 and 1.
                     var ptsT = 1 + d2.Length / 20;
                     var ptsU = 1 + d2.Length / 50;
-                    Baseline.CalcBaseline(d2, out d1, ptsT, ptsU, true);
+                    DataProcessing.Baseline.CalcBaseline(d2, out d1, ptsT, ptsU, true);
                 }
 
                 filtArray[i] = d1.ToArray();

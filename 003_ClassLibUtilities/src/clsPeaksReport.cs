@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ClassLib_Utilities.DataProcessing;
+using ClassLib_Utilities.DataProcessing.Filter;
 using ClassLib_Utilities.Filters;
 
 namespace ClassLib_Utilities

@@ -865,7 +865,7 @@ namespace ClassLib_Utilities
             }
 
             // calc baseline to remove the dye zone
-            Filters.Baseline.CalcBaseline(RMSofPixelOverTime, out BaselineFilteredData, intFilters);
+            DataProcessing.Baseline.CalcBaseline(RMSofPixelOverTime, out BaselineFilteredData, intFilters);
         }
 
         private void LocateCapillaries(FileStream fs)

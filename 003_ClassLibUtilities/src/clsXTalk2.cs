@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using ClassLib_Utilities.DataProcessing;
 using ClassLib_Utilities.Filters;
 
 namespace ClassLib_Utilities

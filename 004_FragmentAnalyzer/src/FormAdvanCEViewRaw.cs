@@ -682,7 +682,7 @@ namespace FragmentAnalyzer {
                         case ClassLib_Utilities.Filters.EFILTERS.EFilterAveraging:
                             // A new averaging filter is made for each capillary, so its running
                             // state never carries from one trace into the next.
-                            ClassLib_Utilities.Filters.AveragingFilter avgFilter = new ClassLib_Utilities.Filters.AveragingFilter(C_Config.fvNumbPts);
+                            ClassLib_Utilities.DataProcessing.Filter.AveragingFilter avgFilter = new ClassLib_Utilities.DataProcessing.Filter.AveragingFilter(C_Config.fvNumbPts);
                             for (int point = 0; point < data.Length; point++) {
                                 data[point] = avgFilter.GetAvg(data[point]);
                             }
@@ -737,7 +737,7 @@ namespace FragmentAnalyzer {
                     int avgPts = 1 + workArray.Length / 20;
                     int szBaselineAvg = 1 + workArray.Length / 50;
 
-                    ClassLib_Utilities.Filters.Baseline.CalcBaseline(workArray, out data, avgPts, szBaselineAvg, true);
+                    ClassLib_Utilities.DataProcessing.Baseline.CalcBaseline(workArray, out data, avgPts, szBaselineAvg, true);
                 }
 
                 filtArray[i] = data.ToArray();

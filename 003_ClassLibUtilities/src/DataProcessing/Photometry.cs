@@ -1,7 +1,6 @@
 using System;
 
 using System.Windows.Forms;
-using NationalInstruments.UI;
 
 namespace ClassLib_Utilities.DataProcessing {
     public class Photometry {

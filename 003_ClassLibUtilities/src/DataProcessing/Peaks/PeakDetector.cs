@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NationalInstruments.UI;
 
 namespace ClassLib_Utilities.DataProcessing.Peaks {
     /// <summary>
