@@ -49,6 +49,12 @@ namespace ClassLib_Utilities
         OP2 = 3,
         ZAG = 4,
         PRO = 5,
+        AUTOMATION = 6,
+        HW200CE = 7,
+        IDAS = 8,
+        Mass_Spec = 9,
+        SourceAnalyzer = 10,
+        FA_2Cap = 11,
     }
 
     /// <summary>

@@ -100,8 +100,8 @@ namespace FragmentAnalyzer
         /// Chosen on each read from the configured instrument type, so the Infinity layout only
         /// applies after ReadConfiguration.
         /// </summary>
-        public static string[] StageNames => (C_Config.InstrumentType == InstrumentType.Infinity) ? infinityStageNames : stageNames;
-        public static string[] TrayNames => (C_Config.InstrumentType == InstrumentType.Infinity) ? infinityTrayNames : trayNames;
+        public static string[] StageNames => (C_Config.InstrumentType == InstrumentType.FAI) ? infinityStageNames : stageNames;
+        public static string[] TrayNames => (C_Config.InstrumentType == InstrumentType.FAI) ? infinityTrayNames : trayNames;
         #endregion
 
         public enum KloehnValvePositions
@@ -449,7 +449,7 @@ namespace FragmentAnalyzer
 
             // Relies on InitVentValve having created swUvLamp. The lamp is switched on at the end
             // of start-up unless it is already open.
-            if (SwUvLamp.ValveStat != TValveStat.vsOpen)
+            if (SwUvLamp.ValveStat != TValveStat.VALVE_OPEN)
             {
                 SwUvLamp.ValveOpen();
             }
@@ -477,7 +477,7 @@ namespace FragmentAnalyzer
                     // Cleared first so that Error reflects only this exchange.
                     FTDXX_Usb.ClearErrors();
                     string retStr = FTDXX_Usb.GetString(cmd);
-                    if (FTDXX_Usb.Error == UsbErrors.ERROR_OK && retStr.Contains("!"))
+                    if (FTDXX_Usb.Error == UsbErrors.No_Error && retStr.Contains("!"))
                     {
                         goodTest = true;
                     }

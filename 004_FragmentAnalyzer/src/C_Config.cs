@@ -70,7 +70,7 @@ namespace FragmentAnalyzer
         public static bool resetRALMENEXPassword;
 
         #region device type
-        private const InstrumentType defDeviceType = InstrumentType.Standard;
+        private const InstrumentType defDeviceType = InstrumentType.FA;
         private const string KeyDeviceType = "Device Type";
         #endregion
         private const string KeyUseCalFile = "Use Cal File";
@@ -868,7 +868,7 @@ namespace FragmentAnalyzer
             if (System.Reflection.Assembly.GetAssembly(typeof(AppInfo)).GetModule(System.IO.Path.GetFileName(System.Windows.Forms.Application.ExecutablePath)) != null)
             {
                 CIniFile ini1 = new CIniFile();
-                System.Collections.Specialized.StringCollection sc = ini1.GetKeys(SectionRun);
+                string[] sc = ini1.GetKeys(SectionRun);
                 ReadConfiguration();
             }
         }

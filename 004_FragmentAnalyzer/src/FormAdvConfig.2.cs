@@ -299,7 +299,7 @@ namespace FragmentAnalyzer
         private void SetDeviceSpecificMenus()
         {
             // hide things if running on a 5200 instrument
-            if (C_Config.InstrumentType == InstrumentType.device5200)
+            if (C_Config.InstrumentType == InstrumentType.FA)
             {
                 tabControl1.Controls.Remove(tabSimulate);
                 return;

@@ -733,7 +733,7 @@ namespace FragmentAnalyzer
             //PSR-09
             SafeSet(numFillCapTime, C_Config.fillCapTime);
             SafeSet(numCondTime, C_Config.condTime);
-            SafeSet(numFillCapPress, C_Config.fillCapPress);
+            SafeSet(numFillCapPress, (decimal)C_Config.fillCapPress);
             SafeSet(numPullToPress, C_Config.pulldownPSI);
 
             checkRefillVent.Checked = C_Config.refVentClosed;

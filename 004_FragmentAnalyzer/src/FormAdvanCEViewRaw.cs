@@ -111,7 +111,7 @@ namespace FragmentAnalyzer {
         /// <param name="fname">File Name to display</param>
         public void ShowFile(string fname) {
             // The Settings menu is shown only above the method development access level.
-            bool fAccess = ClassLib_Utilities.CurrentUser.AccessLevel > UserLevels.level_method_development;
+            bool fAccess = ClassLib_Utilities.CurrentUser.AccessLevel > (int)AxsLvl.Administrator;
             settingsMenuItem.Visible = fAccess;
 
             if (ReadRawFile(fname)) {
@@ -679,7 +679,7 @@ namespace FragmentAnalyzer {
                     ClassLib_Utilities.Filters.Spikes.RemoveSpikes(ref data);
 
                     switch (currFilter) {
-                        case ClassLib_Utilities.Filters.EFILTERS.EFilterAveraging:
+                        case ClassLib_Utilities.Filters.EFILTERS.Averaging:
                             // A new averaging filter is made for each capillary, so its running
                             // state never carries from one trace into the next.
                             ClassLib_Utilities.DataProcessing.Filter.AveragingFilter avgFilter = new ClassLib_Utilities.DataProcessing.Filter.AveragingFilter(C_Config.fvNumbPts);
@@ -689,7 +689,7 @@ namespace FragmentAnalyzer {
                             avgFilter = null;
                             break;
 
-                        case ClassLib_Utilities.Filters.EFILTERS.EFilterRichardson_Lucy:
+                        case ClassLib_Utilities.Filters.EFILTERS.Binomial:
                             // Richardson-Lucy Deconvolution filter
                             for (int ii = 0; ii < C_Config.fvIterations; ii++) {
                                 // Each pass feeds on the previous output. With zero iterations the
@@ -699,14 +699,14 @@ namespace FragmentAnalyzer {
                             }
                             break;
 
-                        case ClassLib_Utilities.Filters.EFILTERS.EFilterSavitzky_Golay:
+                        case ClassLib_Utilities.Filters.EFILTERS.SavitskyGolay:
                             ClassLib_Utilities.Filters.clsSGFilter sgFilt = new ClassLib_Utilities.Filters.clsSGFilter();
                             sgFilt.SavitzkyGolayInit(C_Config.fvSgPts, C_Config.fvSgOrder);
                             sgFilt.Filter(data, out workArray);
                             data = workArray.ToArray();
                             break;
 
-                        case ClassLib_Utilities.Filters.EFILTERS.EFilterWavelet:
+                        case ClassLib_Utilities.Filters.EFILTERS.Wavelet:
                             // Wavelet filter
                             ClassLib_Utilities.Filters.clsFilterWavelet filterWvlt = new ClassLib_Utilities.Filters.clsFilterWavelet();
                             
@@ -715,7 +715,7 @@ namespace FragmentAnalyzer {
                             data = workArray.ToArray();
                             break;
 
-                        case ClassLib_Utilities.Filters.EFILTERS.EFilterFFtDeconv:
+                        case ClassLib_Utilities.Filters.EFILTERS.FourierTransform:
                             // Fourier deconvolution filter
                             ClassLib_Utilities.Filters.clsFourierDeconv filterFFt = new ClassLib_Utilities.Filters.clsFourierDeconv();
                             
@@ -1095,21 +1095,21 @@ namespace FragmentAnalyzer {
                 // Only the parameters of the chosen filter are copied back and saved.
                 C_Config.fvFilterIndex = (int)currFilter;
                 switch (currFilter) {
-                    case ClassLib_Utilities.Filters.EFILTERS.EFilterAveraging:
+                    case ClassLib_Utilities.Filters.EFILTERS.Averaging:
                         C_Config.fvNumbPts = ClassLib_Utilities.Filters.FormFilterSelect.AveragingParams.numPoints;
                         break;
-                    case ClassLib_Utilities.Filters.EFILTERS.EFilterRichardson_Lucy:
+                    case ClassLib_Utilities.Filters.EFILTERS.Binomial:
                         C_Config.fvIterations = ClassLib_Utilities.Filters.FormFilterSelect.ConvParams.Iterations;
                         break;
-                    case ClassLib_Utilities.Filters.EFILTERS.EFilterSavitzky_Golay:
+                    case ClassLib_Utilities.Filters.EFILTERS.SavitskyGolay:
                         C_Config.fvSgPts = ClassLib_Utilities.Filters.FormFilterSelect.SGParams.numPoints;
                         C_Config.fvSgOrder = ClassLib_Utilities.Filters.FormFilterSelect.SGParams.order;
                         break;
-                    case ClassLib_Utilities.Filters.EFILTERS.EFilterWavelet:
+                    case ClassLib_Utilities.Filters.EFILTERS.Wavelet:
                         C_Config.fvWaveletCoef = ClassLib_Utilities.Filters.FormFilterSelect.WaveletParams.WaveletCoef;
                         C_Config.fvWaveletFrac = ClassLib_Utilities.Filters.FormFilterSelect.WaveletParams.WaveletFrac;
                         break;
-                    case ClassLib_Utilities.Filters.EFILTERS.EFilterFFtDeconv:
+                    case ClassLib_Utilities.Filters.EFILTERS.FourierTransform:
                         C_Config.fvFFtFrac = ClassLib_Utilities.Filters.FormFilterSelect.FFtParams.FFtFrac;
                         C_Config.fvFFtPeakRatio = ClassLib_Utilities.Filters.FormFilterSelect.FFtParams.FFtPeakRatio;
                         break;

@@ -119,7 +119,7 @@ namespace FragmentAnalyzer
             checkBaseline.Checked = correctBaseline;
 
             // close UV
-            if (AppInfo.SwUvLamp.ValveStat == TValveStat.Close)
+            if (AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_CLOSED)
             {
                 // close
                 AppInfo.SwUvLamp.ValveClose();
@@ -605,7 +605,7 @@ namespace FragmentAnalyzer
                 {
                     double[] workData = _TDIProcess["Blue"].GetAvgOfColmns();
                     if (checkBaseline.Checked)
-                        Baseline.CalcBaseline(workData, out _blueDataTDI, 28, 0, true);
+                        ClassLib_Utilities.DataProcessing.Baseline.CalcBaseline(workData, out _blueDataTDI, 28, 0, true);
                     else
                         _blueDataTDI = workData;
                     _BlueXVal = new double[_SelBluePix.Width];
@@ -663,7 +663,7 @@ namespace FragmentAnalyzer
                     double thresh = blueThreshold;
                     double minWidth = minPeakWidth;
                     _BluePkX =
-                        PeakDetector.GetPeakIndexes(_blueDataTDI, PeakDetector.AnalysisType.AnalyzeByThreshold, thresh,
+                        PeakDetector.GetPeakIndexes(_blueDataTDI, PeakDetector.AnalysisType.MidPointAnalysis, thresh,
                             minWidth).ToArray();
                     if (_BluePkX.Length > 0)
                     {

@@ -75,7 +75,7 @@ namespace FragmentAnalyzer
             textDeviceSN.Text = C_Config._DeviceName;
             // The combo index matches the InstrumentType value, except for ProteoAnalyzer, which
             // is shown at index 2.
-            if (C_Config.InstrumentType == InstrumentType.ProteoAnalyzer)
+            if (C_Config.InstrumentType == InstrumentType.PRO)
                 deviceTypeSelection.SelectedIndex = 2;
             else 
                 deviceTypeSelection.SelectedIndex = (int)C_Config.InstrumentType;
@@ -2046,7 +2046,7 @@ namespace FragmentAnalyzer
             // The buffer row can only be chosen below 96 capillaries.
             comboRowBuf.Enabled = RALMENEXAccess && C_Config.numberOfCaps < 96;
 
-            if (C_Config.InstrumentType == InstrumentType.ProteoAnalyzer)
+            if (C_Config.InstrumentType == InstrumentType.PRO)
                 deviceTypeSelection.Enabled = false;
 
         }
@@ -2257,13 +2257,13 @@ namespace FragmentAnalyzer
 
             // Missing parameters default to 0. The same value 0 then shows up in the change log as
             // "from: 0".
-            prevPass = ConfigTable.GetParam("NumPrevPasswords", 0, 'L');
-            logoffTime = ConfigTable.GetParam("Logoff time", 0, 'L');
-            passExp = ConfigTable.GetParam("ChangePWTime", 0, 'L');
-            minPassLen = ConfigTable.GetParam("PasswordLen", 0, 'L');
-            loginAttempts = ConfigTable.GetParam("Login Attempts", 0, 'L');
+            prevPass = (int)ConfigTable.GetParam("NumPrevPasswords", 0, 'L');
+            logoffTime = (int)ConfigTable.GetParam("Logoff time", 0, 'L');
+            passExp = (int)ConfigTable.GetParam("ChangePWTime", 0, 'L');
+            minPassLen = (int)ConfigTable.GetParam("PasswordLen", 0, 'L');
+            loginAttempts = (int)ConfigTable.GetParam("Login Attempts", 0, 'L');
 
-            String curUser = ConfigTable.GetParam("Login Required", true.ToString(), 'S');
+            String curUser = (string)ConfigTable.GetParam("Login Required", true.ToString(), 'S');
             try
             {
                 // A stored value that is not "True" or "False" is treated as login required.
@@ -2462,7 +2462,7 @@ namespace FragmentAnalyzer
             // recognized by text and overrides that cast.
             C_Config.InstrumentType = (InstrumentType)deviceTypeSelection.SelectedIndex;
             if (deviceTypeSelection.SelectedItem.ToString().Equals("ProteoAnalyzer"))
-                C_Config.InstrumentType = InstrumentType.ProteoAnalyzer;
+                C_Config.InstrumentType = InstrumentType.PRO;
             C_Config.numberOfCaps = int.Parse(comboNumCaps.SelectedItem.ToString());
             C_Config.capLength = int.Parse(comboCapLen.SelectedItem.ToString());
             // The same format is rebuilt in LogDeviceSettingsChange. Both must stay identical, or
@@ -2475,9 +2475,9 @@ namespace FragmentAnalyzer
             SaveTrayPositions();
 
             // FragmentAnalyzer with fewer than 48 capillaries is named 5200, otherwise 5300.
-            if (C_Config.InstrumentType == InstrumentType.FragmentAnalyzer)
+            if (C_Config.InstrumentType == InstrumentType.FA)
                 C_Config.appName = (C_Config.numberOfCaps < 48) ? Properties.Resources.FragmentAnalyzer5200 : Properties.Resources.FragmentAnalyzer5300;
-            if (C_Config.InstrumentType == InstrumentType.ProteoAnalyzer)
+            if (C_Config.InstrumentType == InstrumentType.PRO)
                 C_Config.appName = Properties.Resources.FragmentAnalyzerProtein;
 
             // Paths
@@ -3145,7 +3145,7 @@ namespace FragmentAnalyzer
         {
             if (deviceTypeSelection.SelectedIndex == 2)
             {
-                using (FormInputSerialNumber tmp = new FormInputSerialNumber(InstrumentType.ProteoAnalyzer, false))
+                using (FormInputSerialNumber tmp = new FormInputSerialNumber(InstrumentType.PRO, false))
                 {
                     // The current number is shown before the dialog opens. This branch returns
                     // true whether the dialog is confirmed or cancelled.

@@ -43,7 +43,7 @@ namespace FragmentAnalyzer {
         private Dictionary<string, FS10K_StagePositions> stagePositions{
             get
             {
-                if (C_Config.InstrumentType == InstrumentType.FA5200) {
+                if (C_Config.InstrumentType == InstrumentType.FA) {
                     if (C_Config.numberOfCaps == 12) {
                         return StageDictionary5200_12cap;
                     }
@@ -233,10 +233,10 @@ namespace FragmentAnalyzer {
         /// </summary>
         private void SetupLED()
         {
-            if (AppInfo.SwUvLamp.ValveStat == TValveStat.OPEN) {
+            if (AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_OPEN) {
                 LEDlabel.BackColor = Color.Red;
             }
-            else if (AppInfo.SwUvLamp.ValveStat == TValveStat.CLOSE) {
+            else if (AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_CLOSED) {
                 LEDlabel.BackColor = Color.GreenYellow;
             }
         }
@@ -280,7 +280,7 @@ namespace FragmentAnalyzer {
                 // Park plus 6 rows.
                 for (int i = 1; i < 49; i += 8) {
                     // Only the displayed text becomes "Storage A"; the row still maps to index i.
-                    if (C_Config.InstrumentType == InstrumentType.FA5400 && AppInfo.Stage.PosNames[i].Equals("Samp. tray 1, A")) {
+                    if (C_Config.InstrumentType == InstrumentType.FAI && AppInfo.Stage.PosNames[i].Equals("Samp. tray 1, A")) {
                         listBoxStage.Items.Add("Storage A");
                     }
                     else {
@@ -288,7 +288,7 @@ namespace FragmentAnalyzer {
                     }
                     mStagePosIdx.Add(i);
                 }
-                if (C_Config.InstrumentType == InstrumentType.FA5400) {
+                if (C_Config.InstrumentType == InstrumentType.FAI) {
                     // FA5400 also lists indices 50 up to the second-to-last name. Index 49 and the
                     // last name are never listed.
                     for (int i = 50; i < AppInfo.Stage.PosNames.Length - 1; i++) {
@@ -522,10 +522,10 @@ namespace FragmentAnalyzer {
                         // was.
                         pumpStat = AppInfo.SyringePump.GetStatus();
                         switch (pumpStat) {
-                            case KloehnStatus.BUSY:
+                            case KloehnStatus.Busy:
                                 labPumpStat.Text = "Busy";
                                 break;
-                            case KloehnStatus.READY:
+                            case KloehnStatus.Ready:
                                 labPumpStat.Text = "Ready";
                                 break;
                             default:
@@ -536,7 +536,7 @@ namespace FragmentAnalyzer {
                     }
 
                     if (!btnResVentValve.Enabled) {
-                        if (AppInfo.ValveResVent.ValveStat == TValveStat.OPEN) {
+                        if (AppInfo.ValveResVent.ValveStat == TValveStat.VALVE_OPEN) {
                             AppInfo.ValveResVent.ValveClose();
                         }
                         else {
@@ -545,7 +545,7 @@ namespace FragmentAnalyzer {
                         btnResVentValve.Enabled = true;
                     }
                     if (!btnWasteValve.Enabled) {
-                        if (AppInfo.ValveWaste.ValveStat == TValveStat.OPEN) {
+                        if (AppInfo.ValveWaste.ValveStat == TValveStat.VALVE_OPEN) {
                             AppInfo.ValveWaste.ValveClose();
                         }
                         else {
@@ -566,7 +566,7 @@ namespace FragmentAnalyzer {
                         }
                         btnHV.Enabled = true;
                     }
-                    if (AppInfo.HvSupply.HVEnable == THVEnables.ON) {
+                    if (AppInfo.HvSupply.HVEnable == THVEnables.HV_ON) {
                         btnHV.Text = TxtOff;
                         labHvEnable.BackColor = colorON;
                     }
@@ -593,13 +593,13 @@ namespace FragmentAnalyzer {
                         txtActualCurrentMA.Text = ((double)readValue / 1000.0).ToString("##0.000");
                     }
 
-                    if (AppInfo.ValveWaste.ValveStat == TValveStat.OPEN) {
+                    if (AppInfo.ValveWaste.ValveStat == TValveStat.VALVE_OPEN) {
                         labWastValve.BackColor = colorON;
                     }
                     else {
                         labWastValve.BackColor = colorOFF;
                     }
-                    if (AppInfo.ValveResVent.ValveStat == TValveStat.OPEN) {
+                    if (AppInfo.ValveResVent.ValveStat == TValveStat.VALVE_OPEN) {
                         labVentValve.BackColor = colorON;
                     }
                     else {
@@ -630,7 +630,7 @@ namespace FragmentAnalyzer {
                 if (stageStat != prevstageStat) {
                     prevstageStat = stageStat;
                     toolStripStatusLabel1.Text = translate.TranslateTStageStatus(stageStat);
-                    if (stageStat != TStageStatus.BUSY) {
+                    if (stageStat != TStageStatus.Moving) {
                         holdingTray = AppInfo.Stage.GetHoldingTray();
                         Enabled = true;
                     }
@@ -654,11 +654,11 @@ namespace FragmentAnalyzer {
         /// </summary>
         private void LEDbutton_Click(object sender, EventArgs e)
         {
-            if (AppInfo.SwUvLamp.ValveStat == TValveStat.OPEN) {
+            if (AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_OPEN) {
                 AppInfo.SwUvLamp.ValveClose();
                 LEDlabel.BackColor = Color.GreenYellow;
             }
-            else if (AppInfo.SwUvLamp.ValveStat == TValveStat.CLOSE) {
+            else if (AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_CLOSED) {
                 AppInfo.SwUvLamp.ValveOpen();
                 LEDlabel.BackColor = Color.Red;
             }

@@ -9,7 +9,6 @@ using System.IO;
 using Microsoft.VisualBasic;
 using FragmentAnalyzer.MethodClasses;
 using ClassLib_Utilities;
-using Analyzer;
 
 namespace FragmentAnalyzer
 {

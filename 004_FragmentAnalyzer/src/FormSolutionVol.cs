@@ -73,8 +73,8 @@ namespace FragmentAnalyzer
         /// </summary>
         private void VerifyGelVolume()
         {
-            BarcodeOutcome outcome = BarcodeOutcome.BARCODE_ERROR;
-            BarcodeOutcome outcome2 = BarcodeOutcome.BARCODE_ERROR;
+            BarcodeOutcome outcome = BarcodeOutcome.DEFAULT_FAIL;
+            BarcodeOutcome outcome2 = BarcodeOutcome.DEFAULT_FAIL;
             bool closeFormAfter = true;
             string barcode = "";
 
@@ -104,7 +104,7 @@ namespace FragmentAnalyzer
                     {
                         // A negative amount returns volume to the old kit.
                         BarcodeOutcome poutcome = clsBarcodeProcessor.UpdateOrInsertBarcode(C_Config.gel1Barcode, -consumed_gel1_ml);
-                        if (poutcome != BarcodeOutcome.BARCODE_FOUND_AND_UPDATED)
+                        if (poutcome != BarcodeOutcome.KNOWN_BARCODE)
                         {
                             clsLog.ErrorLog("Gel Barcode", "Failed to refund to barcode " + C_Config.gel1Barcode);
                         }
@@ -112,12 +112,12 @@ namespace FragmentAnalyzer
 
                     // move on to processing new gel. If it succeeds, write the changes.
                     bool allGood = true;
-                    outcome = BarcodeOutcome.BARCODE_ERROR;
+                    outcome = BarcodeOutcome.DEFAULT_FAIL;
                     // An unknown kit, a declined name change or a rejected charge leaves outcome
                     // unchanged, so the user is prompted again. Only a successful charge, the
                     // override string, or a cancel (null barcode) ends the loop.
-                    while (outcome != BarcodeOutcome.BARCODE_FOUND_AND_UPDATED &&
-                           outcome != BarcodeOutcome.BARCODE_FOUND_FOR_NEW_COMMODITY_AND_INSERTED &&
+                    while (outcome != BarcodeOutcome.KNOWN_BARCODE &&
+                           outcome != BarcodeOutcome.NEW_BARCODE &&
                            barcode != null)
                     {
                         barcode = GetBarcodeFromDialog(true, newVolume / 1000);  // this returns a string of the barcode the user inputted, or null if they cancelled the dialog.
@@ -160,7 +160,7 @@ namespace FragmentAnalyzer
                             {
                                 AppInfo.BarcodeEnabled = false;
                                 barcode = "";
-                                outcome = BarcodeOutcome.BARCODE_FOUND_AND_UPDATED;
+                                outcome = BarcodeOutcome.KNOWN_BARCODE;
 
                                 closeFormAfter = true;
                             }
@@ -195,7 +195,7 @@ namespace FragmentAnalyzer
                         // Cancelling keeps the old gel in place, so the amount refunded above is
                         // charged back to it.
                         BarcodeOutcome refundOutcome = clsBarcodeProcessor.UpdateOrInsertBarcode(C_Config.gel1Barcode, consumed_gel1_ml);
-                        if (refundOutcome != BarcodeOutcome.BARCODE_FOUND_AND_UPDATED)
+                        if (refundOutcome != BarcodeOutcome.KNOWN_BARCODE)
                         {
                             clsLog.ErrorLog("Gel Barcode", "Failed to refund to barcode " + C_Config.gel1Barcode);
                         }
@@ -217,7 +217,7 @@ namespace FragmentAnalyzer
                     if (!clsBarcodeProcessor.BarcodeAllowsUnlimitedUse(C_Config.gel2Barcode))
                     {
                         BarcodeOutcome poutcome = clsBarcodeProcessor.UpdateOrInsertBarcode(C_Config.gel2Barcode, -consumed_gel2_ml);
-                        if (poutcome != BarcodeOutcome.BARCODE_FOUND_AND_UPDATED)
+                        if (poutcome != BarcodeOutcome.KNOWN_BARCODE)
                         {
                             clsLog.ErrorLog("Gel Barcode", "Failed to refund to barcode " + C_Config.gel2Barcode);
                         }
@@ -225,9 +225,9 @@ namespace FragmentAnalyzer
 
                     // move on to processing new gel. If it succeeds, write the changes.
                     bool allGood = true;
-                    outcome2 = BarcodeOutcome.BARCODE_ERROR;
-                    while (outcome2 != BarcodeOutcome.BARCODE_FOUND_AND_UPDATED &&
-                           outcome2 != BarcodeOutcome.BARCODE_FOUND_FOR_NEW_COMMODITY_AND_INSERTED &&
+                    outcome2 = BarcodeOutcome.DEFAULT_FAIL;
+                    while (outcome2 != BarcodeOutcome.KNOWN_BARCODE &&
+                           outcome2 != BarcodeOutcome.NEW_BARCODE &&
                            barcode != null)
                     {
                         barcode = GetBarcodeFromDialog(false, newVolume / 1000);  // this returns a string of the barcode the user inputted, or null if they cancelled the dialog.
@@ -266,7 +266,7 @@ namespace FragmentAnalyzer
                             {
                                 AppInfo.BarcodeEnabled = false;
                                 barcode = "";
-                                outcome2 = BarcodeOutcome.BARCODE_FOUND_AND_UPDATED;
+                                outcome2 = BarcodeOutcome.KNOWN_BARCODE;
 
                                 closeFormAfter = true;
                             }
@@ -296,7 +296,7 @@ namespace FragmentAnalyzer
                     else // user cancelled barcode scan
                     {
                         BarcodeOutcome refundOutcome = clsBarcodeProcessor.UpdateOrInsertBarcode(C_Config.gel2Barcode, consumed_gel2_ml);
-                        if (refundOutcome != BarcodeOutcome.BARCODE_FOUND_AND_UPDATED)
+                        if (refundOutcome != BarcodeOutcome.KNOWN_BARCODE)
                         {
                             clsLog.ErrorLog("Gel Barcode", "Failed to refund to barcode " + C_Config.gel2Barcode);
                         }
@@ -361,7 +361,7 @@ namespace FragmentAnalyzer
 
             string message = "";
             bool positiveOutcome = false;
-            BarcodeOutcome outcome = BarcodeOutcome.BARCODE_ERROR;
+            BarcodeOutcome outcome = BarcodeOutcome.DEFAULT_FAIL;
             // Integer division truncates to whole mL. Example: 12500 uL charges 12 mL.
             int volume_ml = volume_microliters / 1000;
 
@@ -371,7 +371,7 @@ namespace FragmentAnalyzer
                 if (clsBarcodeProcessor.BarcodeAllowsUnlimitedUse(barcode))
                 {
                     //Can use as much of this as you want!
-                    outcome = BarcodeOutcome.BARCODE_FOUND_AND_UPDATED;
+                    outcome = BarcodeOutcome.KNOWN_BARCODE;
                 }
                 else
                 {
@@ -382,28 +382,28 @@ namespace FragmentAnalyzer
 
             switch (outcome)
             {
-                case BarcodeOutcome.BARCODE_ERROR:
+                case BarcodeOutcome.DEFAULT_FAIL:
                     message = "Verification unsuccessful for barcode <" + barcode + "> for gel slot " + changingGelNumber + ".";
                     break;
 
-                case BarcodeOutcome.BARCODE_NOT_INSERTED:
+                case BarcodeOutcome.DATABASE_FAIL:
                     message = "Database was not able to insert barcode <" + barcode + "> for gel slot " + changingGelNumber + ".";
                     break;
 
-                case BarcodeOutcome.BARCODE_NOT_FOUND:
+                case BarcodeOutcome.INVALID_BARCODE:
                     message = "Invalid barcode <" + barcode + "> entered for gel slot " + changingGelNumber + ".";
                     break;
 
-                case BarcodeOutcome.BARCODE_HAS_EXPIRED:
+                case BarcodeOutcome.EXPIRED_BARCODE:
                     message = "Expired barcode <" + barcode + "> entered for gel slot " + changingGelNumber + ".";
                     break;
 
-                case BarcodeOutcome.BARCODE_ZERO_CAPACITY_LEFT:
+                case BarcodeOutcome.KNOWN_BARCODE_TOO_MUCH_VOLUME_ADDED:
                     message = "Barcode <" + barcode + "> does not have enough capacity left. Please use a different barcode.";
                     break;
 
-                case BarcodeOutcome.BARCODE_FOUND_FOR_NEW_COMMODITY_AND_INSERTED:
-                case BarcodeOutcome.BARCODE_FOUND_AND_UPDATED:
+                case BarcodeOutcome.NEW_BARCODE:
+                case BarcodeOutcome.KNOWN_BARCODE:
                     positiveOutcome = true;
 
                     message = "Barcode <" + barcode + "> successfully scanned for consumable <" +

@@ -41,7 +41,7 @@ namespace FragmentAnalyzer
           AppInfo.PressTrans.ReadPressure(out currP);
           Thread.Sleep(80);
           avgP += AppInfo.PressTrans.Raw_PSI;
-          AppInfo.PressTrans.ReadLowPress(ref currP_2);
+          AppInfo.PressTrans.ReadLowPress(out currP_2);
           Thread.Sleep(80);
         }
 

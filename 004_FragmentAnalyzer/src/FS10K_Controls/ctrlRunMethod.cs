@@ -53,7 +53,7 @@ namespace FragmentAnalyzer.FS10K_Controls
         {
             InitializeComponent();
             //set picture based on instrument type/cap count
-            if (C_Config.InstrumentType == InstrumentType.FAST48) pictureBox1.Image = global::FragmentAnalyzer.Properties.Resources._5400_Fragment_Analyzer_front_highres;
+            if (C_Config.InstrumentType == InstrumentType.FAI) pictureBox1.Image = global::FragmentAnalyzer.Properties.Resources._5400_Fragment_Analyzer_front_highres;
             else pictureBox1.Image = C_Config.numberOfCaps < 48 ? global::FragmentAnalyzer.Properties.Resources._5200_Fragment_Analyzer_front_highres : global::FragmentAnalyzer.Properties.Resources._5300_Fragment_Analyzer_front_highres;
             // method is static, shared by every instance, so building a new control drops any
             // method reference held.
@@ -90,7 +90,7 @@ namespace FragmentAnalyzer.FS10K_Controls
         #region CheckUserLevel
         private void CheckUserLevel()
         {
-            btnMaxMin.Enabled = CurrentUser._AccessLevel >= Levels.user;
+            btnMaxMin.Enabled = CurrentUser._AccessLevel >= AxsLvl.User;
             // Below user level, an expanded task panel is collapsed through the button handler,
             // which also updates the button image.
             if (btnMaxMin.Enabled == false && splitContainer1.Panel1Collapsed == false)   //don't want them to see what classes they will be running.
@@ -249,7 +249,7 @@ namespace FragmentAnalyzer.FS10K_Controls
                             }
                             else if (SelRow.Contains("Tray5"))
                             {
-                                if (C_Config.InstrumentType == InstrumentType.FAST48)
+                                if (C_Config.InstrumentType == InstrumentType.FAI)
                                     txt += "Sample tray, " + SelRow.Substring(p + 5, 1);
                                 else
                                     txt += "Sample tray2, " + SelRow.Substring(p + 5, 1);
@@ -356,7 +356,7 @@ namespace FragmentAnalyzer.FS10K_Controls
 
             // Faults are only counted while HV is on and no HV error has been raised yet. The else
             // branch resets the count whenever HV is off or an error is already flagged.
-            if ((AppInfo.HvSupply.HVEnable == THVEnables.On) && !hvErrorFlag)
+            if ((AppInfo.HvSupply.HVEnable == ClassLib_HW.THVEnables.HV_ON) && !hvErrorFlag)
             {
                 bool checkVoltError = true;
                 // During the first hv_CheckTime seconds of a separation task, voltage and current
@@ -1162,7 +1162,7 @@ namespace FragmentAnalyzer.FS10K_Controls
             List<string> recipients = new List<string>();
             // System-alert users get every notification. User-alert users get one only when their
             // UserID matches the current user, ignoring case and surrounding spaces.
-            List<ClassLib_Utilities.SysLog.UsersRow> UserList = ((new UsersTableAdapter()).GetData().Where(User => ((User.Flags & (int)userFlags.sysAlertEmail) > 0 || (User.Flags & (int)userFlags.userAlertEmail) > 0))).ToList();
+            List<ClassLib_Utilities.SysLog.UsersRow> UserList = ((new UsersTableAdapter()).GetData().Where(User => ((User.Flags & (int)UserFlags.AllStatus) > 0 || (User.Flags & (int)UserFlags.MyStatus) > 0))).ToList();
             try
             {
                 if (UserList != null && UserList.Count > 0)
@@ -1171,8 +1171,8 @@ namespace FragmentAnalyzer.FS10K_Controls
                     {
                         if (UserList[ii].Email != null && UserList[ii].Email.Trim().Length > 1)
                         {
-                            if ((UserList[ii].Flags & (int)userFlags.sysAlertEmail) > 0
-                                || ((UserList[ii].Flags & (int)userFlags.userAlertEmail) > 0
+                            if ((UserList[ii].Flags & (int)UserFlags.AllStatus) > 0
+                                || ((UserList[ii].Flags & (int)UserFlags.MyStatus) > 0
                                     && UserList[ii].UserID.Trim().ToUpper() == CurrentUser.UserID.Trim().ToUpper()))
                             {
                                 recipients.Add(UserList[ii].Email.Trim());

@@ -13,6 +13,11 @@ namespace FragmentAnalyzer.MethodClasses
     /// </summary>
     public class clsMethod
     {
+        /// <summary>
+        /// Syringe valve ports of the solutions, as a pumping task's Solution holds them.
+        /// </summary>
+        public enum SolPositions { COND = 2, GEL1 = 3, GEL2 = 4 }
+
         #region ini file constant
         /// <summary>
         /// These key strings are the file format. Changing one leaves older method files unread for

@@ -46,12 +46,12 @@ public class clsMethodCond : clsMethod
     //2 = Gel2
     static string[] gelNames = { "Conditioning", "Gel 1", "Gel 2" };
     /// <summary>
-    /// This array runs in parallel with gelNames, so the same index gives the name and the stage
-    /// position.
+    /// This array runs in parallel with gelNames, so the same index gives the name and the
+    /// syringe valve port.
     /// </summary>
-    static int[] gelPositions = { (int)FS10K_StagePositions.Conditioning,
-                                  (int)FS10K_StagePositions.Gel1,
-                                  (int)FS10K_StagePositions.Gel2,
+    static int[] gelPositions = { (int)AppInfo.KloehnValvePositions.Conditioning,
+                                  (int)AppInfo.KloehnValvePositions.Gel1,
+                                  (int)AppInfo.KloehnValvePositions.Gel2,
                                   };
     public static string[] GelNames { get { return gelNames; } }
     public static int[] GelPositions { get { return gelPositions; } }

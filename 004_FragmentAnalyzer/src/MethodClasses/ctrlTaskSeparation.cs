@@ -482,7 +482,7 @@ namespace FragmentAnalyzer.MethodClasses
         private void InitializeRawHeader()
         {
             string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            if (C_Config.InstrumentType == InstrumentType.PR)
+            if (C_Config.InstrumentType == InstrumentType.PRO)
                 _RawFile.DeviceID = "PR";  
             else
                 _RawFile.DeviceID = C_Config.InstrumentType == InstrumentType.FA ? "FA" : "FI";

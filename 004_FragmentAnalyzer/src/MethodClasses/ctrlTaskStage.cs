@@ -124,14 +124,14 @@ namespace FragmentAnalyzer.MethodClasses
                     {
                         timeRunningMS = (int)(DateTime.Now - start).TotalMilliseconds;
                         res = AppInfo.Stage.Status;
-                        if (res != TStageStatus.Busy)
+                        if (res != TStageStatus.Moving)
                             endLoop = true;
                         else
                         {
                             System.Threading.Thread.Sleep(200);
                         }
                     }
-                    if (res == TStageStatus.Error)
+                    if (res == TStageStatus.Timeout)
                     {
                         string msg = AppInfo.Stage.LastErrorMsg;
                         // Removes "!" and replaces 1-based "Tray N" with the configured tray

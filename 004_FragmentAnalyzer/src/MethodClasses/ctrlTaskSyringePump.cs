@@ -387,7 +387,7 @@ namespace FragmentAnalyzer.MethodClasses
                 ((SnpInSyringePump)snapin).SetOperationMsg("Pause before opening the waste valve");
                 // The pull-down and vent only run when the waste valve is still closed. Otherwise
                 // elapsed time is set equal to the total.
-                if (AppInfo.ValveWaste.ValveStat == TValveStat.Close)
+                if (AppInfo.ValveWaste.ValveStat == TValveStat.VALVE_CLOSED)
                 {
                     timeRunningMS = (int)(DateTime.Now - start).TotalMilliseconds;
 
@@ -433,7 +433,7 @@ namespace FragmentAnalyzer.MethodClasses
                 AppInfo.ValveResVent.ValveClose();
 
                 Thread.Sleep(100);
-                if (AppInfo.ValveWaste.ValveStat != TValveStat.Close)
+                if (AppInfo.ValveWaste.ValveStat != TValveStat.VALVE_CLOSED)
                     AppInfo.ValveWaste.ValveClose();
             }
             catch (Exception ex)
@@ -728,7 +728,7 @@ namespace FragmentAnalyzer.MethodClasses
                                     }
 
                                 //If pump is idle and its position is not 0 then move it to 0
-                                if ((AppInfo.SyringePump.GetStatus() != KloehnStatus.Running) && (AppInfo.SyringePump.SyringePos > 0))
+                                if ((AppInfo.SyringePump.GetStatus() != KloehnStatus.Busy) && (AppInfo.SyringePump.SyringePos > 0))
                                 {
                                     if (!AppInfo.SyringePump.SetSyringePos(0))
                                         throw new Exception("Error moving syringe plunger");
@@ -737,7 +737,7 @@ namespace FragmentAnalyzer.MethodClasses
                             else
                             {
                                 // Pressurized to preset value so no need for syring to move
-                                if (AppInfo.SyringePump.GetStatus() == KloehnStatus.Running)
+                                if (AppInfo.SyringePump.GetStatus() == KloehnStatus.Busy)
                                 {
                                     AppInfo.SyringePump.Stop();
                                 }
@@ -830,7 +830,7 @@ namespace FragmentAnalyzer.MethodClasses
                     }
 
                     // done of filling capillaries.
-                    if (AppInfo.SyringePump.GetStatus() == KloehnStatus.Running)
+                    if (AppInfo.SyringePump.GetStatus() == KloehnStatus.Busy)
                         AppInfo.SyringePump.Stop();
                 }
                 else
@@ -1015,7 +1015,7 @@ namespace FragmentAnalyzer.MethodClasses
 
                         if (pressure > ptarget)
                         {
-                            if (AppInfo.SyringePump.GetStatus() != KloehnStatus.Running)
+                            if (AppInfo.SyringePump.GetStatus() != KloehnStatus.Busy)
                             {
                                 timeOut -= 1;
                                 if (timeOut > 0)
@@ -1054,7 +1054,7 @@ namespace FragmentAnalyzer.MethodClasses
                     }
                 }
                 // Done. Make sure the syringe is stopped.
-                if (AppInfo.SyringePump.GetStatus() == KloehnStatus.Running)
+                if (AppInfo.SyringePump.GetStatus() == KloehnStatus.Busy)
                 {
                     AppInfo.SyringePump.Stop();
                     WaitForSyringe();
@@ -1097,7 +1097,7 @@ namespace FragmentAnalyzer.MethodClasses
         {
             // No timeout: blocks until the pump reports anything but Running, keeping elapsed time
             // and pressure current.
-            while (AppInfo.SyringePump.GetStatus() == KloehnStatus.Running)
+            while (AppInfo.SyringePump.GetStatus() == KloehnStatus.Busy)
             {
                 Thread.Sleep(100);
                 timeRunningMS = (int)(DateTime.Now - start).TotalMilliseconds;

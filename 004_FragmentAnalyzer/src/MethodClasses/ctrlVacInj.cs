@@ -167,10 +167,10 @@ namespace FragmentAnalyzer.MethodClasses
                     debugLog.Log("Start Vac Injection");
                 }
 
-                _ = clsOpUtils.ZeroPressure();
+                clsOpUtils.ZeroPressure();
                 if (debugLog != null)
                 {
-                    _ = AppInfo.PressTrans.ReadLowPress(ref pressure);
+                    _ = AppInfo.PressTrans.ReadLowPress(out pressure);
                     _ = AppInfo.PressTrans.ReadPressure(out pressure);
                     string str = string.Format("Hi= {0}, Low= {1}, raw= {2}, zero offset={3}", AppInfo.PressTrans.Pressure_PSI, AppInfo.PressTrans.PresLow_PSI, AppInfo.PressTrans.Raw_PSI, AppInfo.PressTrans.Pressure_Offset);
                     debugLog.Log(str);
@@ -301,7 +301,7 @@ namespace FragmentAnalyzer.MethodClasses
             {
                 if (debugLog != null)
                 {
-                    _ = AppInfo.PressTrans.ReadLowPress(ref pressure);
+                    _ = AppInfo.PressTrans.ReadLowPress(out pressure);
                     _ = AppInfo.PressTrans.ReadPressure(out pressure);
                     string str = string.Format("Hi= {0}, Low= {1}, raw= {2}, zero offset={3}", AppInfo.PressTrans.Pressure_PSI, AppInfo.PressTrans.PresLow_PSI, AppInfo.PressTrans.Raw_PSI, AppInfo.PressTrans.Pressure_Offset);
                     debugLog.Log(str);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ClassLib_Utilities;
 using ClassLib_Utilities.Charting;
 using ClassLib_Utilities.DataProcessing;
+using ClassLib_Utilities.DataProcessing.Filter;
 using ClassLib_Utilities.Filters;
 using FragmentAnalyzer.MethodClasses;
 using NationalInstruments.UI;

@@ -79,11 +79,11 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
             // 
             // pictureBox2
             // 
-            if (C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.FragmentAnalyzer || C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.SourceAnalyzer)
+            if (C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.FA || C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.SourceAnalyzer)
             {
                 this.pictureBox2.Image = global::FragmentAnalyzer.Properties.Resources.Hotel_A;
             }
-            else if (C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.InfinityAnalyzer)
+            else if (C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.FAI)
             {
                 this.pictureBox2.Image = global::FragmentAnalyzer.Properties.Resources.Hotel_Automate;
             }

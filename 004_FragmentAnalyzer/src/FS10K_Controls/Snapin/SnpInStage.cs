@@ -130,7 +130,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
         {
             // TrayCount is static, so constructing this control sets it for every instance. It is
             // set before InitializeComponent and before any drawing runs.
-            if (C_Config.InstrumentType == InstrumentType.InfinityAnalyzer)
+            if (C_Config.InstrumentType == InstrumentType.FAI)
             {
                 TrayCount = 5;
             }
@@ -194,7 +194,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
                 if (i >= 0 && i < 8)
                     ret.X = GetRow(i);
             }
-            else if (pos >= FS10K_StagePositions.Out5 && pos <= FS10K_StagePositions.In)
+            else if (pos >= FS10K_StagePositions.Out && pos <= FS10K_StagePositions.In)
             {
                 ret.X = XZAxis_SliderOut_X;
                 switch (pos)
@@ -914,7 +914,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
             Rectangle tmpRect = new Rectangle(Tray_X, 0, b.Width, b.Height);
             b.MakeTransparent(Color.FromArgb(255, 255, 255));
 
-            if (C_Config.InstrumentType == InstrumentType.InfinityAnalyzer)
+            if (C_Config.InstrumentType == InstrumentType.FAI)
                 ShowSlider(g);
 
             for (int i = 0; i < TrayCount; i++)
@@ -988,7 +988,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
 
                 if (!waiting)
                 {
-                    if (C_Config.InstrumentType == InstrumentType.InfinityAnalyzer)
+                    if (C_Config.InstrumentType == InstrumentType.FAI)
                     {
                         GetInifinityTray();
                     } else
