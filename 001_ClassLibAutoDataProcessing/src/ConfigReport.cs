@@ -223,18 +223,17 @@ namespace ClassLib_AutoDataProcessing
                 CIniFile configFile = new CIniFile();
                 configFile.IniWriteValue(sectionName, KeyEnableAutoReport, EnableAutoReport.ToString());
                 configFile.IniWriteValue(sectionName, KeyReportApp, ReportApp);
-                int iRC;
                 for (int index = 0; index < reportOptionNames.Length; index++)
                 {
-                    iRC = configFile.IniWriteValue(sectionName, reportOptionNames[index], reportOptionVals[index].ToString());
+                    configFile.IniWriteValue(sectionName, reportOptionNames[index], reportOptionVals[index].ToString());
                 }
                 for (int index = 0; index < pluginList.Count; index++)
                 {
                     int iVal = (pluginList[index].enabled) ? 1 : 0;
-                    iRC = configFile.IniWriteValue(sectionName, pluginList[index].pluginName, iVal.ToString());
+                    configFile.IniWriteValue(sectionName, pluginList[index].pluginName, iVal.ToString());
                 }
-                iRC = configFile.IniWriteValue(sectionName, KeyExportPath, exportPath);
-                iRC = configFile.IniWriteValue(sectionName, KeyTimeOut, defWaitTimeSec.ToString());
+                configFile.IniWriteValue(sectionName, KeyExportPath, exportPath);
+                configFile.IniWriteValue(sectionName, KeyTimeOut, defWaitTimeSec.ToString());
 
                 bStatus = true;
             }

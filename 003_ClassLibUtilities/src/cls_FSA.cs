@@ -123,7 +123,7 @@ namespace ClassLib_Utilities
         }
         /// <summary>
         /// Layout: signature, traces from byte 250, then the tag directory, and finally the root
-        /// entry rewritten at byte 6 pointing to it. Always returns false, even after writing.
+        /// entry rewritten at byte 6 pointing to it. Returns true once the file is written.
         /// </summary>
         public static bool write(string fileName)
         {
@@ -263,6 +263,7 @@ namespace ClassLib_Utilities
                     bw.Seek(6, SeekOrigin.Begin);
                     writeDirEntry(bw, dr);
                     bw.Close();
+                    rt = true;
                 }
             }
             return rt;

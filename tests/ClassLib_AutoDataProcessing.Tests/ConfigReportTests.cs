@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using ClassLib_AutoDataProcessing;
+using Xunit;
+
+namespace ClassLib_AutoDataProcessing.Tests
+{
+    /// <summary>The report launcher: its settings in the program's INI file and the run of the report program.</summary>
+    public class ConfigReportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "ConfigReportTests_" + Guid.NewGuid().ToString("N"));
+        private readonly string ini = Path.ChangeExtension(System.Windows.Forms.Application.ExecutablePath, "ini");
+        private readonly bool iniExisted;
+
+        public ConfigReportTests()
+        {
+            iniExisted = File.Exists(ini);
+            Directory.CreateDirectory(Path.Combine(dir, "Auto Data Processing"));
+            File.WriteAllText(Path.Combine(dir, "Auto Data Processing", "PluginA.llb"), "");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+            if (!iniExisted)
+                File.Delete(ini);
+        }
+
+        /// <summary>A stand-in report program: writes its arguments one a line and exits with the given code.</summary>
+        private string ReportApp(int exitCode)
+        {
+            string app = Path.Combine(dir, "report.sh");
+            File.WriteAllText(app, "#!/bin/sh\nfor a in \"$@\"; do echo \"$a\"; done > \"$(dirname \"$0\")/args.txt\"\nexit " + exitCode + "\n");
+            Process.Start("chmod", "+x \"" + app + "\"").WaitForExit();
+            return app;
+        }
+
+        [Fact]
+        public void DoReportRunsTheReportProgramWithItsArguments()
+        {
+            clsConfigReport report = clsConfigReport.Instance;
+            report.ReportApp = ReportApp(0);
+            report.ExportPath = Path.Combine(dir, "export");
+            Assert.True(report.WriteSettings());
+
+            Assert.True(report.DoReport("/data/run 1/run.raw", "user\"x"), report.ErrorMsg);
+            string[] args = File.ReadAllLines(Path.Combine(dir, "args.txt"));
+            Assert.Equal(new[] { "data file path:/data/run 1/run.raw", "pdf:0", "std peak table:0", "alt peak table:0",
+                "std flag table:0", "alt flag table:0", "smear table:0", "adv flag table:0", "quality table:0",
+                "electropherograms:0", "PluginA:0", "export path:" + Path.Combine(dir, "export"), "userid:userx" }, args);
+
+            report.ReportApp = ReportApp(3);
+            Assert.False(report.DoReport("/data/run.raw", "u"));
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Linq;
+using ClassLib_Utilities;
+using ClassLib_Utilities.Files;
+using Xunit;
+
+namespace ClassLib_Utilities.Tests
+{
+    /// <summary>Data files of a run: raw run files (written during a run, read by the viewer, merged), 2D camera files, the trace/container exports.</summary>
+    public class DataFileTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "DataFileTests_" + Guid.NewGuid().ToString("N"));
+
+        public DataFileTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A run of 15 frames of 64 pixels, capillaries at pixels 5 and 40; pixel x of frame f holds offset + f*10 + x.</summary>
+        private string WriteRun(string name, int offset)
+        {
+            string path = Path.Combine(dir, name + ".raw");
+            var raw = new RawFile(path);
+            raw.DeviceID = "FA";
+            raw.FrameRate = 4;
+            raw.SeparationVoltage = 8.5f;
+            raw.PixelsPerFrame = 64;
+            raw.CapArraySN = "CAP-7";
+            raw.CapillaryLocations = new ushort[] { 6, 41 };    // stored 1-based, as a run writes them
+            Assert.True(raw.WriteHeader(FileMode.OpenOrCreate));
+            for (int f = 0; f < 15; f++)
+                Assert.True(raw.WriteFrame(Enumerable.Range(0, 64).Select(x => (ushort)(offset + f * 10 + x)).ToArray()));
+            File.WriteAllText(Path.ChangeExtension(path, "txt"), "Raw file: " + path + "\n====\nCapillary #: 1\nWell: A1\nCapillary #: 2\nWell: B1\n");
+            return path;
+        }
+
+        [Fact]
+        public void RunFileReadsBackAndMerges()
+        {
+            string a = WriteRun("a", 0);
+            var back = new RawFile(a);
+            Assert.True(back.ReadHeader());
+            Assert.Equal("FA", back.DeviceID);
+            Assert.Equal(4, back.FrameRate);
+            Assert.Equal(8.5f, back.SeparationVoltage);
+            Assert.Equal("CAP-7", back.CapArraySN);
+            Assert.Equal(new ushort[] { 6, 41 }, back.CapillaryLocations);
+            Assert.Equal(15, back.FrameCount);
+            Assert.True(back.ReadFrame(3));
+            Assert.Equal(35, back.Frame[5]);
+
+            // The viewer's reader: capillaries 0-based, each trace the mean of 3 pixels around it.
+            var view = new clsRALMENEXRawFile(a);
+            Assert.Equal(64, view.RawInfo.PixelsPerFrame);
+            Assert.Equal(4, view.RawInfo.FrameRate);
+            Assert.Equal(new ushort[] { 5, 40 }, view.RawInfo.initCapPoss);
+            Assert.Equal(15, view.RawInfo.RawData.GetLength(0));
+            Assert.Equal(25, view.RawInfo.ECData[0, 2]);
+            Assert.Equal(70, view.RawInfo.ECData[1, 3]);
+
+            string b = WriteRun("b", 1000);
+            string merged = Path.Combine(dir, "out", "m.raw");
+            Assert.True(clsRawFileMerge.Instance.mergeRawFiles(new[] { a, b }, merged), clsRawFileMerge.Instance.ErrorMsg);
+            var m = new clsRALMENEXRawFile(merged);
+            Assert.Equal(128, m.RawInfo.PixelsPerFrame);
+            Assert.Equal(new ushort[] { 5, 40, 69, 104 }, m.RawInfo.initCapPoss);
+            Assert.Equal(1016, m.RawInfo.RawData[1, 70]);
+            string txt = File.ReadAllText(Path.ChangeExtension(merged, "txt"));
+            Assert.Contains("Raw file: " + merged, txt);
+            Assert.Equal(new[] { "1", "2", "3", "4" }, txt.Split('\n').Where(l => l.StartsWith("Capillary #: ")).Select(l => l.Substring(13)));
+        }
+
+        [Fact]
+        public void Sim2DFileReadsBackFrameByFrame()
+        {
+            string file = Path.Combine(dir, "sim.2D");
+            Data2D.CreateSim2DFile(file);
+
+            Assert.True(Data2D.From(file, out Data2D handler));
+            Assert.IsType<Data2DFile>(handler);
+            Assert.Equal(60, handler.FrameCount);
+            Assert.Equal(400, handler.Width);
+            Assert.Equal(400, handler.Height);
+            // Frames 0-9 hold 40-pixel bands along y, 10-19 along x; frames 20-39 scroll the y bands 40 pixels a frame.
+            Assert.True(handler.Get2D(0, out ushort[][] image));
+            Assert.Equal(0, image[399][0]);
+            Assert.Equal(6553, image[0][40]);
+            Assert.True(handler.Get2D(10, out image));
+            Assert.Equal(6553, image[40][0]);
+            Assert.True(handler.Get2D(20, out image));
+            Assert.Equal(6553, image[0][0]);
+            Assert.False(handler.Get2D(60, out image));
+        }
+
+        [Fact]
+        public void ContainerFileWritesAndReadsBackARun()
+        {
+            string file = Path.Combine(dir, "run" + cls_RALMENEX_CDF.Extension);
+            var cdf = new cls_RALMENEX_CDF();
+            cdf.capSN = "CAP-0042-LONG-SERIAL";
+            cdf.DevName = "FA";
+            cdf.FrmRt = 4;
+            cdf.caps = 12;
+            cdf.DyeWL = new short[] { 470, 520, 550, 580, 610 };
+            cdf.rawList.Add(new ushort[] { 1, 2, 3, 4, 60000 });
+            cdf.traceList.Add(new int[] { -5, 0, 100000 });
+            Assert.True(cdf.write(file));
+
+            var back = new cls_RALMENEX_CDF();
+            Assert.True(back.read(file));
+            Assert.Equal("CAP-0042-LONG-SERIAL", back.capSN);
+            Assert.Equal("FA", back.DevName);
+            Assert.Equal(4, back.FrmRt);
+            Assert.Equal(12, back.caps);
+            Assert.Equal(new short[] { 470, 520, 550, 580, 610 }, back.DyeWL);
+            Assert.Equal(new ushort[] { 1, 2, 3, 4, 60000 }, Assert.Single(back.rawList));
+            Assert.Equal(new int[] { -5, 0, 100000 }, Assert.Single(back.traceList));
+        }
+
+        [Fact]
+        public void TraceFileWritesAndReadsBackTheTraces()
+        {
+            string file = Path.Combine(dir, "A01" + cls_FSA.Extension);
+            cls_FSA.TraceData = new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } };
+            cls_FSA.DyeCount = 2;
+            cls_FSA.DyeNames = new string[] { "FAM", "ROX" };
+            cls_FSA.Well = "A01";
+            Assert.True(cls_FSA.write(file));
+            // Big-endian signature and version, as the format has them.
+            byte[] bytes = File.ReadAllBytes(file);
+            Assert.Equal(new byte[] { 0x41, 0x42, 0x49, 0x46, 0x00, 0x65 }, bytes.Take(6).ToArray());
+
+            cls_FSA.TraceData = null;
+            Assert.True(cls_FSA.read(file));
+            Assert.Equal(new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } }, cls_FSA.TraceData);
+        }
+    }
+}
