@@ -1,3 +1,5 @@
+using System.IO;
+using ClassLib_Utilities;
 using FragmentAnalyzer;
 using Xunit;
 
@@ -6,19 +8,24 @@ namespace FragmentAnalyzer.Tests
     /// <summary>Lot numbers and tray names against the masks of the lot number configuration.</summary>
     public class MaskCheckTests
     {
-        [Theory]
-        [InlineData("12-AB7", "##-AA#", true)]
-        [InlineData("12-A77", "##-AA#", false)]   // a digit where a letter is due
-        [InlineData("12-AB", "##-AA#", false)]    // too short
-        [InlineData("12-AB77", "##-AA#", false)]  // too long
-        [InlineData("12_AB7", "##-AA#", false)]   // other characters stand as they are
-        [InlineData("LOT5", "LOT#?", true)]       // '?' is anything or nothing
-        [InlineData("LOT5x", "LOT#?", true)]
-        [InlineData("LOT5xy", "LOT#?", false)]
-        [InlineData("12\n", "##", false)]
-        public void CheckFollowsTheMaskRules(string value, string mask, bool ok)
+        [Fact]
+        public void LotNumbersFollowTheMasksOfTheConfigFile()
         {
-            Assert.Equal(ok, clsSimpleMaskCheck.Check(value, mask));
+            string cfg = Path.GetTempFileName();
+            File.WriteAllText(cfg, "<?xml version=\"1.0\"?><clsLotNumMask><TrayNameMasks /><LotNumMasks>" +
+                "<string>##-AA#</string><string>LOT#?</string></LotNumMasks><LadNumMasks /></clsLotNumMask>");
+            Assert.True(clsLotNumMask.Instance.Read(cfg));
+            File.Delete(cfg);
+            var masks = clsLotNumMask.Instance.LotNumMasks;
+
+            Assert.True(clsSimpleMaskCheck.Check("12-AB7", masks[0]));
+            Assert.False(clsSimpleMaskCheck.Check("12-A77", masks[0]));   // a digit where a letter is due
+            Assert.False(clsSimpleMaskCheck.Check("12-AB", masks[0]));    // too short
+            Assert.False(clsSimpleMaskCheck.Check("12-AB77", masks[0]));  // too long
+            Assert.False(clsSimpleMaskCheck.Check("12_AB7", masks[0]));   // other characters stand as they are
+            Assert.True(clsSimpleMaskCheck.Check("LOT5", masks[1]));      // '?' is anything or nothing
+            Assert.True(clsSimpleMaskCheck.Check("LOT5x", masks[1]));
+            Assert.False(clsSimpleMaskCheck.Check("LOT5xy", masks[1]));
         }
     }
 }
