@@ -927,7 +927,7 @@ namespace ClassLib_Utilities.Charting
 				MenuItemZoom.Checked = false;
 				base.InteractionModeDefault = GraphDefaultInteractionMode.None;
 			}
-			this.Cursor = Cursors.Default; // reset cursor to normal arrow
+			this.Cursor = System.Windows.Forms.Cursors.Default; // reset cursor to normal arrow
 		}
 		#region overridden methods
 		protected override void OnMouseUp(MouseEventArgs e)
@@ -939,7 +939,7 @@ namespace ClassLib_Utilities.Charting
 				// Restores the requested ZoomOnSelection value after OnMouseDown switches it off
 				// while a cursor is being dragged.
 				_ZoomOnSelection = _ZoomOnSelectionValueSet;
-				this.Cursor = Cursors.Default; // reset cursor to normal arrow
+				this.Cursor = System.Windows.Forms.Cursors.Default; // reset cursor to normal arrow
 			}
 			try
 			{
