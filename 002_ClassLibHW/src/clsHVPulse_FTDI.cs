@@ -551,7 +551,7 @@ namespace ClassLib_HW
                 // value.
                 if (!IsReset(str))
                 {
-                    if (FTDXX_Usb.Error != FTDI.FT_STATUS.FT_OK)
+                    if (FTDXX_Usb.Error != UsbErrors.No_Error)
                     {
                         if (consecErrors < MaxConsecErrors)
                         {
@@ -637,7 +637,7 @@ namespace ClassLib_HW
             {
                 FTDXX_Usb.ClearErrors();
                 string str = FTDXX_Usb.GetString(cmd);
-                if (FTDXX_Usb.Error == FTDI.FT_STATUS.FT_OK)
+                if (FTDXX_Usb.Error == UsbErrors.No_Error)
                 {
                     if (!IsReset(str))
                     {
@@ -668,7 +668,7 @@ namespace ClassLib_HW
             {
                 FTDXX_Usb.ClearErrors();
                 string str = FTDXX_Usb.GetString(cmd);
-                if (FTDXX_Usb.Error == FTDI.FT_STATUS.FT_OK)
+                if (FTDXX_Usb.Error == UsbErrors.No_Error)
                 {
                     if (!IsReset(str))
                     {

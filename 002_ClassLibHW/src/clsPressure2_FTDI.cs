@@ -253,7 +253,7 @@ namespace ClassLib_HW
                             // Errors are cleared first, so Error reflects only this GetInt call.
                             _ftdxxUsb.ClearErrors();
                             int raw = (int)_ftdxxUsb.GetInt(ReadPressureCmd);
-                            if(_ftdxxUsb.Error == clsFTDI.UsbDeviceErrors.FT_OK)
+                            if(_ftdxxUsb.Error == UsbErrors.No_Error)
                             {
                                 avgPress[j++] = raw;
 

@@ -58,7 +58,7 @@ namespace ClassLib_HW
                 {
                     FTDXX_Usb.ClearErrors();
                     val = (int)FTDXX_Usb.GetInt(cmdReadPres);
-                    if (FTDXX_Usb.Error == FTDI.FT_STATUS.FT_OK)
+                    if (FTDXX_Usb.Error == UsbErrors.No_Error)
                     {
                         pressure_mPSI = val;
                         ret = true;
@@ -116,7 +116,7 @@ namespace ClassLib_HW
                 {
                     FTDXX_Usb.ClearErrors();
                     val = (int)FTDXX_Usb.GetInt(cmdReadLowPres);
-                    if (FTDXX_Usb.Error == FTDI.FT_STATUS.FT_OK)
+                    if (FTDXX_Usb.Error == UsbErrors.No_Error)
                     {
                         presLow_mPSI = val;
                         ret = true;

@@ -41,7 +41,7 @@ namespace ClassLib_HW
         /// Sends the pump on or off command up to twice, 100 ms apart. Any state other than PUMP_ON
         /// sends the off command.
         /// </summary>
-        public override void SetPump(clsPumpBase.TPumpStat stat)
+        public override void SetPump(TPumpStat stat)
         {
             bool Succeeded = false;
             int Retries = 2;

@@ -69,7 +69,7 @@ namespace ClassLib_HW
                     // does not reject this reading.
                     FTDXX_Usb.ClearErrors();
                     v = (int)FTDXX_Usb.GetInt(command);
-                    if (FTDXX_Usb.Error == clsFTDI.TErrorNum.ERROR_OK)
+                    if (FTDXX_Usb.Error == UsbErrors.No_Error)
                     {
                         adcValue = v;
                         Succeeded = true;

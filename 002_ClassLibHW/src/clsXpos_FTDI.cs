@@ -27,7 +27,7 @@ namespace ClassLib_HW
                 // Errors are cleared first so that Error reflects only this GetInt call.
                 FTDXX_Usb.ClearErrors();
                 xpos = (int)FTDXX_Usb.GetInt(cmdReadPos);
-                if (FTDXX_Usb.Error == FTDI.FT_STATUS.FT_OK)
+                if (FTDXX_Usb.Error == UsbErrors.No_Error)
                 {
                     ok = true;
                 }
