@@ -45,8 +45,8 @@ namespace ClassLib_Utilities
         /// Admin counts as service.
         /// </summary>
         public static bool IsAdmin { get { return AccessLevel > (int)AxsLvl.User; } }
-        public static bool IsService { get { return AccessLevel > (int)AxsLvl.Admin; } }
-        public static bool IsRALMENEX { get { return AccessLevel == (int)AxsLvl.AutoTech; } }
+        public static bool IsService { get { return AccessLevel > (int)AxsLvl.Administrator; } }
+        public static bool IsRALMENEX { get { return AccessLevel == (int)AxsLvl.RALMENEX; } }
 
         /// <summary>
         /// This runs on the first touch of CurrentUser. It creates the database file if it is

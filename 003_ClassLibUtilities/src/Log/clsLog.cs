@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 
 namespace ClassLib_Utilities
 {
@@ -7,15 +10,27 @@ namespace ClassLib_Utilities
     /// </summary>
     public static class clsLog
     {
-        /// <summary>The text log file that TxtLog(string) appends to.</summary>
-        public static string FilePath;
+        /// <summary>The text log file that TxtLog(string) appends to: TxtLog.txt beside SysLog.db3.</summary>
+        public static string FilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "TxtLog.txt";
 
         public static void ErrorLog(string source, string message)
         {
+            ErrorLog(source, message, null);
+        }
+
+        public static void ErrorLog(string source, string message, int methodID)
+        {
+            ErrorLog(source, message, (int?)methodID);
         }
 
         public static void EventLog(string source, string message)
         {
+            EventLog(source, message, null);
+        }
+
+        public static void EventLog(string source, string message, int methodID)
+        {
+            EventLog(source, message, (int?)methodID);
         }
 
         public static void TxtLog(string message)
@@ -25,6 +40,32 @@ namespace ClassLib_Utilities
 
         public static void TxtLog(string path, string message)
         {
+            new clsTxtLog(path).Log(message);
+        }
+
+        // A row that cannot be written goes to the text log instead, so logging never throws.
+        private static void ErrorLog(string source, string message, int? methodID)
+        {
+            try
+            {
+                new SysLogTableAdapters.ErrorLogTableAdapter().Insert(CurrentUser.UserName, SystemInformation.ComputerName, DateTime.Now, source, message, methodID);
+            }
+            catch (Exception err)
+            {
+                TxtLog("ErrorLog " + source + ", " + message + " (" + err.Message + ")");
+            }
+        }
+
+        private static void EventLog(string source, string message, int? methodID)
+        {
+            try
+            {
+                new SysLogTableAdapters.EventLogTableAdapter().Insert(CurrentUser.UserName, SystemInformation.ComputerName, DateTime.Now, source, message, methodID);
+            }
+            catch (Exception err)
+            {
+                TxtLog("EventLog " + source + ", " + message + " (" + err.Message + ")");
+            }
         }
     }
 }

@@ -461,7 +461,7 @@ namespace ClassLib_Utilities.SysLogTableAdapters {
             // assembly therefore changes which file is opened. The password in the connection
             // string must match the one the file was created with, or opening it fails.
             this._connection.ConnectionString = ("data source=" + System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + 
-                    System.IO.Path.DirectorySeparatorChar + "SysLog.db3;Password=DB_PASSWORD_PLACEHOLDER");
+                    System.IO.Path.DirectorySeparatorChar + "SysLog.db3;Password=" + Properties.Resources.DatabasePassword);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

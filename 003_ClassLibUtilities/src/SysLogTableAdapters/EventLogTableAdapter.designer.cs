@@ -411,7 +411,7 @@ namespace ClassLib_Utilities.SysLogTableAdapters {
             this._connection = new global::System.Data.SQLite.SQLiteConnection();
             this._connection.ConnectionString = ("data source=" 
                         + (global::System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location) 
-                        + ("" + (global::System.IO.Path.DirectorySeparatorChar + "SysLog.db3;Password=DB_PASSWORD_PLACEHOLDER"))));
+                        + ("" + (global::System.IO.Path.DirectorySeparatorChar + "SysLog.db3;Password=" + Properties.Resources.DatabasePassword))));
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
