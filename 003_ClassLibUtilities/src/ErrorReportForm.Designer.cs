@@ -2,7 +2,6 @@ namespace ClassLib_Utilities
 {
     using System;
     using System.ComponentModel;
-    using System.Data.SqlServerCe;
     using System.Windows.Forms;
     using Microsoft.Reporting.WinForms;
     using Properties;

@@ -35,8 +35,8 @@ namespace ClassLib_Utilities.Tests
         }
 
         /// <summary>
-        /// Runs <paramref name="action"/>; the first dialog it opens is handed to <paramref name="onShown"/>
-        /// (which answers it) and closed. Returns the dialog's caption, or null when none opened.
+        /// Runs <paramref name="action"/>; the first dialog it opens is handed to <paramref name="onShown"/>,
+        /// which answers it, or else closed. Returns the dialog's caption, or null when none opened.
         /// </summary>
         public static string WithDialog(Action action, Action<Form> onShown = null)
         {
@@ -50,8 +50,7 @@ namespace ClassLib_Utilities.Tests
                     {
                         timer.Stop();
                         caption = f.Text;
-                        onShown?.Invoke(f);
-                        if (f.Visible) f.Close();
+                        if (onShown != null) onShown(f); else f.Close();
                         return;
                     }
                 }

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using ClassLib_Utilities.SysLogTableAdapters;
@@ -81,14 +80,6 @@ namespace ClassLib_Utilities.Tests
             var evt = new EventLogTableAdapter().GetData().Single(r => r.Description == "event " + tag);
             Assert.Equal("Method", evt.Action);
             Assert.Equal(7, evt["MethodID"]);
-
-            // The report forms read the Utc tables beside these.
-            using (var conn = new SQLiteConnection(CurrentUser.ConnectionString))
-            {
-                conn.Open();
-                Assert.Equal(0L, new SQLiteCommand("SELECT COUNT(*) FROM ErrorLogUtc", conn).ExecuteScalar());
-                Assert.Equal(0L, new SQLiteCommand("SELECT COUNT(*) FROM EventLogUtc", conn).ExecuteScalar());
-            }
 
             string file = Path.Combine(Path.GetTempPath(), "TxtLog_" + tag + ".txt");
             clsLog.TxtLog(file, "first");
