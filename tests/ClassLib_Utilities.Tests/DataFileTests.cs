@@ -1,6 +1,8 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Text;
 using ClassLib_Utilities;
 using ClassLib_Utilities.Files;
 using Xunit;
@@ -8,6 +10,7 @@ using Xunit;
 namespace ClassLib_Utilities.Tests
 {
     /// <summary>Data files of a run: raw run files (written during a run, read by the viewer, merged), 2D camera files, the trace/container exports.</summary>
+    [Collection("SysLog")]
     public class DataFileTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "DataFileTests_" + Guid.NewGuid().ToString("N"));
@@ -74,6 +77,35 @@ namespace ClassLib_Utilities.Tests
             string txt = File.ReadAllText(Path.ChangeExtension(merged, "txt"));
             Assert.Contains("Raw file: " + merged, txt);
             Assert.Equal(new[] { "1", "2", "3", "4" }, txt.Split('\n').Where(l => l.StartsWith("Capillary #: ")).Select(l => l.Substring(13)));
+        }
+
+        [Fact]
+        public void ResultsDatabaseHoldsTheRunAndItsLogs()
+        {
+            SysLogFixture.Start();
+            string raw = WriteRun("run", 0);
+            clsResultsDB.RawtoDB(dir);
+            clsLog.EventLog("Method", "run 7", 7);
+            clsLog.EventLog("Method", "run 8", 8);
+            string connection = "DataSource=" + Path.ChangeExtension(raw, "db3") + ";Password=" + Properties.Resources.DatabasePassword + ";Version=3";
+            clsResultsDB.InsertLogs(connection, 7);
+
+            using (var conn = new SQLiteConnection(connection))
+            {
+                conn.Open();
+                // Read back as the viewer does: the raw file's name, then its data as a hex string.
+                var cmd = new SQLiteCommand("SELECT FileName FROM ResultsInfo WHERE FileName LIKE '%.raw'", conn);
+                Assert.Equal(raw, cmd.ExecuteScalar());
+                cmd.CommandText = "SELECT FileData FROM ResultsInfo WHERE FileName = '" + raw + "'";
+                var view = new clsRALMENEXRawFile(clsResultsDB.StringToByteArray(Encoding.Default.GetString((byte[])cmd.ExecuteScalar())));
+                Assert.Equal(new ushort[] { 5, 40 }, view.RawInfo.initCapPoss);
+                cmd.CommandText = "SELECT FileData FROM ResultsInfo WHERE FileName = '" + Path.ChangeExtension(raw, "txt") + "'";
+                Assert.Equal(File.ReadAllBytes(Path.ChangeExtension(raw, "txt")), cmd.ExecuteScalar());
+                cmd.CommandText = "SELECT Description FROM EventLog";
+                Assert.Equal("run 7", ((string)cmd.ExecuteScalar()).Trim());
+                cmd.CommandText = "SELECT COUNT(*) FROM EventLog";
+                Assert.Equal(1L, cmd.ExecuteScalar());
+            }
         }
 
         [Fact]
