@@ -37,18 +37,28 @@ namespace ClassLib_AutoDataProcessing.Tests
         }
 
         [Fact]
-        public void DoReportRunsTheReportProgramWithItsArguments()
+        public void SettingsRoundTripAndDoReportRunsTheReportProgramWithItsArguments()
         {
             clsConfigReport report = clsConfigReport.Instance;
             report.ReportApp = ReportApp(0);
             report.ExportPath = Path.Combine(dir, "export");
+            report.ReportOptionVals[0] = 1;
+            Assert.True(report.WriteSettings());
+            report.ExportPath = "changed";
+            report.ReportOptionVals[0] = 0;
+            Assert.True(report.ReadSettings(ini));
+            Assert.Equal(Path.Combine(dir, "export"), report.ExportPath);
+            Assert.Equal(1, report.ReportOptionVals[0]);
+            // The plugins are the report program's *.llb files; their flags are kept too.
+            Assert.False(Assert.Single(report.pluginList).enabled);
+            report.pluginList[0].enabled = true;
             Assert.True(report.WriteSettings());
 
             Assert.True(report.DoReport("/data/run 1/run.raw", "user\"x"), report.ErrorMsg);
             string[] args = File.ReadAllLines(Path.Combine(dir, "args.txt"));
-            Assert.Equal(new[] { "data file path:/data/run 1/run.raw", "pdf:0", "std peak table:0", "alt peak table:0",
+            Assert.Equal(new[] { "data file path:/data/run 1/run.raw", "pdf:1", "std peak table:0", "alt peak table:0",
                 "std flag table:0", "alt flag table:0", "smear table:0", "adv flag table:0", "quality table:0",
-                "electropherograms:0", "PluginA:0", "export path:" + Path.Combine(dir, "export"), "userid:userx" }, args);
+                "electropherograms:0", "PluginA:1", "export path:" + Path.Combine(dir, "export"), "userid:userx" }, args);
 
             report.ReportApp = ReportApp(3);
             Assert.False(report.DoReport("/data/run.raw", "u"));
