@@ -90,7 +90,7 @@ namespace FragmentAnalyzer
         private readonly string defCondMethodFile;
         private readonly string defSepMethodFile;
         private clsMethod defCondMethod;
-        private clsMethod defSepMethod;
+        private clsMethodSep defSepMethod;
         private bool wasRunning = false;
         /// <summary>
         /// Set when the stage was moved on purpose, which stops the automatic stow after the queue.
@@ -2125,7 +2125,7 @@ namespace FragmentAnalyzer
 			{
 				// A closed SwUvLamp switch means the LED is on and an open one means off. This is
 				// why closing it in InitValves and btnRun_Click lights the LED.
-				if( AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_CLOSE )
+				if( AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_CLOSED )
 				{
 					labLED.Text = "LED ON ";
 					labLED.Image = FragmentAnalyzer.Properties.Resources.Led_On;
