@@ -498,11 +498,11 @@ namespace ClassLib_Utilities
         }
         private void menuZoomXY_Click(object sender, EventArgs e)
         {
-            graph1.ZoomOnSelectionAxes = Charting.ZoomAxesSelect.ZoomXY;
+            graph1.ZoomOnSelectionAxes = ZoomAxesSelect.ZoomXY;
         }
         private void menuZoomX_Click(object sender, EventArgs e)
         {
-            graph1.ZoomOnSelectionAxes = Charting.ZoomAxesSelect.ZoomX;
+            graph1.ZoomOnSelectionAxes = ZoomAxesSelect.ZoomX;
         }
         private void menuInsertCap_Click(object sender, EventArgs e)
         {

@@ -343,13 +343,17 @@ namespace NationalInstruments.UI.WindowsForms
                     float x = pa.Left + ToVirtual(a, t) * pa.Width;
                     g.DrawLine(SystemPens.ControlDark, x, pa.Bottom, x, pa.Bottom + 3);
                 }
+            int lastRight = int.MinValue;
             foreach (double t in Ticks(a, major))
             {
                 float x = pa.Left + ToVirtual(a, t) * pa.Width;
                 g.DrawLine(SystemPens.ControlText, x, pa.Bottom, x, pa.Bottom + 5);
                 string s = a.MajorDivisions.Label(t);
                 Size sz = TextRenderer.MeasureText(s, Font);
+                // A label that would overlap the one before is left out.
+                if ((int)x - sz.Width / 2 <= lastRight) continue;
                 TextRenderer.DrawText(g, s, Font, new Point((int)x - sz.Width / 2, pa.Bottom + 5), ForeColor);
+                lastRight = (int)x + sz.Width / 2;
             }
             if (a.BaseLineVisible && a.Range.Contains(0))
             {
@@ -361,13 +365,16 @@ namespace NationalInstruments.UI.WindowsForms
         private void DrawYScale(Graphics g, Rectangle pa, YAxis a)
         {
             double major = a.MajorDivisions.Interval > 0 ? a.MajorDivisions.Interval : NiceStep(a.Range.Interval);
+            int lastTop = int.MaxValue;
             foreach (double t in Ticks(a, major))
             {
                 float y = pa.Bottom - ToVirtual(a, t) * pa.Height;
                 g.DrawLine(SystemPens.ControlText, pa.Left - 5, y, pa.Left, y);
                 string s = a.MajorDivisions.Label(t);
                 Size sz = TextRenderer.MeasureText(s, Font);
+                if ((int)y + sz.Height / 2 >= lastTop) continue;
                 TextRenderer.DrawText(g, s, Font, new Point(pa.Left - 6 - sz.Width, (int)y - sz.Height / 2), ForeColor);
+                lastTop = (int)y - sz.Height / 2;
             }
             if (!string.IsNullOrEmpty(a.Caption))
             {

@@ -102,11 +102,11 @@ namespace NationalInstruments.UI
             get { return mode; }
             set { mode = value; if (Owner != null) Owner.DataChanged(); }
         }
-        /// <summary>Setting the range fixes the axis there, as zooming does.</summary>
+        /// <summary>An autoscaled axis keeps a range set here until its data next change.</summary>
         public Range Range
         {
             get { return range; }
-            set { mode = AxisMode.Fixed; SetRange(value); }
+            set { SetRange(value); }
         }
         public ScaleLabeledDivisions MajorDivisions { get { return major; } }
         public ScaleDivisions MinorDivisions { get { return minor; } }
@@ -275,26 +275,32 @@ namespace NationalInstruments.UI
         {
             base.InsertItem(index, item);
             item.Owner = owner;
-            owner.DataChanged();
+            Changed();
         }
         protected override void SetItem(int index, T item)
         {
             this[index].Owner = null;
             base.SetItem(index, item);
             item.Owner = owner;
-            owner.DataChanged();
+            Changed();
         }
         protected override void RemoveItem(int index)
         {
             this[index].Owner = null;
             base.RemoveItem(index);
-            owner.DataChanged();
+            Changed();
         }
         protected override void ClearItems()
         {
             foreach (T item in this) item.Owner = null;
             base.ClearItems();
-            owner.DataChanged();
+            Changed();
+        }
+        /// <summary>Cursors only redraw; plots and axes also rescale.</summary>
+        private void Changed()
+        {
+            if (typeof(T) == typeof(XYCursor)) owner.Invalidate();
+            else owner.DataChanged();
         }
     }
 
