@@ -1,0 +1,149 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClassLib_Utilities.Charting;
+using ClassLib_Utilities.Files;
+using ClassLib_Utilities.Forms;
+using NationalInstruments.UI;
+using Xunit;
+
+namespace ClassLib_Utilities.Tests
+{
+    /// <summary>The chart and viewer windows of 003, driven through their own handlers (under Xvfb).</summary>
+    public class ChartFormsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "ChartFormsTests_" + Guid.NewGuid().ToString("N"));
+
+        public ChartFormsTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// A run of 300 frames of 64 pixels, capillaries at pixels 5 and 40: every pixel holds a
+        /// baseline of 100, a peak of 1000 at frame 100 and one of 300 at frame 200.
+        /// </summary>
+        private string WriteRun()
+        {
+            string path = Path.Combine(dir, "run.raw");
+            var raw = new RawFile(path);
+            raw.PixelsPerFrame = 64;
+            raw.CapillaryLocations = new ushort[] { 6, 41 };
+            raw.WriteHeader(FileMode.OpenOrCreate);
+            for (int f = 0; f < 300; f++)
+            {
+                double v = 100 + 900 * Math.Exp(-Math.Pow(f - 100, 2) / 18.0) + 200 * Math.Exp(-Math.Pow(f - 200, 2) / 18.0);
+                raw.WriteFrame(Enumerable.Repeat((ushort)v, 64).ToArray());
+            }
+            return path;
+        }
+
+        [Fact]
+        public void GelViewContrastFollowsTheContrastForm()
+        {
+            var graph = new Graph { Size = new Size(400, 300) };
+            var x = new XAxis { Mode = AxisMode.Fixed, Range = new Range(0, 100) };
+            var y = new YAxis { Mode = AxisMode.Fixed, Range = new Range(0, 1000) };
+            var plot = new ScatterPlot(x, y);
+            graph.XAxes.Add(x);
+            graph.YAxes.Add(y);
+            graph.Plots.Add(plot);
+            plot.PlotXY(Enumerable.Range(0, 101).Select(i => (double)i).ToArray(), Enumerable.Range(0, 101).Select(i => i * 10.0).ToArray());
+
+            graph.PlotGelView(plot, new Range(0, 100), new Range(0, 1000));
+            int mid = graph.PlotAreaBounds.Height / 2;
+            Assert.Equal(127, ((Bitmap)graph.PlotAreaImage).GetPixel(50, mid).R);
+
+            // The contrast window 100..200 stretches 127 to (127 - 100) * 2.55 = 68.
+            var form = new FormContrastControl(0, 255);
+            form.ContrastChanged += (ContrastControlEvent)Delegate.CreateDelegate(typeof(ContrastControlEvent), graph, "frm_ContrastChanged");
+            ((TrackBar)Get(form, "trackHigh")).Value = 200;
+            Call(form, "trackHigh_Scroll", form, EventArgs.Empty);
+            ((TrackBar)Get(form, "trackLow")).Value = 100;
+            Call(form, "trackLow_Scroll", form, EventArgs.Empty);
+            Assert.Equal(68, ((Bitmap)graph.PlotAreaImage).GetPixel(50, mid).R);
+            form.Dispose();
+            graph.Dispose();
+        }
+
+        [Fact]
+        public void PeaksReportTakesTheParametersFileTheFormsShow()
+        {
+            string raw = WriteRun();
+            string ini = Path.Combine(dir, "params.ini");
+            clsPeaksRptParams.Threshold = 500;
+            clsPeaksRptParams.WriteParams(ini);
+
+            var paramsForm = new FormPeaksRptParams();
+            paramsForm.curFile = ini;
+            paramsForm.Show();
+            var threshold = (NumericUpDown)Get(paramsForm, "numMinPeakHt");
+            Assert.Equal(500, threshold.Value);
+
+            var run = new FormRunPeaksRpt(raw, false);
+            run.Show();
+            ((TextBox)Get(run, "txtParamsFile")).Text = ini;
+            Call(run, "btnRun_Click", run, EventArgs.Empty);
+            string report = Path.Combine(dir, "run-Peaks.csv");
+            Assert.Equal(2, File.ReadAllLines(report).Count(l => l.StartsWith("1, ")));
+            Assert.Equal(0, File.ReadAllLines(report).Count(l => l.StartsWith("2, ")));
+
+            // A lower threshold set in the parameters form, saved to the same file, finds the
+            // smaller peak too.
+            threshold.Value = 100;
+            Call(paramsForm, "GetParams");
+            clsPeaksRptParams.WriteParams(ini);
+            Call(run, "btnRun_Click", run, EventArgs.Empty);
+            Assert.Equal(2, File.ReadAllLines(report).Count(l => l.StartsWith("2, ")));
+            run.Close();
+            paramsForm.Close();
+        }
+
+        [Fact]
+        public void SampleSelectorSelectsTrayAndWellWithEvents()
+        {
+            var form = new Form();
+            var ctrl = new CtrlSelectSamp384();
+            form.Controls.Add(ctrl);
+            form.Show();
+            string events = "";
+            ctrl.TraySelected += (s, e) => events += "tray ";
+            ctrl.SampleSelected += (s, e) => events += "sample ";
+            ctrl.ClearedSelection += (s, e) => events += "cleared ";
+
+            var tray2 = (ToolStripButton)Get(ctrl, "btnTray2");
+            Call(ctrl, "btnTray1_Click", tray2, EventArgs.Empty);
+            Assert.Equal(2, ctrl.SelTray);
+
+            // A click on the third well of row B: 96 wells lie 22 px apart from x 23, 21 px apart from y 5.
+            Call(ctrl, "pictureBox1_MouseUp", Get(ctrl, "pictureBox1"), new MouseEventArgs(MouseButtons.Left, 1, 23 + 2 * 22 + 8, 5 + 21 + 8, 0));
+            Assert.Equal(2, ctrl.SelRow);
+            Assert.Equal(3, ctrl.SelCol);
+            Assert.Equal('B', ctrl.SelRowAH);
+            Assert.True(ctrl.SelectRow_EvenOdd[1, 0]);
+
+            Call(ctrl, "btnClearSelect_Click", ctrl, EventArgs.Empty);
+            Assert.False(ctrl.SelectRow_EvenOdd[1, 0]);
+            Assert.Equal("tray sample cleared ", events);
+            form.Close();
+        }
+    }
+}
