@@ -91,6 +91,11 @@ namespace ClassLib_Utilities
             set { selRow = value; }
         }
 
+        /// <summary>
+        /// Ctrl-click adds rows or columns to the selection.
+        /// </summary>
+        public bool CtrlSelectOn { get; set; } = true;
+
         public bool SelectByColumn
         {
             get { return selectByColumn; }
@@ -601,7 +606,7 @@ namespace ClassLib_Utilities
                 // Only Ctrl alone toggles, since Ctrl+Shift does not equal Keys.Control and falls
                 // through to a plain Select. The arguments are (row, column): s2 is the row and s1
                 // the column.
-                if (Control.ModifierKeys == Keys.Control)
+                if (CtrlSelectOn && Control.ModifierKeys == Keys.Control)
                 {
                     if (SelectByColumn)
                         ToggleSelectCol(s2, s1);
