@@ -62,7 +62,7 @@ namespace ClassLib_Utilities
             // 
             // FormWaitProgress
             // 
-            this.ClientSize = new System.Drawing.Size(384, 116);
+            this.ClientSize = new System.Drawing.Size(384, 124);
             this.ControlBox = false;
             this.Controls.Add(this.labMessage);
             this.Controls.Add(this.progressBar1);

@@ -472,7 +472,8 @@ namespace NationalInstruments.UI.WindowsForms
         {
             base.OnMouseDown(e);
             Focus();
-            if (e.Button != MouseButtons.Left || !PlotAreaBounds.Contains(e.Location)) return;
+            // Cursors on the plot area's edge can be taken, 3 pixels either side.
+            if (e.Button != MouseButtons.Left || !Rectangle.Inflate(PlotAreaBounds, 3, 3).Contains(e.Location)) return;
             Cursor mouse;
             XYCursor hit = HitCursor(e.Location, out mouse);
             if (hit != null)

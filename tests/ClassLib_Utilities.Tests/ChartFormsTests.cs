@@ -38,8 +38,8 @@ namespace ClassLib_Utilities.Tests
         }
 
         /// <summary>
-        /// A run of 300 frames of 64 pixels, capillaries at pixels 5 and 40: every pixel holds a
-        /// baseline of 100, a peak of 1000 at frame 100 and one of 300 at frame 200.
+        /// A run of 300 frames of 64 pixels, capillaries at pixels 5 and 40: around them the
+        /// light has a peak at frame 100 and a smaller one at frame 200, on a baseline of 100.
         /// </summary>
         private string WriteRun()
         {
@@ -49,11 +49,84 @@ namespace ClassLib_Utilities.Tests
             raw.CapillaryLocations = new ushort[] { 6, 41 };
             raw.WriteHeader(FileMode.OpenOrCreate);
             for (int f = 0; f < 300; f++)
-            {
-                double v = 100 + 900 * Math.Exp(-Math.Pow(f - 100, 2) / 18.0) + 200 * Math.Exp(-Math.Pow(f - 200, 2) / 18.0);
-                raw.WriteFrame(Enumerable.Repeat((ushort)v, 64).ToArray());
-            }
+                raw.WriteFrame(Enumerable.Range(0, 64).Select(x => (ushort)(100 + (Math.Exp(-(x - 5) * (x - 5) / 2.0) + Math.Exp(-(x - 40) * (x - 40) / 2.0))
+                    * (900 * Math.Exp(-Math.Pow(f - 100, 2) / 18.0) + 200 * Math.Exp(-Math.Pow(f - 200, 2) / 18.0)))).ToArray());
             return path;
+        }
+
+        /// <summary>Presses, drags and releases the left button on a graph, in data units of its first axes.</summary>
+        private static void Drag(Graph graph, double x0, double y0, double x1, double y1)
+        {
+            Func<double, double, Point> at = (x, y) => graph.VirtualToPoint(new PointF(
+                (float)((x - graph.XAxes[0].Range.Minimum) / graph.XAxes[0].Range.Interval),
+                (float)((y - graph.YAxes[0].Range.Minimum) / graph.YAxes[0].Range.Interval)));
+            Point p0 = at(x0, y0), p1 = at(x1, y1);
+            Call(graph, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p0.X, p0.Y, 0));
+            Call(graph, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, p1.X, p1.Y, 0));
+            Call(graph, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p1.X, p1.Y, 0));
+        }
+
+        [Fact]
+        public void RawViewerPlotsEveryCapillaryAndZoomsAndUndoes()
+        {
+            var form = new FormViewRaw(WriteRun());
+            var graphs = (MultipleGraphs)Get(form, "multipleGraphs1");
+            var trace = graphs.Graphs[0].Plots[0].GetYData();
+            Assert.Equal(300, trace.Length);
+            Assert.Equal(100, Array.IndexOf(trace, trace.Max()));
+            Assert.Equal(300, graphs.Graphs[1].Plots[0].GetYData().Length);
+            Assert.Empty(graphs.Graphs[2].Plots[0].GetYData());
+            // 300 points: the x axis spans them, four labelled divisions as minutes and seconds.
+            XAxis x = graphs.Graphs[0].XAxes[0];
+            Assert.Equal(300, x.Range.Maximum);
+            Assert.Equal(75, x.MajorDivisions.Interval);
+            Assert.Equal("01m:15s", x.MajorDivisions.LabelFormat.FormatDouble(75));
+
+            graphs.Graphs[0].ZoomXY(new RectangleF(0.25f, 0, 0.5f, 1));
+            Assert.Equal(75, x.Range.Minimum);
+            Assert.Equal(225, x.Range.Maximum);
+            Assert.True(graphs.ZoomMult);
+            Call(graphs.Graphs[0], "MenuItemUndo_Click", null, EventArgs.Empty);
+            Assert.Equal(0, x.Range.Minimum);
+            Assert.Equal(300, x.Range.Maximum);
+            Assert.False(graphs.ZoomMult);
+            form.Close();
+        }
+
+        [Fact]
+        public void CapillaryPositionsFollowTheCursorsAndOkWritesThemToTheRawFile()
+        {
+            string raw = WriteRun();
+            var frames = new FormViewFrames(raw);
+            frames.Show();
+            Assert.Equal(new clsRALMENEXRawFile(raw).RawInfo.RawData[0, 5], ((ScatterPlot)Get(frames, "scatterPlot1")).GetYData()[5]);
+            ((NumericUpDown)Get(frames, "numFrameNum")).Value = 100;
+            Assert.Equal(new clsRALMENEXRawFile(raw).RawInfo.RawData[100, 5], ((ScatterPlot)Get(frames, "scatterPlot1")).GetYData()[5]);
+            frames.Close();
+
+            var form = new FormReadCapPositions(raw);
+            form.Show();
+            Application.DoEvents();
+            var graph = (Graph)Get(form, "graph1");
+            var peaks = (ScatterPlot)Get(form, "peaksPlot");
+            // A new run file has no user positions yet; Original takes the run's own.
+            Call(form, "btnOriginalLocations_Click", form, EventArgs.Empty);
+            Assert.Equal(new ushort[] { 5, 40 }, form.CapLocations);
+            // The red threshold cursor starts at 0; raised above both capillaries, Locate finds none.
+            double top = graph.YAxes[0].Range.Maximum;
+            Drag(graph, 30, 0, 30, top * 0.99);
+            Call(form, "btnNewLocation_Click", form, EventArgs.Empty);
+            Assert.Empty(peaks.GetXData());
+            Drag(graph, 30, top * 0.99, 30, top * 0.3);
+            Call(form, "btnNewLocation_Click", form, EventArgs.Empty);
+            Assert.Equal(new double[] { 5, 40 }, peaks.GetXData());
+
+            // The first blue cursor dragged to pixel 20, then OK.
+            Drag(graph, 5, top / 2, 20, top / 2);
+            Assert.Equal(new ushort[] { 20, 40 }, form.CapLocations);
+            Call(form, "btnOK_Click", form, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(new ushort[] { 20, 40 }, new clsRALMENEXRawFile(raw).RawInfo.relocatedCapPos);
         }
 
         [Fact]
@@ -89,14 +162,14 @@ namespace ClassLib_Utilities.Tests
         {
             string raw = WriteRun();
             string ini = Path.Combine(dir, "params.ini");
-            clsPeaksRptParams.Threshold = 500;
+            clsPeaksRptParams.Threshold = 300;
             clsPeaksRptParams.WriteParams(ini);
 
             var paramsForm = new FormPeaksRptParams();
             paramsForm.curFile = ini;
             paramsForm.Show();
             var threshold = (NumericUpDown)Get(paramsForm, "numMinPeakHt");
-            Assert.Equal(500, threshold.Value);
+            Assert.Equal(300, threshold.Value);
 
             var run = new FormRunPeaksRpt(raw, false);
             run.Show();
