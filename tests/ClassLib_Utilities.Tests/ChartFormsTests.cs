@@ -16,15 +16,21 @@ namespace ClassLib_Utilities.Tests
     public class ChartFormsTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "ChartFormsTests_" + Guid.NewGuid().ToString("N"));
+        // The raw viewer keeps its settings in the program's INI file, which reading fills with defaults.
+        private readonly string ini = Path.ChangeExtension(Application.ExecutablePath, "ini");
+        private readonly bool iniExisted;
 
         public ChartFormsTests()
         {
             Directory.CreateDirectory(dir);
+            iniExisted = File.Exists(ini);
         }
 
         public void Dispose()
         {
             Directory.Delete(dir, true);
+            if (!iniExisted)
+                File.Delete(ini);
         }
 
         private static object Get(object o, string field)
