@@ -19,6 +19,20 @@ namespace FragmentAnalyzer
             this.labelUser.Text = CurrentUser.UserID;
         }
 
+        /// <summary>
+        /// Stores a new password as the sign-in compares it; the earlier ones move down
+        /// Password1..4.
+        /// </summary>
+        public static void SetPassword(SysLog.UsersRow user, string password)
+        {
+            user.Password4 = user.Password3;
+            user.Password3 = user.Password2;
+            user.Password2 = user.Password1;
+            user.Password1 = user.Password;
+            user.Password = clsPasswordUtils.CoDec(password);
+            user.PasswordDate = DateTime.Now;
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             string newPassword = this.textNew.Text;
@@ -47,12 +61,7 @@ namespace FragmentAnalyzer
                 UsersTableAdapter adapter = new UsersTableAdapter();
                 SysLog.UsersDataTable users = adapter.GetData();
                 SysLog.UsersRow user = users.First(u => u.UserID.Trim().ToLower() == CurrentUser.UserID);
-                user.Password4 = user.Password3;
-                user.Password3 = user.Password2;
-                user.Password2 = user.Password1;
-                user.Password1 = user.Password;
-                user.Password = clsPasswordUtils.CoDec(newPassword);
-                user.PasswordDate = DateTime.Now;
+                SetPassword(user, newPassword);
                 adapter.Update(user);
                 CurrentUser.ConfigureAll(CurrentUser.UserID);
                 clsLog.EventLog("Login", "User " + CurrentUser.UserID + " changed the password");

@@ -9,7 +9,7 @@ namespace FragmentAnalyzer
     /// <summary>
     /// User maintenance: adds, edits and deactivates the users of the Users table. Levels up to
     /// the signed-in user's own can be given. Passwords are stored as the sign-in compares them
-    /// (clsPasswordUtils.CoDec); a new password moves the old ones down Password1..4.
+    /// (FormChangePassword.SetPassword).
     /// </summary>
     public partial class FormUsers : Form
     {
@@ -87,12 +87,7 @@ namespace FragmentAnalyzer
             user.Flags = (short)((this.checkMyStatus.Checked ? (int)UserFlags.MyStatus : 0) | (this.checkAllStatus.Checked ? (int)UserFlags.AllStatus : 0));
             if (this.textPassword.Text.Length > 0)
             {
-                user.Password4 = user.Password3;
-                user.Password3 = user.Password2;
-                user.Password2 = user.Password1;
-                user.Password1 = user.Password;
-                user.Password = clsPasswordUtils.CoDec(this.textPassword.Text);
-                user.PasswordDate = DateTime.Now;
+                FormChangePassword.SetPassword(user, this.textPassword.Text);
             }
         }
 
