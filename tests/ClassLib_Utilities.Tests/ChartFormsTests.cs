@@ -96,6 +96,24 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal(0, x.Range.Minimum);
             Assert.Equal(300, x.Range.Maximum);
             Assert.False(graphs.ZoomMult);
+
+            // The filter dialog, answered with a 9-point average, smooths the plotted traces.
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<Filters.FormFilterSelect>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                ((ComboBox)Get(dialog, "comboFilter")).SelectedIndex = 0;
+                ((NumericUpDown)Get(dialog, "numAvgPoints")).Value = 9;
+                Call(dialog, "btnOk_Click", dialog, EventArgs.Empty);
+            };
+            timer.Start();
+            Call(form, "setupFilterMenuItem_Click", form, EventArgs.Empty);
+            Assert.Equal(9, Filters.FormFilterSelect.AveragingParams.numPoints);
+            ((ToolStripMenuItem)Get(form, "filterMenuItem")).Checked = true;
+            Call(form, "filterMenuItem_Click", form, EventArgs.Empty);
+            Assert.True(graphs.Graphs[0].Plots[0].GetYData().Max() < trace.Max() - 100);
             form.Close();
         }
 
