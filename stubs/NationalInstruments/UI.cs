@@ -37,7 +37,6 @@ namespace NationalInstruments.UI
         public double Maximum { get { return maximum; } }
         public double Interval { get { return maximum - minimum; } }
         public bool Contains(double value) { return value >= minimum && value <= maximum; }
-        public override string ToString() { return minimum + ", " + maximum; }
     }
 
     /// <summary>How numbers are shown: a .NET numeric format, or a date/time format applied to
@@ -334,7 +333,6 @@ namespace NationalInstruments.UI
         public static readonly Cursor DragCursorX = Cursors.VSplit;
         public static readonly Cursor DragCursorY = Cursors.HSplit;
         public static readonly Cursor DragCursorXY = Cursors.SizeAll;
-        public static readonly Cursor PanX = Cursors.SizeWE;
     }
 
     public class ActionEventArgs : EventArgs { }
