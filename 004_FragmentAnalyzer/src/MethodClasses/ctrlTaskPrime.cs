@@ -113,7 +113,7 @@ namespace FragmentAnalyzer.MethodClasses
             timeMS = CalcTime_ms();
 
             snapin = new SnpInSyringePump();
-            (snapin as SnpInSyringePump).SetPresRangeFill(C_Config.fillCapRate);
+            (snapin as SnpInSyringePump).SetPresRangeFill(C_Config.fillCapPress);
 
             setSummary();
             // Clears the flag that the ValueChanged handlers above set while loading.

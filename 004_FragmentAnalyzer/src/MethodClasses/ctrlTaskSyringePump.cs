@@ -27,7 +27,7 @@ namespace FragmentAnalyzer.MethodClasses
         public int EmptyResRate { get; private set; } = C_Config.emptyResRate;
         public int FillResRate { get; private set; } = C_Config.fillResRate;
         public int FillCapRate { get; private set; } = C_Config.fillCapRate;
-        public double FillCapPress { get; private set; } = C_Config.fillCapRate;
+        public double FillCapPress { get; private set; } = C_Config.fillCapPress;
         public int FillCapTime { get; private set; } = C_Config.fillCapTime;
         
         public int Solution
