@@ -1,0 +1,63 @@
+using System.IO;
+using System.Linq;
+using FragmentAnalyzer.MethodClasses;
+using Xunit;
+
+namespace FragmentAnalyzer.Tests
+{
+    [Collection("Instrument")]
+    public class MethodFileTests
+    {
+        readonly SimInstrument sim;
+        public MethodFileTests(SimInstrument sim) { this.sim = sim; }
+
+        static void AddTasks(clsMethod m)
+        {
+            var stage = new ctrlTaskStage();
+            stage.SetParams(FS10K_StagePositions.Tray2C);
+            var pump = new ctrlTaskSyringePump();
+            pump.SetParams(150, 120, 90, 35.5, 2, 3, false, true);
+            pump.methodStep = 1;
+            var inj = new ctrlTaskInj();
+            inj.SetParams(5500, 12);
+            var prerun = new ctrlTaskPrerun();
+            prerun.SetParams(8000, 90);
+            var sep = new ctrlTaskSeparation();
+            sep.SetParams(9000, 300);
+            m.Tasks.AddRange(new ctrlTaskBase[] { stage, pump, inj, prerun, sep });
+        }
+
+        static void AssertSameTasks(clsMethod expected, clsMethod actual)
+        {
+            Assert.Equal(expected.Name, actual.Name);
+            Assert.Equal(expected.MethodType, actual.MethodType);
+            Assert.Equal(expected.Tasks.Select(t => t.GetType()), actual.Tasks.Select(t => t.GetType()));
+            Assert.Equal(expected.Tasks.Select(t => t.Summary + t.methodStep), actual.Tasks.Select(t => t.Summary + t.methodStep));
+        }
+
+        [Fact]
+        public void MethodsSaveAndLoadWithTheirTasks()
+        {
+            var sep = new clsMethodSep { Name = "Sep" };
+            AddTasks(sep);
+            string file = Path.Combine(sim.Dir, "a" + AppInfo.ExtSepMtd);
+            Assert.True(sep.Write(file));
+            AssertSameTasks(sep, new clsMethodSep(file));
+
+            var cond = new clsMethodCond { Name = "Cond" };
+            AddTasks(cond);
+            file = Path.Combine(sim.Dir, "a" + AppInfo.ExtCndMtd);
+            Assert.True(cond.Write(file));
+            AssertSameTasks(cond, new clsMethodCond(file));
+
+            var adv = new clsMethod(methodTypes.ADVANCED) { Name = "Adv" };
+            AddTasks(adv);
+            var vac = new ctrlVacInj();
+            vac.SetParams(7, -2.5);
+            adv.Tasks.Add(vac);
+            file = Path.Combine(sim.Dir, "a" + AppInfo.ExtAdvMtd);
+            Assert.True(adv.Write(file));
+            AssertSameTasks(adv, new clsMethod(file));
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using ClassLib_HW;
+using FragmentAnalyzer.MethodClasses;
+using Xunit;
+
+namespace FragmentAnalyzer.Tests
+{
+    /// <summary>Tasks run on the simulated devices.</summary>
+    [Collection("Instrument")]
+    public class TaskTests
+    {
+        readonly SimInstrument sim;
+        public TaskTests(SimInstrument sim) { this.sim = sim; }
+
+        [Fact]
+        public void StageTaskMovesTheStage()
+        {
+            var task = new ctrlTaskStage();
+            task.SetParams(FS10K_StagePositions.Tray3D);
+            SimInstrument.Run(task);
+            Assert.Equal(string.Empty, task.ErrorMsg);
+            Assert.Equal((int)FS10K_StagePositions.Tray3D, AppInfo.Stage.LastPos);
+            Assert.Equal(FS10K_StagePositions.Tray3D, C_Config.lastPos);
+        }
+
+        [Fact]
+        public void PumpTaskUsesTheSolutionAndFillsTheWaste()
+        {
+            C_Config.gel1Vol = 100000;
+            C_Config.wasteVol = 0;
+            var task = new ctrlTaskSyringePump();
+            task.SetParams(1000, 1000, 1000, 10, 0, (int)clsMethod.SolPositions.GEL1, false, false);
+            SimInstrument.Run(task);
+            Assert.Equal(string.Empty, task.ErrorMsg);
+            Assert.True(C_Config.gel1Vol < 100000);
+            Assert.True(C_Config.wasteVol > 0);
+        }
+
+        [Fact]
+        public void InjectionAndPrerunSetAndClearTheVoltage()
+        {
+            var inj = new ctrlTaskInj();
+            inj.SetParams(5000, 1);
+            var prerun = new ctrlTaskPrerun();
+            prerun.SetParams(7000, 1);
+            foreach (ctrlTaskBase task in new ctrlTaskBase[] { inj, prerun })
+            {
+                bool wasOn = false;
+                SimInstrument.Run(task, () => wasOn = AppInfo.HvSupply.HVEnable == THVEnables.HV_ON);
+                Assert.True(wasOn);
+                Assert.Equal(THVEnables.HV_OFF, AppInfo.HvSupply.HVEnable);
+                Assert.Equal(string.Empty, task.ErrorMsg);
+            }
+        }
+
+        [Fact]
+        public void SeparationWritesItsRunFolder()
+        {
+            RunInfo.Clear();
+            RunInfo.Datapath = Path.Combine(sim.Dir, "run");
+            RunInfo.DataName = Path.Combine(RunInfo.Datapath, "sep.");
+            var task = new ctrlTaskSeparation();
+            task.SetParams(8000, 3);
+            SimInstrument.Run(task);
+            Assert.Equal(string.Empty, task.ErrorMsg);
+            foreach (string ext in new[] { "raw", "current", "txt" })
+                Assert.True(new FileInfo(RunInfo.DataName + ext).Length > 0, ext);
+            Assert.True(File.Exists(Path.Combine(RunInfo.Datapath, "CameraImage.bmp")));
+        }
+    }
+}
