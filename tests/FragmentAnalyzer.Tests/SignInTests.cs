@@ -8,6 +8,9 @@ using ClassLib_Utilities.SysLogTableAdapters;
 using FragmentAnalyzer;
 using Xunit;
 
+// The test classes open windows on their own threads; Mono's Windows Forms runs them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FragmentAnalyzer.Tests
 {
     /// <summary>
