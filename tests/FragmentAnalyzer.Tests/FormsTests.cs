@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FragmentAnalyzer;
+using FragmentAnalyzer.MethodClasses;
+using Xunit;
+
+namespace FragmentAnalyzer.Tests
+{
+    /// <summary>The program's windows open (their .resx read) and save what they edit, on the simulated instrument.</summary>
+    [Collection("Instrument")]
+    public class FormsTests
+    {
+        readonly SimInstrument sim;
+        public FormsTests(SimInstrument sim) { this.sim = sim; }
+
+        private static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
+
+        /// <summary>Shows the window and closes it; message boxes it raises are closed and returned.</summary>
+        private static List<string> ShowAndClose(Form frm, Action<Form> act = null)
+        {
+            var messages = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Name == "" && x.Visible).ToList())
+                {
+                    messages.Add(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                frm.Show();
+                Application.DoEvents();
+                act?.Invoke(frm);
+                frm.Close();
+            }
+            finally
+            {
+                timer.Dispose();
+                frm.Dispose();
+            }
+            return messages;
+        }
+
+        [Fact]
+        public void WindowsOpen()
+        {
+            var windows = new Func<Form>[] { () => new FormEditCond(AppInfo.DefConditioningMethod, true), () => new FormGetRunInfo(), () => new FormSolutionVol(),
+                () => new FormConfig(), () => new FormAdvConfig(), () => new FormHardwareTest(), () => new FormAdvanCEViewRaw(), () => new FormMethodEditor(""),
+                () => new FormReportSettings(false), () => new FormResultsDashboard(""), () => new FormPrime(), () => new FormCondSelect(), () => new FormMergeRawFiles(),
+                () => new FormInputSerialNumber(ClassLib_Utilities.InstrumentType.FA, false), () => new AboutBox(), () => new FormShowRTF(false), () => new FormStatusTrend(301) };
+            foreach (var make in windows)
+            {
+                ShowAndClose(make());
+            }
+        }
+
+        [Fact]
+        public void SolutionVolumesAndConditioningMethodsSave()
+        {
+            ShowAndClose(new FormSolutionVol(), f =>
+            {
+                Find<NumericUpDown>(f, "numWaste").Value = 0;
+                Find<Button>(f, "btnOK").PerformClick();
+            });
+            C_Config.wasteVol = -1;
+            C_Config.ReadConfiguration();
+            Assert.Equal(0, C_Config.wasteVol);
+
+            string file = Path.Combine(sim.Dir, "x" + AppInfo.ExtCndMtd);
+            ShowAndClose(new FormEditCond(file, true), f =>
+            {
+                Find<CheckBox>(f, "checkPump1").Checked = true;
+                Find<NumericUpDown>(f, "numPres1").Value = 50;
+                Assert.True(((FormEditCond)f).SaveMthd(file));
+            });
+            clsMethodCond cond = new clsMethodCond(file);
+            Assert.True(cond.DoStep[0]);
+            Assert.Equal(50, cond.gelPress[0]);
+            Assert.Contains(cond.Tasks, t => t is ctrlTaskSyringePump);
+        }
+    }
+}
