@@ -84,5 +84,22 @@ namespace FragmentAnalyzer.Tests
             Assert.Equal(50, cond.gelPress[0]);
             Assert.Contains(cond.Tasks, t => t is ctrlTaskSyringePump);
         }
+
+        [Fact]
+        public void ReportSetupSavesToTheReportOptionsOfTheIni()
+        {
+            ShowAndClose(new FormReportSettings(false), f =>
+            {
+                ((FormReportSettings)f).DefaultDataPath = sim.Dir;
+                Find<CheckBox>(f, "checkEnabled").Checked = true;
+                Find<Button>(f, "btnOK").PerformClick();
+            });
+            C_Config.ReadConfiguration();
+            Assert.True(C_Config.reportingEnabled);
+            Assert.Equal(sim.Dir, ClassLib_AutoDataProcessing.clsConfigReport.Instance.ExportPath);
+            ClassLib_AutoDataProcessing.clsConfigReport.Instance.EnableAutoReport = false;
+            ClassLib_AutoDataProcessing.clsConfigReport.Instance.WriteSettings();
+            C_Config.ReadConfiguration();
+        }
     }
 }
