@@ -86,6 +86,22 @@ namespace FragmentAnalyzer.Tests
         }
 
         [Fact]
+        public void AdvancedConfigurationSavesToTheIni()
+        {
+            int dipDelay = C_Config.dipDelay;
+            ShowAndClose(new FormAdvConfig(), f =>
+            {
+                Find<NumericUpDown>(f, "numWaterDipDel").Value = 17;
+                f.Controls.Find("toolStrip1", true).Cast<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "btnSave").PerformClick();
+            });
+            C_Config.dipDelay = 0;
+            C_Config.ReadConfiguration();
+            Assert.Equal(17, C_Config.dipDelay);
+            C_Config.dipDelay = dipDelay;
+            C_Config.WriteConfiguration();
+        }
+
+        [Fact]
         public void ReportSetupSavesToTheReportOptionsOfTheIni()
         {
             ShowAndClose(new FormReportSettings(false), f =>
