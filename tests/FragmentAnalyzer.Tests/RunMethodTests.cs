@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using ClassLib_HW;
 using FragmentAnalyzer.FS10K_Controls;
@@ -11,12 +12,18 @@ namespace FragmentAnalyzer.Tests
     [Collection("Instrument")]
     public class RunMethodTests
     {
-        public RunMethodTests(SimInstrument sim) { }
+        readonly SimInstrument sim;
+        public RunMethodTests(SimInstrument sim) { this.sim = sim; }
 
         static ctrlRunMethod Start(params ctrlTaskBase[] tasks)
         {
             var method = new clsMethod(methodTypes.UTILITY) { Name = "Test" };
             method.Tasks.AddRange(tasks);
+            return Start(method);
+        }
+
+        static ctrlRunMethod Start(clsMethod method)
+        {
             var run = new ctrlRunMethod();
             new Form { Controls = { run } }.Show();
             run.StartMethod(method);
@@ -68,6 +75,24 @@ namespace FragmentAnalyzer.Tests
             Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(30));
             Assert.Equal(THVEnables.HV_OFF, AppInfo.HvSupply.HVEnable);
             Assert.NotEqual(FS10K_StagePositions.Tray6A, C_Config.lastPos);
+        }
+
+        [Fact]
+        public void SeparationWritesItsRunFolder()
+        {
+            var method = new clsMethodSep { Name = "Sep", RunPath = Path.Combine(sim.Dir, "Data"), RunFolder = "", CopyPath = "" };
+            var sep = new ctrlTaskSeparation();
+            sep.SetParams(8000, 3);
+            method.Tasks.Add(sep);
+            var run = Start(method);
+            WaitWhileRunning(run);
+            Assert.Equal(TRunStatus.Ready, run.Status);
+            string folder = Path.GetDirectoryName(RunInfo.DataName);
+            Assert.StartsWith(method.RunPath, folder);
+            foreach (string ext in new[] { "raw", "current", "txt" })
+                Assert.True(new FileInfo(RunInfo.DataName + ext).Length > 0, ext);
+            Assert.True(File.Exists(Path.Combine(folder, "CameraImage.bmp")));
+            Assert.Equal("Sep", new clsMethodSep(Path.Combine(folder, "method.mthd")).Name);
         }
 
         [Fact]

@@ -37,26 +37,33 @@ namespace FragmentAnalyzer.Tests
                 oal._Blue._Capillary[i] = 20 + 30 * i;
             clsOpticalAlignData.SaveAlignment(AppInfo.AlignmentFile, oal);
             AppInfo.Initialize();
+            // The users database the program makes on its first start (another test may have removed it).
+            if (!CurrentUser.dbDatabase.DatabaseExists())
+                CurrentUser.dbDatabase.Create();
         }
 
         /// <summary>
-        /// Runs a task on its own thread as the run control does, with its snap-in's window made
-        /// (the simulated stage ends a move when the snap-in's animation does), pumping messages.
+        /// Runs a task on its own thread, pumping messages. The task and its snap-in are shown in a
+        /// window first, as the run control shows them, so the task thread posts its updates to
+        /// this thread (and the simulated stage ends a move when the snap-in's animation does).
         /// </summary>
         public static void Run(MethodClasses.ctrlTaskBase task, Func<bool> whileRunning = null)
         {
-            if (task.Snapin != null && task.Snapin.Handle == IntPtr.Zero) return;
-            var thread = new System.Threading.Thread(task.Run);
-            thread.Start();
-            while (thread.IsAlive)
+            using (var form = new Form())
             {
-                if (whileRunning != null && whileRunning()) whileRunning = null;
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
+                form.Controls.Add(task);
+                if (task.Snapin != null)
+                    form.Controls.Add(task.Snapin);
+                form.Show();
+                var thread = new System.Threading.Thread(task.Run);
+                thread.Start();
+                while (thread.IsAlive)
+                {
+                    if (whileRunning != null && whileRunning()) whileRunning = null;
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
             }
-            // Disposed here, as the run control disposes finished tasks and their snap-ins.
-            task.Snapin?.Dispose();
-            task.Dispose();
         }
 
         public void Dispose()

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using ClassLib_HW;
 using FragmentAnalyzer.MethodClasses;
 using Xunit;
@@ -10,9 +8,6 @@ namespace FragmentAnalyzer.Tests
     [Collection("Instrument")]
     public class TaskTests
     {
-        readonly SimInstrument sim;
-        public TaskTests(SimInstrument sim) { this.sim = sim; }
-
         [Fact]
         public void StageTaskMovesTheStage()
         {
@@ -52,21 +47,6 @@ namespace FragmentAnalyzer.Tests
                 Assert.Equal(THVEnables.HV_OFF, AppInfo.HvSupply.HVEnable);
                 Assert.Equal(string.Empty, task.ErrorMsg);
             }
-        }
-
-        [Fact]
-        public void SeparationWritesItsRunFolder()
-        {
-            RunInfo.Clear();
-            RunInfo.Datapath = Path.Combine(sim.Dir, "run");
-            RunInfo.DataName = Path.Combine(RunInfo.Datapath, "sep.");
-            var task = new ctrlTaskSeparation();
-            task.SetParams(8000, 3);
-            SimInstrument.Run(task);
-            Assert.Equal(string.Empty, task.ErrorMsg);
-            foreach (string ext in new[] { "raw", "current", "txt" })
-                Assert.True(new FileInfo(RunInfo.DataName + ext).Length > 0, ext);
-            Assert.True(File.Exists(Path.Combine(RunInfo.Datapath, "CameraImage.bmp")));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
 
         protected void ShowParams(string text)
         {
-            SnpInSyringePump.SetText(labParams, text);
+            SnpInSyringePump.SetText(this, labParams, text);
         }
 
         private void InitializeComponent()

@@ -30,12 +30,12 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
 
         public void SetPresRangeFill(double pressure)
         {
-            SetText(labPressure, "Fill pressure: " + pressure.ToString("##0.0") + " PSI");
+            SetText(this, labPressure, "Fill pressure: " + pressure.ToString("##0.0") + " PSI");
         }
 
         public void SetOperationMsg(string msg)
         {
-            SetText(labOperation, msg);
+            SetText(this, labOperation, msg);
         }
 
         /// <summary>
@@ -45,16 +45,16 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
         public void SetSolutionPath(int path, bool prime)
         {
             string name = (path >= 0 && path < pathNames.Length) ? pathNames[path] : path.ToString();
-            SetText(labPath, "Path: " + name + (prime ? " (prime)" : ""));
+            SetText(this, labPath, "Path: " + name + (prime ? " (prime)" : ""));
         }
 
         /// <summary>
-        /// Sets a label's text on the control's thread.
+        /// Sets a label of a snap-in on the snap-in's thread.
         /// </summary>
-        internal static void SetText(Label label, string text)
+        internal static void SetText(Control snapin, Label label, string text)
         {
-            if (label.InvokeRequired)
-                label.BeginInvoke(new MethodInvoker(() => label.Text = text));
+            if (snapin.InvokeRequired)
+                snapin.BeginInvoke(new MethodInvoker(() => label.Text = text));
             else
                 label.Text = text;
         }
