@@ -47,6 +47,13 @@ namespace FragmentAnalyzer.Tests
                     Assert.StartsWith("*SOLUTIONS: 12.5,", Ask("SOLUTIONS"));
                     Assert.StartsWith("*VCP: ", Ask("VCP"));
                     Assert.Equal("!1, Invalid command", Ask("HELLO"));
+
+                    Assert.Equal("!2, No method", Ask("RUN"));
+                    Assert.Equal("*RUN", Ask("RUN Default Separation.mthds"));
+                    Assert.Equal(TRunStatus.Pending, run.Status);
+                    Assert.StartsWith("!4, Command 1 failed: Status = Pending", Ask("RUN Default Separation.mthds"));
+                    Assert.Equal("*RESET-STATUS", Ask("RESET-STATUS"));
+                    Assert.Equal(TRunStatus.Ready, run.Status);
                 }
             }
             finally

@@ -59,5 +59,20 @@ namespace FragmentAnalyzer.Tests
             Assert.True(adv.Write(file));
             AssertSameTasks(adv, new clsMethod(file));
         }
+
+        [Fact]
+        public void UnknownTasksAreSkippedAndAnUnknownTypeFailsTheRead()
+        {
+            string file = Path.Combine(sim.Dir, "b" + AppInfo.ExtAdvMtd);
+            File.WriteAllText(file, "[Method Summary]\nName=B\nType=ADVANCED\nTask Count=3\n[1]\nName=Stage\nMove to=Nowhere\n" +
+                "[2]\nName=Wash\n[3]\nName=Stage\nMove to=Tray1B\nMethod step=3\n");
+            var method = new clsMethod(file);
+            var stage = (ctrlTaskStage)Assert.Single(method.Tasks);
+            Assert.Equal(FS10K_StagePositions.Tray1B, stage.Position);
+            Assert.Equal(3, stage.methodStep);
+
+            File.WriteAllText(file, "[Method Summary]\nName=B\nType=Advanced\n");   // names are case-sensitive
+            Assert.False(method.Read(file));
+        }
     }
 }

@@ -37,6 +37,21 @@ namespace FragmentAnalyzer.Tests
         }
 
         [Fact]
+        public void UnknownStagePositionNamesInTheIniAreNotTaken()
+        {
+            string ini = Path.GetTempFileName();
+            File.WriteAllText(ini, "[Tray Positions]\nStorage tray 48Cap=tray3b\nWaste=Out9\nLastPosition=Nowhere\n");
+            C_Config.PosStorage48 = FS10K_StagePositions.Tray3B;
+            C_Config.PosWaste = FS10K_StagePositions.Tray2C;
+            C_Config.lastPos = FS10K_StagePositions.Tray4A;
+            Assert.True(C_Config.ReadConfiguration(new CIniFile(ini)));
+            File.Delete(ini);
+            Assert.Equal(FS10K_StagePositions.Tray3B, C_Config.PosStorage48);   // names are case-sensitive: kept
+            Assert.Equal(FS10K_StagePositions.Tray2C, C_Config.PosWaste);       // kept
+            Assert.Equal(FS10K_StagePositions.Park, C_Config.lastPos);          // the last position falls back to Park
+        }
+
+        [Fact]
         public void DefaultsFollowTheInstrumentType()
         {
             int caps = C_Config.numberOfCaps;
