@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using ClassLib_Utilities;
@@ -17,6 +18,10 @@ namespace FragmentAnalyzer
             // isNewProcess is false when another process already holds this system-wide name.
             // Initial ownership is granted only to the first process.
             Mutex appMutex = new Mutex(true, "AdvanCE_FS10K", out isNewProcess);
+            // Mono keeps a named mutex inside its own process; a lock on a file of that name in
+            // the temp folder is seen by every process.
+            FileStream appLock = new FileStream(Path.Combine(Path.GetTempPath(), "AdvanCE_FS10K"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try { appLock.Lock(0, 1); } catch (IOException) { isNewProcess = false; }
 
             try
             {
@@ -38,6 +43,7 @@ namespace FragmentAnalyzer
                 // Keeps the mutex referenced until the main form closes, so collection cannot
                 // release it mid-run.
                 GC.KeepAlive(appMutex);
+                GC.KeepAlive(appLock);
             }
             catch (Exception ex)
             {
