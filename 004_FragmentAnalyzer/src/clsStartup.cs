@@ -27,12 +27,12 @@ namespace FragmentAnalyzer
                     // Reload so settings come from the migrated file.
                     C_Config.ReadConfiguration();
 
-                    C_Config.InstrumentType = InstrumentType.MultiFa96;
+                    C_Config.InstrumentType = InstrumentType.FAI;
                     m.SetNewConfigsFAI();
                 }
                 else
                 {
-                    C_Config.InstrumentType = InstrumentType.MultiFa;
+                    C_Config.InstrumentType = InstrumentType.FA;
                     m.SetNewConfigsFA();
                 }
 

@@ -226,6 +226,7 @@ namespace NationalInstruments.UI
                 int i = SnapMode == CursorSnapMode.NearestPoint && plot != null ? plot.NearestIndex(x) : -1;
                 return i >= 0 ? plot.Y[i] : y;
             }
+            set { y = value; Changed(); }
         }
         public Color Color { get; set; }
         public PointStyle PointStyle { get; set; }
