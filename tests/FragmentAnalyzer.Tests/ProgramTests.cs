@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using ClassLib_Utilities.Files;
 using Xunit;
@@ -22,10 +26,10 @@ namespace FragmentAnalyzer.Tests
         private const string InChild = "FA_PROGRAM_TEST";
 
         /// <summary>
-        /// Outside the child: runs the test there, with the simulation ini or with none, and
-        /// returns true. Inside it: false.
+        /// Outside the child: runs the test there, with the simulation ini (more [General] keys and
+        /// sections in moreIni) or with none, and returns true. Inside it: false.
         /// </summary>
-        private static bool RunInChild(string test, bool simulation = true)
+        private static bool RunInChild(string test, bool simulation = true, string moreIni = "")
         {
             if (Environment.GetEnvironmentVariable(InChild) != null) return false;
             string here = Path.GetDirectoryName(typeof(ProgramTests).Assembly.Location);
@@ -44,7 +48,7 @@ namespace FragmentAnalyzer.Tests
             string camera = Path.Combine(root, "sim.raw2D");
             Data2D.CreateSim2DFile(camera);
             string exe = Path.Combine(bin, Path.GetFileName(runner));
-            if (simulation) File.WriteAllText(Path.ChangeExtension(exe, "ini"), "[General]\nHide reminders=True\n[Hardware]\nSimIO=True\nSimCam=True\n[Camera]\nCamera Simulation Path=" + camera + "\n");
+            if (simulation) File.WriteAllText(Path.ChangeExtension(exe, "ini"), "[General]\nHide reminders=True\n" + moreIni + "[Hardware]\nSimIO=True\nSimCam=True\n[Camera]\nCamera Simulation Path=" + camera + "\n");
 
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + Path.Combine(bin, Path.GetFileName(typeof(ProgramTests).Assembly.Location)) +
                 "\" -noshadow -method \"" + typeof(ProgramTests).FullName + "." + test + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
@@ -168,6 +172,51 @@ namespace FragmentAnalyzer.Tests
                 .Concat(Move("btnStow", () => C_Config.PosStorage48))
                 .Concat(Move("btnHome", () => FS10K_StagePositions.Park))
                 .Concat(new[] { On("FormMain", f => f.Close()) }).ToArray());
+        }
+
+        [Fact]
+        public void AutomationOverTcpRunsTheDefaultSeparationIntoItsRunFolder()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            if (RunInChild(nameof(AutomationOverTcpRunsTheDefaultSeparationIntoItsRunFolder), true, "Device Type=6\nMigrate Software Install Location=False\n" +
+                "[Capillary Array]\nCap Array SN=TEST00001USFS\n[TCP Automation IO]\nEnable=True\nIP Address=127.0.0.1\nPort Number=" + port + "\n")) return;
+
+            // An aligned camera window for the configured capillaries, as the capillary alignment saves it.
+            C_Config.ReadConfiguration();
+            var oal = new clsOpticalAlignData { _CameraSubWindow = new Rectangle(0, 0, 400, 400) };
+            oal._Blue._Set = true;
+            oal._Blue._Window = new Rectangle(0, 0, 400, 40);
+            for (int i = 0; i < oal._Blue._Capillary.Length; i++) oal._Blue._Capillary[i] = i * 400 / oal._Blue._Capillary.Length;
+            clsOpticalAlignData.SaveAlignment(AppInfo.AlignmentFile, oal);
+
+            var answers = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            RunProgram(
+                SignedIn("user"),
+                On("FormMain", f => new System.Threading.Thread(() =>
+                {
+                    using (var client = new TcpClient("127.0.0.1", C_Config.AutomatePortNumber))
+                    {
+                        var reader = new StreamReader(client.GetStream());
+                        foreach (string command in new[] { "STATUS", "RUN Default Separation.mthds" })
+                        {
+                            byte[] bytes = Encoding.ASCII.GetBytes(command + "\r\n");
+                            client.GetStream().Write(bytes, 0, bytes.Length);
+                            answers.Enqueue(reader.ReadLine());
+                        }
+                        for (string line = ""; line != null && !line.StartsWith("*Complete"); )
+                            answers.Enqueue(line = reader.ReadLine());
+                    }
+                }).Start()),
+                () => answers.Any(a => a != null && a.StartsWith("*Complete")),
+                On("FormMain", f => f.Close()));
+
+            Assert.Equal(new[] { "*STATUS: Ready", "*RUN" }, answers.Take(2));
+            string folder = answers.Last().Substring("*Complete, ".Length).Trim();
+            Assert.StartsWith(Path.Combine(AppInfo.DataPath, DateTime.Now.ToString("yyyy MM dd")), folder);
+            Assert.NotEmpty(Directory.GetFiles(folder, "*.raw"));
         }
 
         [Fact]
