@@ -21,7 +21,7 @@ namespace FragmentAnalyzer.Tests
     /// test folder, the runner and the ini (SimIO, SimCam on a camera file made by
     /// Data2D.CreateSim2DFile), root/Methods the default methods the build ships.
     /// </summary>
-    public class ProgramTests
+    public partial class ProgramTests
     {
         private const string InChild = "FA_PROGRAM_TEST";
 
