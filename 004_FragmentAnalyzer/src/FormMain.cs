@@ -2837,7 +2837,9 @@ namespace FragmentAnalyzer
 
             if ((data = (ctrlMethod)e.Data.GetData(typeof(ctrlMethod))) != null)
             {
+                // Adding an entry the queue already holds moves it last in .NET; Mono leaves it in place.
                 flowLayoutPanel1.Controls.Add(data);
+                flowLayoutPanel1.Controls.SetChildIndex(data, flowLayoutPanel1.Controls.Count - 1);
             }
         }
 

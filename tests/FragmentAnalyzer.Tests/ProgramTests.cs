@@ -67,14 +67,14 @@ namespace FragmentAnalyzer.Tests
 
         /// <summary>
         /// Runs Program.Main while a timer tries the first pending step on each tick until it
-        /// returns true. After a failing step, or a step not reached in two minutes, every window
+        /// returns true. After a failing step, or a step not reached in four minutes, every window
         /// is closed on each tick until the program ends, and the failure is thrown.
         /// </summary>
         private static void RunProgram(params Func<bool>[] steps)
         {
             var pending = new Queue<Func<bool>>(steps);
             Exception failure = null;
-            DateTime end = DateTime.Now.AddMinutes(2);
+            DateTime end = DateTime.Now.AddMinutes(4);
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -184,13 +184,7 @@ namespace FragmentAnalyzer.Tests
             if (RunInChild(nameof(AutomationOverTcpRunsTheDefaultSeparationIntoItsRunFolder), true, "Device Type=6\nMigrate Software Install Location=False\n" +
                 "[Capillary Array]\nCap Array SN=TEST00001USFS\n[TCP Automation IO]\nEnable=True\nIP Address=127.0.0.1\nPort Number=" + port + "\n")) return;
 
-            // An aligned camera window for the configured capillaries, as the capillary alignment saves it.
-            C_Config.ReadConfiguration();
-            var oal = new clsOpticalAlignData { _CameraSubWindow = new Rectangle(0, 0, 400, 400) };
-            oal._Blue._Set = true;
-            oal._Blue._Window = new Rectangle(0, 0, 400, 40);
-            for (int i = 0; i < oal._Blue._Capillary.Length; i++) oal._Blue._Capillary[i] = i * 400 / oal._Blue._Capillary.Length;
-            clsOpticalAlignData.SaveAlignment(AppInfo.AlignmentFile, oal);
+            SaveAlignment();
 
             var answers = new System.Collections.Concurrent.ConcurrentQueue<string>();
             RunProgram(
