@@ -95,24 +95,19 @@ namespace NationalInstruments.UI.WindowsForms
 
         #region events and their hooks
         public event ActionEventHandler Zoom;
-        public event ActionEventHandler ZoomPanUndone;
         public event ActionEventHandler ZoomPanReset;
-        public event XAxisEventHandler XAxisRangeChanged;
         public event YAxisEventHandler YAxisRangeChanged;
-        public event BeforeMoveXYCursorEventHandler BeforeMoveCursor;
         public event AfterMoveXYCursorEventHandler AfterMoveCursor;
-        public event EventHandler InteractionModeDefaultChanged;
-        public event AfterDrawEventHandler AfterDrawPlotArea;
 
         protected virtual void OnZoom(ActionEventArgs e) { if (Zoom != null) Zoom(this, e); }
-        protected virtual void OnZoomPanUndone(ActionEventArgs e) { if (ZoomPanUndone != null) ZoomPanUndone(this, e); }
+        protected virtual void OnZoomPanUndone(ActionEventArgs e) { }
         protected virtual void OnZoomPanReset(ActionEventArgs e) { if (ZoomPanReset != null) ZoomPanReset(this, e); }
-        protected virtual void OnXAxisRangeChanged(XAxisEventArgs e) { if (XAxisRangeChanged != null) XAxisRangeChanged(this, e); }
+        protected virtual void OnXAxisRangeChanged(XAxisEventArgs e) { }
         protected virtual void OnYAxisRangeChanged(YAxisEventArgs e) { if (YAxisRangeChanged != null) YAxisRangeChanged(this, e); }
-        protected virtual void OnBeforeMoveCursor(BeforeMoveXYCursorEventArgs e) { if (BeforeMoveCursor != null) BeforeMoveCursor(this, e); }
+        protected virtual void OnBeforeMoveCursor(BeforeMoveXYCursorEventArgs e) { }
         protected virtual void OnAfterMoveCursor(AfterMoveXYCursorEventArgs e) { if (AfterMoveCursor != null) AfterMoveCursor(this, e); }
-        protected virtual void OnInteractionModeDefaultChanged(EventArgs e) { if (InteractionModeDefaultChanged != null) InteractionModeDefaultChanged(this, e); }
-        protected virtual void OnAfterDrawPlotArea(AfterDrawEventArgs e) { if (AfterDrawPlotArea != null) AfterDrawPlotArea(this, e); }
+        protected virtual void OnInteractionModeDefaultChanged(EventArgs e) { }
+        protected virtual void OnAfterDrawPlotArea(AfterDrawEventArgs e) { }
         #endregion
 
         public void BeginInit() { }

@@ -370,9 +370,6 @@ namespace NationalInstruments.UI
     }
 
     public delegate void ActionEventHandler(object sender, ActionEventArgs e);
-    public delegate void XAxisEventHandler(object sender, XAxisEventArgs e);
     public delegate void YAxisEventHandler(object sender, YAxisEventArgs e);
-    public delegate void BeforeMoveXYCursorEventHandler(object sender, BeforeMoveXYCursorEventArgs e);
     public delegate void AfterMoveXYCursorEventHandler(object sender, AfterMoveXYCursorEventArgs e);
-    public delegate void AfterDrawEventHandler(object sender, AfterDrawEventArgs e);
 }
