@@ -10,7 +10,6 @@ namespace FTD2XX_NET
         public enum FT_STATUS
         {
             FT_OK = 0,
-            FT_INVALID_HANDLE = 1,
             FT_DEVICE_NOT_FOUND = 2,
             FT_DEVICE_NOT_OPENED = 3
         }

@@ -17,9 +17,7 @@ namespace SxWinCS
         public float pix_height;
         public ushort color_matrix;
         public byte bits_per_pixel;
-        public byte num_serial_ports;
         public byte extra_caps;
-        public byte vclk_delay;
     }
 
     public class SxCam
