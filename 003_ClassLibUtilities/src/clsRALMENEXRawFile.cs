@@ -865,7 +865,7 @@ namespace ClassLib_Utilities
             }
 
             // calc baseline to remove the dye zone
-            DataProcessing.Baseline.CalcBaseline(RMSofPixelOverTime, out BaselineFilteredData, intFilters);
+            DataProcessing.Baseline.CalcBaseline(RMSofPixelOverTime, out BaselineFilteredData, intFilters, 0, true);
         }
 
         private void LocateCapillaries(FileStream fs)

@@ -281,10 +281,6 @@ namespace ClassLib_Utilities.DataProcessing {
     
         
         
-        public static bool CalcBaseline(double[] dataIn, out double[] dataOut, int resolution) {
-            return CalcBaseline(dataIn, out dataOut, resolution, 0, true);
-        }
-
         /// <summary>
         /// The baseline is estimated first, then smoothed, then subtracted from the input. The
         /// result is false if either stage fails, and the smoothing is skipped once the baseline
