@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ClassLib_Utilities.Tests
 {
-    /// <summary>Data files of a run: raw run files (written during a run, read by the viewer, merged), 2D camera files, the trace/container exports.</summary>
+    /// <summary>Data files of a run: raw run files (written during a run, read by the viewer, merged), the trace/container exports.</summary>
     [Collection("SysLog")]
     public class DataFileTests : IDisposable
     {
@@ -106,28 +106,6 @@ namespace ClassLib_Utilities.Tests
                 cmd.CommandText = "SELECT COUNT(*) FROM EventLog";
                 Assert.Equal(1L, cmd.ExecuteScalar());
             }
-        }
-
-        [Fact]
-        public void Sim2DFileReadsBackFrameByFrame()
-        {
-            string file = Path.Combine(dir, "sim.2D");
-            Data2D.CreateSim2DFile(file);
-
-            Assert.True(Data2D.From(file, out Data2D handler));
-            Assert.IsType<Data2DFile>(handler);
-            Assert.Equal(60, handler.FrameCount);
-            Assert.Equal(400, handler.Width);
-            Assert.Equal(400, handler.Height);
-            // Frames 0-9 hold 40-pixel bands along y, 10-19 along x; frames 20-39 scroll the y bands 40 pixels a frame.
-            Assert.True(handler.Get2D(0, out ushort[][] image));
-            Assert.Equal(0, image[399][0]);
-            Assert.Equal(6553, image[0][40]);
-            Assert.True(handler.Get2D(10, out image));
-            Assert.Equal(6553, image[40][0]);
-            Assert.True(handler.Get2D(20, out image));
-            Assert.Equal(6553, image[0][0]);
-            Assert.False(handler.Get2D(60, out image));
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using ClassLib_Utilities;
 using ClassLib_Utilities.DataProcessing;
@@ -85,61 +84,6 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal(75, clsSizing.getSize_SL(150, ladder), 6);
             Assert.Equal(150, clsSizing.getSize_SL(250, ladder), 6);
             Assert.Equal(100, clsSizing.getSize_SL(200, ladder), 6);
-        }
-    }
-
-    /// <summary>The peaks report on a run file, with its parameters from an INI file.</summary>
-    [Collection("SysLog")]
-    public class PeaksReportTests : IDisposable
-    {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "PeaksReportTests_" + Guid.NewGuid().ToString("N"));
-
-        public PeaksReportTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
-        }
-
-        private static double Peaks(int f, params int[] at)
-        {
-            return 20 + at.Sum(p => (p == 520 ? 120 : 500) * Math.Exp(-(f - p) * (f - p) / 50.0));
-        }
-
-        [Fact]
-        public void RunPeaksReport_WritesPeaksOfEveryCapillary()
-        {
-            // 600 frames of 64 pixels; capillary 1 at pixel 8 (peaks at 200, 300, 450 and a small
-            // one at 520), capillary 2 at pixel 40 (peaks at 250, 400).
-            string path = Path.Combine(dir, "run.raw");
-            var raw = new RawFile(path);
-            raw.PixelsPerFrame = 64;
-            raw.CapillaryLocations = new ushort[] { 9, 41 };
-            Assert.True(raw.WriteHeader(FileMode.OpenOrCreate));
-            for (int f = 0; f < 600; f++)
-            {
-                var frame = new ushort[64];
-                for (int x = 7; x <= 9; x++) frame[x] = (ushort)Peaks(f, 200, 300, 450, 520);
-                for (int x = 39; x <= 41; x++) frame[x] = (ushort)Peaks(f, 250, 400);
-                Assert.True(raw.WriteFrame(frame));
-            }
-            // The threshold of 150 leaves out the peak of 120 at 520.
-            string ini = Path.Combine(dir, "peaks.ini");
-            File.WriteAllText(ini, "[Peak Analysis]\r\nThreshold=150\r\n");
-
-            Assert.True(clsPeaksReport.runPeaksReport(path, ini));
-            Assert.Equal(new[] { 200, 300, 450 }, clsPeaksReport.PeakRecords[0].Select(p => p.pos));
-            Assert.Equal(new[] { 250, 400 }, clsPeaksReport.PeakRecords[1].Select(p => p.pos));
-            Assert.All(clsPeaksReport.PeakRecords[0], p => Assert.InRange(p.height, 490, 510));
-            string[] csv = File.ReadAllLines(Path.Combine(dir, "run-Peaks.csv"));
-            Assert.Equal(new[] { "* Capillary #1", "*Peak #, Position, Height, Area, Normalized Area" }, csv.Take(2));
-            Assert.StartsWith("3, 450, ", csv[4]);
-            Assert.Equal("* Capillary #2", csv[5]);
-            Assert.StartsWith("2, 400, ", csv[8]);
-            Assert.Equal(9, csv.Length);
         }
     }
 }

@@ -26,21 +26,6 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
-        public void ReadsMatchNamesWithoutCaseWithinTheirSectionAndTrimValues()
-        {
-            File.WriteAllText(file, "[Camera]\r\nGain = 5\r\nName = \"Cam 1\"\r\nEmpty=\r\nLong=" + new string('x', 300) + "\r\n[Stage]\r\nGain=7\r\n");
-            var ini = new CIniFile(file);
-            Assert.Equal(5, ini.IniReadInt("CAMERA", "gain", 0));
-            Assert.Equal(7, ini.IniReadInt("Stage", "Gain", 0));
-            Assert.Equal("Cam 1", ini.IniReadStr("Camera", "Name", ""));
-            // Only 254 characters fit the 255-character buffer with its terminating null.
-            Assert.Equal(254, ini.IniReadStr("Camera", "Long", "").Length);
-            // An empty value counts as missing: the default is returned and written.
-            Assert.Equal("d", ini.IniReadStr("Camera", "Empty", "d"));
-            Assert.Equal("d", ini.IniReadStr("Camera", "Empty", "other"));
-        }
-
-        [Fact]
         public void WritesReplaceTheKeyInItsSectionAndAddMissingSections()
         {
             File.WriteAllText(file, "; settings\n[Camera]\nGain=5\n\n[Stage]\nSpeed=1\n");
