@@ -13,11 +13,8 @@ namespace ClassLib_HW.Camera
             VIDEO
         }
 
-        private SetCallBackMessage callBack;
-
         public MightexCamUSB_interface(SetCallBackMessage callBackMessage)
         {
-            callBack = callBackMessage;
         }
 
         /// <summary>Returns the number of cameras found: none.</summary>
