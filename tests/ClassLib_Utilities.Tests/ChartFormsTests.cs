@@ -114,7 +114,7 @@ namespace ClassLib_Utilities.Tests
             ((ToolStripMenuItem)Get(form, "filterMenuItem")).Checked = true;
             Call(form, "filterMenuItem_Click", form, EventArgs.Empty);
             Assert.True(graphs.Graphs[0].Plots[0].GetYData().Max() < trace.Max() - 100);
-            form.Close();
+            form.Dispose();
         }
 
         [Fact]
@@ -151,6 +151,7 @@ namespace ClassLib_Utilities.Tests
             Call(form, "btnOK_Click", form, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal(new ushort[] { 20, 40 }, new clsRALMENEXRawFile(raw).RawInfo.relocatedCapPos);
+            form.Dispose();
         }
 
         [Fact]
