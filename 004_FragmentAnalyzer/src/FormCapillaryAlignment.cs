@@ -144,6 +144,9 @@ namespace FragmentAnalyzer
         {
             _graphBlue.Cursors.Clear();
             dataGridCapPos.Rows.Clear();
+            // Mono raises CellValueChanged as each row is added; dontUpdate keeps the handler off
+            // the grid until every row and cursor exists.
+            dontUpdate = true;
             for (int j = 0; j < C_Config.numberOfCaps; j++)
             {
                 object[] row = {(j + 1).ToString(), "0"};
@@ -156,6 +159,7 @@ namespace FragmentAnalyzer
                 _graphBlue.Cursors.Add(_CapBlueCursors[j]);
                 dataGridCapPos.Rows.Add(row);
             }
+            dontUpdate = false;
 
             _graphBlue.Cursors.Add(_xyCursorThBlue);
             _graphBlue.AfterMoveCursor += _graph_AfterMoveCursor;
