@@ -12,7 +12,13 @@ namespace FragmentAnalyzer.Tests
     /// <summary>The started program's sample sheet and run queue, through the main window's own handlers.</summary>
     public partial class ProgramTests
     {
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        /// <summary>The private field of the owner or of one of its base classes.</summary>
+        private static T Field<T>(object owner, string name)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
 
         private static void Handler(Form main, string name, params object[] args) =>
             main.BeginInvoke(new Action(() => typeof(FormMain).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, args)));
@@ -34,6 +40,58 @@ namespace FragmentAnalyzer.Tests
             oal._Blue._Window = new Rectangle(0, 0, 400, 40);
             for (int i = 0; i < oal._Blue._Capillary.Length; i++) oal._Blue._Capillary[i] = i * 400 / oal._Blue._Capillary.Length;
             clsOpticalAlignData.SaveAlignment(AppInfo.AlignmentFile, oal);
+        }
+
+        /// <summary>A step that enters the path in the file dialog once it shows and accepts it.</summary>
+        private static Func<bool> FileDialog(string dialog, string path) => () =>
+        {
+            var d = Field<FileDialog>(Shown("FormMain"), dialog);
+            if (!Field<Form>(d, "form").Visible) return false;
+            Field<ComboBox>(d, "fileNameComboBox").Text = path;
+            Field<Button>(d, "openSaveButton").PerformClick();
+            return true;
+        };
+
+        [Fact]
+        public void SampleIdsTypedPerTrayAndRowSaveToAndLoadFromASampleFile()
+        {
+            if (RunInChild(nameof(SampleIdsTypedPerTrayAndRowSaveToAndLoadFromASampleFile))) return;
+            string file = Path.Combine(Environment.GetEnvironmentVariable(InChild), "tray 2.csv");
+            var none = new LinkLabelLinkClickedEventArgs(null);
+            DataGridView grid = null;
+            RunProgram(
+                SignedIn("user"),
+                Box("Capillary alignment not valid"),
+                On("FormMain", f =>
+                {
+                    // Tray 2, row C; the grid's fifth row is well C5.
+                    Field<ToolStripButton>(Field<CtrlSelectSample3>(f, "ctrlSelectSample1"), "btnTray2").PerformClick();
+                    Field<CtrlSelectSample3>(f, "ctrlSelectSample1").Select(3, 5);
+                    grid = Field<DataGridView>(f, "dataGridSamples");
+                    grid.CurrentCell = grid.Rows[4].Cells[2];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "ladder C5";
+                    grid.EndEdit();
+                    Handler(f, "linkSaveData_LinkClicked", f, none);
+                }),
+                FileDialog("saveFileDialog1", file),
+                () =>
+                {
+                    if (!File.Exists(file)) return false;
+                    Assert.Contains("C5,ladder C5", File.ReadAllText(file));
+                    Handler(Shown("FormMain"), "linkResetTray_LinkClicked", null, none);
+                    return true;
+                },
+                () => "".Equals(grid.Rows[4].Cells[2].Value),
+                On("FormMain", f => Handler(f, "linkLoadData_LinkClicked", null, none)),
+                FileDialog("openFileDialog1", file),
+                () =>
+                {
+                    if (!"ladder C5".Equals(grid.Rows[4].Cells[2].Value)) return false;
+                    Assert.Equal("C5", grid.Rows[4].Cells[1].Value);
+                    Shown("FormMain").Close();
+                    return true;
+                });
         }
 
         [Fact]
