@@ -80,7 +80,7 @@ namespace FragmentAnalyzer.Tests
             {
                 try
                 {
-                    if (failure == null && pending.Count > 0 && pending.Peek()()) pending.Dequeue();   // one a tick, so a step after a closed dialog runs outside its loop
+                    while (failure == null && pending.Count > 0 && pending.Peek()()) pending.Dequeue();
                     if (pending.Count > 0 && DateTime.Now > end) throw new TimeoutException((steps.Length - pending.Count) + " steps done; open: " +
                         string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name + " '" + f.Text + "' " + BoxText(f))));
                 }
