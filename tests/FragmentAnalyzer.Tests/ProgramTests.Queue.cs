@@ -43,9 +43,9 @@ namespace FragmentAnalyzer.Tests
         }
 
         /// <summary>A step that enters the path in the file dialog once it shows and accepts it.</summary>
-        private static Func<bool> FileDialog(string dialog, string path) => () =>
+        private static Func<bool> FileDialog(string dialog, string path, string form = "FormMain") => () =>
         {
-            var d = Field<FileDialog>(Shown("FormMain"), dialog);
+            var d = Field<FileDialog>(Shown(form), dialog);
             if (!Field<Form>(d, "form").Visible) return false;
             Field<ComboBox>(d, "fileNameComboBox").Text = path;
             Field<Button>(d, "openSaveButton").PerformClick();
