@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ClassLib_Utilities.Files;
 using FragmentAnalyzer;
 using FragmentAnalyzer.MethodClasses;
 using Xunit;
@@ -116,6 +118,31 @@ namespace FragmentAnalyzer.Tests
             ClassLib_AutoDataProcessing.clsConfigReport.Instance.EnableAutoReport = false;
             ClassLib_AutoDataProcessing.clsConfigReport.Instance.WriteSettings();
             C_Config.ReadConfiguration();
+        }
+
+        [Fact]
+        public void RawViewerSubtractsTheBaselineAndSavesThatSettingToTheIni()
+        {
+            // 50 frames of 64 pixels, two capillaries, on a background of 1000 with a peak at frame 25.
+            string path = Path.Combine(sim.Dir, "view.raw");
+            var raw = new RawFile(path) { PixelsPerFrame = 64, CapillaryLocations = new ushort[] { 6, 41 } };
+            raw.WriteHeader(FileMode.OpenOrCreate);
+            for (int i = 0; i < 50; i++) raw.WriteFrame(Enumerable.Repeat((ushort)(i == 25 ? 1500 : 1000), 64).ToArray());
+            var viewer = new FormAdvanCEViewRaw();
+            Func<string, object> field = name => typeof(FormAdvanCEViewRaw).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
+            ShowAndClose(viewer, f =>
+            {
+                viewer.ShowFile(path);
+                Func<double[]> trace = () => ((ClassLib_Utilities.Charting.MultipleGraphs)field("multipleGraphs1")).Graphs[0].Plots[0].GetYData();
+                double background = trace().Min();
+                ((ToolStripMenuItem)field("baselineMenuItem")).PerformClick();
+                Assert.True(trace().Max() < background);
+            });
+            C_Config.fvBaseline = false;
+            C_Config.ReadFileViewInfo();
+            Assert.True(C_Config.fvBaseline);
+            C_Config.fvBaseline = false;
+            C_Config.WriteFileViewInfo();
         }
     }
 }
