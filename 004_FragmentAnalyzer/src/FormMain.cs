@@ -2350,8 +2350,9 @@ namespace FragmentAnalyzer
             else
             {
                 // Only btnRun_Click disables btnBuffer. A disabled button here therefore means the
-                // queue ran since the controls were last restored.
-                if (!btnBuffer.Enabled)
+                // queue ran since the controls were last restored. (Under Mono the whole form reads
+                // disabled while a dialog is shown, and its button with it.)
+                if (!btnBuffer.Enabled && Enabled)
                 {
                     btnBuffer.Enabled = true;
                     btnHome.Enabled = true;

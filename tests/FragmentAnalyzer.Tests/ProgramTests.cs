@@ -80,7 +80,7 @@ namespace FragmentAnalyzer.Tests
             {
                 try
                 {
-                    while (failure == null && pending.Count > 0 && pending.Peek()()) pending.Dequeue();
+                    if (failure == null && pending.Count > 0 && pending.Peek()()) pending.Dequeue();   // one a tick, so a step after a closed dialog runs outside its loop
                     if (pending.Count > 0 && DateTime.Now > end) throw new TimeoutException((steps.Length - pending.Count) + " steps done; open: " +
                         string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name + " '" + f.Text + "' " + BoxText(f))));
                 }
@@ -205,6 +205,7 @@ namespace FragmentAnalyzer.Tests
                     }
                 }).Start()),
                 () => answers.Any(a => a != null && a.StartsWith("*Complete")),
+                Move("btnStow", () => C_Config.PosStorage48).Last(),   // the queue's end stows the stage
                 On("FormMain", f => f.Close()));
 
             Assert.Equal(new[] { "*STATUS: Ready", "*RUN" }, answers.Take(2));

@@ -79,7 +79,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
             // 
             // pictureBox2
             // 
-            if (C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.FA || C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.SourceAnalyzer)
+            if (C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.FA || C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.SourceAnalyzer || C_Config.InstrumentType == ClassLib_Utilities.InstrumentType.AUTOMATION)
             {
                 this.pictureBox2.Image = global::FragmentAnalyzer.Properties.Resources.Hotel_A;
             }
