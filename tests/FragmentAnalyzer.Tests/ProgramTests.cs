@@ -230,6 +230,7 @@ namespace FragmentAnalyzer.Tests
         {
             if (RunInChild(nameof(SecondInstanceReportsAnotherInstanceRunning))) return;
             string bin = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ClassLib_Utilities.CurrentUser).TypeHandle);   // makes the users database, which both instances would make at once
             using (Process first = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "FragmentAnalyzer.exe") + "\"") { UseShellExecute = false }))
             using (var lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "AdvanCE_FS10K"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite))
             {
