@@ -13,7 +13,6 @@ namespace FragmentAnalyzer.Tests
         public void IdleLogOutClosesUserMaintenanceThenReportsShowIt()
         {
             if (RunInChild(nameof(IdleLogOutClosesUserMaintenanceThenReportsShowIt))) return;
-            Func<string, Func<bool>> click = item => On("FormMain", f => f.BeginInvoke(new Action(Item(f, item).PerformClick)));
             Func<bool> lastTwoDays = On("FormDateSelect", d =>
             {
                 ((DateTimePicker)d.Controls["dtpFrom"]).Value = DateTime.Today.AddDays(-1);
@@ -35,7 +34,7 @@ namespace FragmentAnalyzer.Tests
             RunProgram(
                 SignedIn("administrator"),
                 Box("Capillary alignment not valid"),
-                click("userMaintenanceToolStripMenuItem"),
+                ClickItem("userMaintenanceToolStripMenuItem"),
                 On("FormUsers", f => ConfigTable.UpdateParam("Logoff time", 1, 'L')),
                 On("Login", f =>
                 {
@@ -45,14 +44,14 @@ namespace FragmentAnalyzer.Tests
                     SignInTests.LogIn("administrator", "")(f);
                 }),
                 () => Shown("FormMain").Enabled,
-                click("eventReportToolStripMenuItem"),
+                ClickItem("eventReportToolStripMenuItem"),
                 lastTwoDays,
                 report("EventReportForm", rows =>
                 {
                     Assert.Contains("User maintenance accessed", rows);
                     Assert.Contains("User administrator logged out after idle time", rows);
                 }),
-                click("errorReportToolStripMenuItem"),
+                ClickItem("errorReportToolStripMenuItem"),
                 lastTwoDays,
                 report("ErrorReportForm", rows => { }),
                 // Closed once the report's dialog loop has ended (closed inside it, Application.Run

@@ -28,7 +28,7 @@ namespace FragmentAnalyzer.Tests
             RunProgram(
                 SignedIn("user"),
                 Box("Capillary alignment not valid"),
-                On("FormMain", f => f.BeginInvoke(new Action(Item(f, "capillaryAlignmentToolStripMenuItem").PerformClick))),
+                ClickItem("capillaryAlignmentToolStripMenuItem"),
                 // The whole camera image dragged out and set as the camera window.
                 () =>
                 {

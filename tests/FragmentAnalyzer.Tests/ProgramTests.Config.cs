@@ -18,7 +18,7 @@ namespace FragmentAnalyzer.Tests
             RunProgram(
                 SignedIn("administrator"),
                 Box("Capillary alignment not valid"),
-                On("FormMain", f => f.BeginInvoke(new Action(Item(f, "configurationToolStripMenuItem").PerformClick))),
+                ClickItem("configurationToolStripMenuItem"),
                 On("FormConfig", f =>
                 {
                     Find<NumericUpDown>(f, "numPassLen").Value = 9;

@@ -17,7 +17,6 @@ namespace FragmentAnalyzer.Tests
             File.WriteAllText(Path.Combine(rtf, "FA Eula.rtf"), @"{\rtf1\ansi Licence terms\par}");
             File.WriteAllText(Path.Combine(rtf, "FA Open Source.rtf"), @"{\rtf1\ansi Notices\par}");
 
-            Func<string, Func<bool>> click = item => On("FormMain", f => f.BeginInvoke(new Action(Item(f, item).PerformClick)));
             Func<string, Func<bool>> document = text => () =>
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Controls.OfType<RichTextBox>().Any());
@@ -35,13 +34,13 @@ namespace FragmentAnalyzer.Tests
             {
                 SignedIn("user"),
                 Box("Capillary alignment not valid"),
-                click("aboutToolStripMenuItem"),
+                ClickItem("aboutToolStripMenuItem"),
                 On("AboutBox", f => f.Close()),
-                click("aboutFirmwareToolStripMenuItem"),
+                ClickItem("aboutFirmwareToolStripMenuItem"),
                 Box("HV board: No connection\r\nPump control: No connection\r\nPressure control: No connection\r\nStage board: No connection"),
-                click("endUserLicenseAgreementEULAToolStripMenuItem1"),
+                ClickItem("endUserLicenseAgreementEULAToolStripMenuItem1"),
                 document("Licence terms"),
-                click("openSourceNoticeToolStripMenuItem"),
+                ClickItem("openSourceNoticeToolStripMenuItem"),
                 document("Notices"),
             }.Concat(new[] { "_statusLabelVoltage", "_statusLabelCurrent", "_statusLabelPressure" }.SelectMany(label => new[]
             {

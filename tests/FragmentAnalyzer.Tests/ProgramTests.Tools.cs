@@ -29,15 +29,7 @@ namespace FragmentAnalyzer.Tests
                     for (int i = 0; i < 50; i++) raw.WriteFrame(Enumerable.Range(0, 64).Select(x => (ushort)(100 + x + i)).ToArray());
                     f.BeginInvoke(new Action(Item(f, "fileManagerToolStripMenuItem").PerformClick));
                 }),
-                () =>
-                {
-                    var dialog = (FileDialog)typeof(FormMain).GetField("openFileDialog1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Shown("FormMain"));
-                    Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                    if (!((Form)field("form")).Visible) return false;
-                    ((ComboBox)field("fileNameComboBox")).Text = path;
-                    ((Button)field("openSaveButton")).PerformClick();
-                    return true;
-                },
+                () => FileDialog("openFileDialog1", path)(),
                 Box("Could not find file"),
                 On("FormAdvanCEViewRaw", v =>
                 {

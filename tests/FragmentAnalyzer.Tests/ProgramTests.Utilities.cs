@@ -20,7 +20,7 @@ namespace FragmentAnalyzer.Tests
             RunProgram(
                 SignedIn("ralmenex"),
                 Box("Capillary alignment not valid"),
-                On("FormMain", f => f.BeginInvoke(new Action(Item(f, "hardwareIOToolStripMenuItem").PerformClick))),
+                ClickItem("hardwareIOToolStripMenuItem"),
                 // Once the first tick has shown the supply's state: 12 kV set, HV on, waste valve, LED, pump valve.
                 () =>
                 {
@@ -90,7 +90,7 @@ namespace FragmentAnalyzer.Tests
             RunProgram(
                 SignedIn("ralmenex"),
                 Box("Capillary alignment not valid"),
-                On("FormMain", f => f.BeginInvoke(new Action(Item(f, "methodEditorToolStripMenuItem").PerformClick))),
+                ClickItem("methodEditorToolStripMenuItem"),
                 On("FormMethodEditor", f =>
                 {
                     // Dropped as label_MouseDown drags them: a stage task, then a separation.

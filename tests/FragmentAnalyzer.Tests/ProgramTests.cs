@@ -126,6 +126,9 @@ namespace FragmentAnalyzer.Tests
 
         private static ToolStripItem Item(Form main, string name) => (ToolStripItem)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
 
+        /// <summary>A step that clicks the main window's item out of the timer's tick.</summary>
+        private static Func<bool> ClickItem(string item) => On("FormMain", f => f.BeginInvoke(new Action(Item(f, item).PerformClick)));
+
         private static Func<bool> SignedIn(string user) => On("Login", SignInTests.LogIn(user, ""));
 
         /// <summary>A step that clicks the main window's item, then one that waits for its run to end at the position.</summary>
