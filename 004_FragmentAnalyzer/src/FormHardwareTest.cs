@@ -1590,7 +1590,7 @@ namespace FragmentAnalyzer {
             AutoScaleDimensions = new SizeF(8F, 18F);
             AutoScaleMode = AutoScaleMode.Font;
             AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            AutoSizeMode = AutoSizeMode.GrowOnly;
             ClientSize = new Size(881, 600);
             Controls.Add(statusStrip1);
             Controls.Add(GBoxLevels);
