@@ -1998,6 +1998,7 @@ namespace FragmentAnalyzer
 			{
 				if (Login.Canceled)
 				{
+					Enabled = true;   // LogMeOut disabled the form, and Mono does not close a disabled form
 					Close();
 				}
 

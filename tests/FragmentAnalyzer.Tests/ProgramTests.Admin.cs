@@ -9,6 +9,20 @@ namespace FragmentAnalyzer.Tests
     /// <summary>The started program's Admin menu and idle log-out.</summary>
     public partial class ProgramTests
     {
+        /// <summary>After a log-out the main window waits, disabled, for a sign-in; the last allowed refusal ends the program.</summary>
+        [Fact]
+        public void RefusedSignInsAfterLogOutEndTheProgram()
+        {
+            if (RunInChild(nameof(RefusedSignInsAfterLogOutEndTheProgram))) return;
+            RunProgram(
+                SignedIn("user"),
+                Box("Capillary alignment not valid"),
+                On("FormMain", f => ConfigTable.UpdateParam("Login Attempts", 2, 'L')),
+                ClickItem("logOutToolStripMenuItem"),
+                On("Login", SignInTests.LogIn("user", "wrong")),
+                On("Login", SignInTests.LogIn("user", "wrong")));
+        }
+
         [Fact]
         public void IdleLogOutClosesUserMaintenanceThenReportsShowIt()
         {

@@ -86,6 +86,7 @@ namespace FragmentAnalyzer.Tests
                 }
                 catch (Exception ex)
                 {
+                    if (failure == null) Console.WriteLine(ex);   // seen by the parent even if the program then fails to end
                     failure = failure ?? ex;
                 }
                 if (failure != null)
