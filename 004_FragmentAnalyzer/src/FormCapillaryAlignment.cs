@@ -354,8 +354,9 @@ namespace FragmentAnalyzer
                                 elapsedMs = (int) ((DateTime.Now - oarTime).TotalMilliseconds);
                                 timeLog?.Log(step + pcnt + "% " + elapsedMs + "ms");
                                 UpdateProgress(step, pcnt);
-                                _pictureBox.Image = clsCameraConnect.Instance.Camera.GetImage(_MinCtrst, _MaxCtrst,
+                                Image image = clsCameraConnect.Instance.Camera.GetImage(_MinCtrst, _MaxCtrst,
                                     checkFalseColor.Checked);
+                                BeginInvoke((MethodInvoker) (() => { _pictureBox.Image = image; }));
                                 elapsedMs = (int) ((DateTime.Now - oarTime).TotalMilliseconds);
                                 timeLog?.Log("End GetImage " + elapsedMs + "ms");
                                 if (_LockTillNewImg)

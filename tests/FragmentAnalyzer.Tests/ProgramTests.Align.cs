@@ -25,6 +25,7 @@ namespace FragmentAnalyzer.Tests
             double[] peaks = null;
             Form align = null;
             int ticks = 0;
+            bool offThread = false;
             RunProgram(
                 SignedIn("user"),
                 Box("Capillary alignment not valid"),
@@ -35,6 +36,7 @@ namespace FragmentAnalyzer.Tests
                     Form a = Shown("FormCapillaryAlignment");
                     PictureBox picture = a == null ? null : Field<PictureBox>(a, "_pictureBox");
                     if (picture?.Image == null || Field<bool>(a, "_LockTillNewImg")) return false;
+                    picture.Invalidated += (s, e) => offThread |= picture.InvokeRequired;   // Mono paints a picture set from another thread as a red X
                     mouse(picture, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                     mouse(picture, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, picture.Width, picture.Height, 0));
                     mouse(picture, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, picture.Width, picture.Height, 0));
@@ -75,6 +77,7 @@ namespace FragmentAnalyzer.Tests
                 },
                 On("FormMain", f => f.Close()));
 
+            Assert.False(offThread);
             Assert.True(AppInfo.AlignmentOK);
             var saved = new clsOpticalAlignData(AppInfo.AlignmentFile);
             Assert.True(saved._Blue.SanityCheck());
