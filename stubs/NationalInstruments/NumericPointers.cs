@@ -58,9 +58,10 @@ namespace NationalInstruments.UI.WindowsForms
             int top = CaptionPosition == CaptionPosition.Top ? capH : 0;
             string maxLabel = MajorDivisions.Label(Range.Maximum), minLabel = MajorDivisions.Label(Range.Minimum);
             int labelW = Math.Max(TextRenderer.MeasureText(maxLabel, Font).Width, TextRenderer.MeasureText(minLabel, Font).Width);
-            Rectangle tank = new Rectangle(labelW + 2, top + Font.Height / 2, Math.Max(1, Width - labelW - 4), Math.Max(1, Height - capH - Font.Height - 1));
-            TextRenderer.DrawText(g, maxLabel, Font, new Point(0, tank.Top - Font.Height / 2), ForeColor);
-            TextRenderer.DrawText(g, minLabel, Font, new Point(0, tank.Bottom - Font.Height / 2), ForeColor);
+            // The bar takes all the height the caption leaves; the scale labels stand beside it.
+            Rectangle tank = new Rectangle(labelW + 2, top, Math.Max(1, Width - labelW - 4), Math.Max(1, Height - capH - 1));
+            TextRenderer.DrawText(g, maxLabel, Font, new Point(0, tank.Top), ForeColor);
+            TextRenderer.DrawText(g, minLabel, Font, new Point(0, tank.Bottom - Font.Height), ForeColor);
             g.FillRectangle(SystemBrushes.Window, tank);
             int fillH = (int)Math.Round(tank.Height * Fraction);
             Rectangle fill = new Rectangle(tank.Left, tank.Bottom - fillH, tank.Width, fillH);

@@ -43,10 +43,22 @@ namespace FragmentAnalyzer.Tests
                 {
                     Find<NumericUpDown>(f, "numGel1").Value = 7;
                     Find<NumericUpDown>(f, "numWaste").Value = 3;
+                    Find<NumericUpDown>(f, "numGel2").Value = 25;
                     Find<Button>(f, "btnOK").PerformClick();
                 }),
-                // The main window's bottle gauges follow.
-                () => Field<Label>(main(), "labGel1").Text == "7 mL" && Field<Label>(main(), "labWaste1").Text == "3 mL",
+                // The main window's bottle gauges follow: Gel 2, half full, draws its blue bar.
+                () =>
+                {
+                    if (Field<Label>(main(), "labGel1").Text != "7 mL" || Field<Label>(main(), "labWaste1").Text != "3 mL") return false;
+                    Control tank = Field<Control>(main(), "tankGel2");
+                    using (var image = new System.Drawing.Bitmap(tank.Width, tank.Height))
+                    {
+                        tank.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, tank.Width, tank.Height));
+                        Assert.Contains(Enumerable.Range(0, tank.Width * tank.Height).Select(i => image.GetPixel(i % tank.Width, i / tank.Width)),
+                            c => Math.Abs(c.GetHue() - 240) < 5 && c.GetSaturation() > 0.5);
+                    }
+                    return true;
+                },
                 menu("cleanResVentValveMenuItem"),
                 // Both valves stay open while the instructions show, and close after.
                 () => Application.OpenForms.Cast<Form>().Any(x => BoxText(x) != null && x.Visible) &&
