@@ -112,6 +112,7 @@ namespace FragmentAnalyzer
             clsLog.EventLog("Admin", "User " + id + " added");
             this.LoadUsers();
             this.listUsers.SelectedItem = id;
+            this.labelMessage.Text = "Added.";
         }
 
         private void btnSave_Click(object sender, EventArgs e)

@@ -19,11 +19,14 @@ namespace FragmentAnalyzer.Tests
             {
                 frm.EnableEmail = true;
                 frm.Show();
+                Click(frm, "btnAdd");
+                string refused = frm.Controls["labelMessage"].Text;
                 Type(frm, "textUserID", "Tech1");
                 Type(frm, "textUserName", "Tech One");
                 Type(frm, "textPassword", "pw1");
                 ((ComboBox)frm.Controls["comboLevel"]).SelectedItem = AxsLvl.User;
                 Click(frm, "btnAdd");
+                Assert.NotEqual(refused, frm.Controls["labelMessage"].Text);
                 SysLog.UsersRow row = new UsersTableAdapter().GetData().Single(u => u.UserID.Trim() == "tech1");
                 Assert.Equal(1, row.AccessLevel);
                 Assert.True(row.Active);
