@@ -418,13 +418,7 @@ namespace ClassLib_Utilities
             }
             else if (rec.elementtype == 18) // PString - pascal style - length byte followed by the string
             {
-                // The length byte is capped at 7, but all string bytes are still written, so
-                // longer strings carry a prefix that undercounts them.
                 byte bCnt = (byte)(rec.svalue.Length);
-                if (bCnt > 7)
-                {
-                    bCnt = 7;
-                }
                 data = Encoding.UTF8.GetBytes(rec.svalue);
                 bw.Write(bCnt);
                 bw.Write(data);

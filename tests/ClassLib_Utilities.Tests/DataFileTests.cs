@@ -141,6 +141,7 @@ namespace ClassLib_Utilities.Tests
             cls_FSA.DyeCount = 2;
             cls_FSA.DyeNames = new string[] { "FAM", "ROX" };
             cls_FSA.Well = "A01";
+            cls_FSA.AssayName = "DNA 35-5000 bp assay";
             Assert.True(cls_FSA.write(file));
             // Big-endian signature and version, as the format has them.
             byte[] bytes = File.ReadAllBytes(file);
@@ -149,6 +150,7 @@ namespace ClassLib_Utilities.Tests
             cls_FSA.TraceData = null;
             Assert.True(cls_FSA.read(file));
             Assert.Equal(new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } }, cls_FSA.TraceData);
+            Assert.Equal("DNA 35-5000 bp assay", cls_FSA.AssayName);
         }
     }
 }
