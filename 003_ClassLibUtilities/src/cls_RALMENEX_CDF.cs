@@ -355,15 +355,15 @@ namespace ClassLib_Utilities
                 case eDataTypes.dtInt16:    // 16-bit Signed Integer
                 case eDataTypes.dtUInt16:   // 16-bit Unsigned Integer
                     // Scalars are stored big-endian at the start of the data bytes. Example: bytes
-                    // 01 2C give 300. A count of 2 or more means the data holds an offset instead.
-                    if (rec.ElementCount < 2)
+                    // 01 2C give 300. A payload over 8 bytes means the data holds an offset instead.
+                    if (rec.ElementSize * rec.ElementCount <= dataSize)
                         rec.nval = IntFromData(rec.data, 2);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
                     break;
                 case eDataTypes.dtInt32:    // 32-bit Signed Integer
                 case eDataTypes.dtUInt32:   // 32-bit Unsigned Integer
-                    if (rec.ElementCount < 2)
+                    if (rec.ElementSize * rec.ElementCount <= dataSize)
                         rec.nval = IntFromData(rec.data, 4);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
@@ -372,13 +372,13 @@ namespace ClassLib_Utilities
                     // Floats are decoded with BitConverter in machine byte order, not the
                     // big-endian order used for integers here. DataFromFloatArray writes them the
                     // same way.
-                    if (rec.ElementCount < 2)
+                    if (rec.ElementSize * rec.ElementCount <= dataSize)
                         rec.fval = BitConverter.ToSingle(rec.data, 0);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
                     break;
                 case eDataTypes.dtDouble:   // IEEE 64-bit
-                    if (rec.ElementCount < 2)
+                    if (rec.ElementSize * rec.ElementCount <= dataSize)
                         rec.fval = BitConverter.ToDouble(rec.data, 0);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
@@ -407,6 +407,9 @@ namespace ClassLib_Utilities
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
                     break;
             }
+            // Inline payloads are read as arrays from the record's own data bytes
+            if (rec.ElementSize * rec.ElementCount <= dataSize)
+                rec.pointer = (UInt32)(recpos - dataSize);
 
             // Move back to the original position
             br.BaseStream.Seek(recpos, SeekOrigin.Begin);
@@ -1218,9 +1221,7 @@ namespace ClassLib_Utilities
         {
             // Payloads of 8 bytes or less stay inline. Example: 4 UInt16 values are 8 bytes and
             // stay inline, while 5 spill to the end of the file and the data bytes hold a 4-byte
-            // big-endian offset. The reader only looks for a pointer once the count is 2 or more.
-            // A single Int32 (4 bytes) therefore stays inline, and the reader takes it as a
-            // scalar.
+            // big-endian offset.
             if(rec.ElementSize * rec.ElementCount > dataSize)
             {
                 Int64 pos = bw.Seek(0, SeekOrigin.End);

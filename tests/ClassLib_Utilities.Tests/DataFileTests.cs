@@ -117,7 +117,8 @@ namespace ClassLib_Utilities.Tests
             cdf.DevName = "FA";
             cdf.FrmRt = 4;
             cdf.caps = 12;
-            cdf.DyeWL = new short[] { 470, 520, 550, 580, 610 };
+            cdf.DyeWL = new short[] { 470 };
+            cdf.LadPeaks = new short[] { 35, 50, 75 };
             cdf.rawList.Add(new ushort[] { 1, 2, 3, 4, 60000 });
             cdf.traceList.Add(new int[] { -5, 0, 100000 });
             Assert.True(cdf.write(file));
@@ -128,7 +129,8 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal("FA", back.DevName);
             Assert.Equal(4, back.FrmRt);
             Assert.Equal(12, back.caps);
-            Assert.Equal(new short[] { 470, 520, 550, 580, 610 }, back.DyeWL);
+            Assert.Equal(new short[] { 470 }, back.DyeWL);
+            Assert.Equal(new short[] { 35, 50, 75 }, back.LadPeaks);
             Assert.Equal(new ushort[] { 1, 2, 3, 4, 60000 }, Assert.Single(back.rawList));
             Assert.Equal(new int[] { -5, 0, 100000 }, Assert.Single(back.traceList));
         }
