@@ -233,7 +233,7 @@ namespace ClassLib_AutoDataProcessing
                     configFile.IniWriteValue(sectionName, pluginList[index].pluginName, iVal.ToString());
                 }
                 configFile.IniWriteValue(sectionName, KeyExportPath, exportPath);
-                configFile.IniWriteValue(sectionName, KeyTimeOut, defWaitTimeSec.ToString());
+                configFile.IniWriteValue(sectionName, KeyTimeOut, waitTimeSec.ToString());
 
                 bStatus = true;
             }

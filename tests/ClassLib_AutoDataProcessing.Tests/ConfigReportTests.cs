@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using ClassLib_AutoDataProcessing;
+using ClassLib_Utilities.Files;
 using Xunit;
 
 namespace ClassLib_AutoDataProcessing.Tests
@@ -62,6 +63,17 @@ namespace ClassLib_AutoDataProcessing.Tests
 
             report.ReportApp = ReportApp(3);
             Assert.False(report.DoReport("/data/run.raw", "u"));
+        }
+
+        [Fact]
+        public void SavedSettingsKeepTheTimeout()
+        {
+            clsConfigReport report = clsConfigReport.Instance;
+            var settings = new CIniFile(ini);
+            settings.IniWriteValue("Report Options", "Timeout Time (Sec.)", "2");
+            Assert.True(report.ReadSettings());
+            Assert.True(report.WriteSettings());
+            Assert.Equal(2, settings.IniReadInt("Report Options", "Timeout Time (Sec.)", 0));
         }
     }
 }
