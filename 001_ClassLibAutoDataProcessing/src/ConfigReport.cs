@@ -353,6 +353,7 @@ namespace ClassLib_AutoDataProcessing
                             {
                                 done = true; //exit loop
                                 proc.Kill(); // kill it
+                                proc.WaitForExit(); // ExitCode below needs it exited
                                 errorMsg = "Auto Data Processing timeout";
                             }
                         }

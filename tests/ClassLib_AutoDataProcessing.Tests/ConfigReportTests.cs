@@ -28,11 +28,11 @@ namespace ClassLib_AutoDataProcessing.Tests
                 File.Delete(ini);
         }
 
-        /// <summary>A stand-in report program: writes its arguments one a line and exits with the given code.</summary>
-        private string ReportApp(int exitCode)
+        /// <summary>A stand-in report program: runs the given first lines, writes its arguments one a line and exits with the given code.</summary>
+        private string ReportApp(int exitCode, string first = "")
         {
             string app = Path.Combine(dir, "report.sh");
-            File.WriteAllText(app, "#!/bin/sh\nfor a in \"$@\"; do echo \"$a\"; done > \"$(dirname \"$0\")/args.txt\"\nexit " + exitCode + "\n");
+            File.WriteAllText(app, "#!/bin/sh\n" + first + "for a in \"$@\"; do echo \"$a\"; done > \"$(dirname \"$0\")/args.txt\"\nexit " + exitCode + "\n");
             Process.Start("chmod", "+x \"" + app + "\"").WaitForExit();
             return app;
         }
@@ -66,14 +66,17 @@ namespace ClassLib_AutoDataProcessing.Tests
         }
 
         [Fact]
-        public void SavedSettingsKeepTheTimeout()
+        public void SavedSettingsKeepTheTimeoutAndAReportProgramPastItIsStopped()
         {
             clsConfigReport report = clsConfigReport.Instance;
             var settings = new CIniFile(ini);
             settings.IniWriteValue("Report Options", "Timeout Time (Sec.)", "2");
             Assert.True(report.ReadSettings());
+            report.ReportApp = ReportApp(0, "exec sleep 5\n");
             Assert.True(report.WriteSettings());
             Assert.Equal(2, settings.IniReadInt("Report Options", "Timeout Time (Sec.)", 0));
+            Assert.False(report.DoReport("/data/run.raw", "u"));
+            Assert.Equal("Auto Data Processing timeout", report.ErrorMsg);
         }
     }
 }
