@@ -274,7 +274,7 @@ namespace FragmentAnalyzer
         }
         catch
         {
-          SendCommand("ds!10, Method path not a valid path\r\n");
+          SendCommand("!10, Method path not a valid path\r\n");
         }
 
         // load separation method

@@ -49,6 +49,10 @@ namespace FragmentAnalyzer.Tests
                     Assert.Equal("!1, Invalid command", Ask("HELLO"));
 
                     Assert.Equal("!2, No method", Ask("RUN"));
+                    // A method path with a character no path may hold, as the main window starts it.
+                    Assert.Equal("*RUN", Ask("RUN a\0b.mthds"));
+                    Assert.False(host.StartCommand(out _));
+                    Assert.Equal("!10, Method path not a valid path", reader.ReadLine());
                     Assert.Equal("*RUN", Ask("RUN Default Separation.mthds"));
                     Assert.Equal(TRunStatus.Pending, run.Status);
                     Assert.StartsWith("!4, Command 1 failed: Status = Pending", Ask("RUN Default Separation.mthds"));
