@@ -187,10 +187,10 @@ namespace ClassLib_Utilities
                     else
                         PlotIntensity(clsRawData.BaselineFilteredData);
                     capLocations = new ushort[finfo.initCapPoss.Length];
-                    capCount = finfo.relocatedCapPos.Length;
-                    for (int i = 0; i < finfo.relocatedCapPos.Length; i++)
+                    capCount = finfo.initCapPoss.Length;
+                    for (int i = 0; i < finfo.initCapPoss.Length; i++)
                     {
-                        capLocations[i] = finfo.relocatedCapPos[i];
+                        capLocations[i] = (finfo.relocatedCapPos.Length == capCount) ? finfo.relocatedCapPos[i] : finfo.initCapPoss[i];
                     }
                     ShowCapLocations(capLocations);
                 }
@@ -212,10 +212,10 @@ namespace ClassLib_Utilities
                 {
                     PlotIntensity(clsRawData.BaselineFilteredData);
                     capLocations = new ushort[finfo.initCapPoss.Length];
-                    capCount = finfo.relocatedCapPos.Length;
-                    for (int i = 0; i < finfo.relocatedCapPos.Length; i++)
+                    capCount = finfo.initCapPoss.Length;
+                    for (int i = 0; i < finfo.initCapPoss.Length; i++)
                     {
-                        capLocations[i] = finfo.relocatedCapPos[i];
+                        capLocations[i] = (finfo.relocatedCapPos.Length == capCount) ? finfo.relocatedCapPos[i] : finfo.initCapPoss[i];
                     }
                     ShowCapLocations(capLocations);
                 }

@@ -181,10 +181,10 @@ namespace ClassLib_Utilities
                     trackBar1.Maximum = frames;
                     myPlotIntensity(rfi.RawData);
                     capLocations = new ushort[rfi.initCapPoss.Length];
-                    capCount = rfi.relocatedCapPos.Length;
-                    for (int i = 0; i < rfi.relocatedCapPos.Length; ++i)
+                    capCount = rfi.initCapPoss.Length;
+                    for (int i = 0; i < rfi.initCapPoss.Length; ++i)
                     {
-                        capLocations[i] = rfi.relocatedCapPos[i];
+                        capLocations[i] = (rfi.relocatedCapPos.Length == capCount) ? rfi.relocatedCapPos[i] : rfi.initCapPoss[i];
                     }
                     ShowCapLocations(capLocations);
                 }
@@ -212,10 +212,10 @@ namespace ClassLib_Utilities
                     trackBar1.Maximum = frames;
                     myPlotIntensity(rfi.RawData);
                     capLocations = new ushort[rfi.initCapPoss.Length];
-                    capCount = rfi.relocatedCapPos.Length;
-                    for (int i = 0; i < rfi.relocatedCapPos.Length; ++i)
+                    capCount = rfi.initCapPoss.Length;
+                    for (int i = 0; i < rfi.initCapPoss.Length; ++i)
                     {
-                        capLocations[i] = rfi.relocatedCapPos[i];
+                        capLocations[i] = (rfi.relocatedCapPos.Length == capCount) ? rfi.relocatedCapPos[i] : rfi.initCapPoss[i];
                     }
                     ShowCapLocations(capLocations);
                 }

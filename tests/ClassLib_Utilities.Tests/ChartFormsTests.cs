@@ -43,6 +43,12 @@ namespace ClassLib_Utilities.Tests
             return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
+        /// <summary>The positions a capillary window lists in its grid.</summary>
+        private static string[] Listed(Form form)
+        {
+            return ((DataGridView)Get(form, "dataGridCapPos")).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[1].Value).ToArray();
+        }
+
         /// <summary>
         /// A run of 300 frames of 64 pixels, capillaries at pixels 5 and 40: around them the
         /// light has a peak at frame 100 and a smaller one at frame 200, on a baseline of 100.
@@ -123,6 +129,8 @@ namespace ClassLib_Utilities.Tests
             string raw = WriteRun();
             var frames = new FormViewFrames(raw);
             frames.Show();
+            // A new run file has no user positions yet; both windows list the run's own.
+            Assert.Equal(new[] { "5", "40" }, Listed(frames));
             Assert.Equal(new clsRALMENEXRawFile(raw).RawInfo.RawData[0, 5], ((ScatterPlot)Get(frames, "scatterPlot1")).GetYData()[5]);
             ((NumericUpDown)Get(frames, "numFrameNum")).Value = 100;
             Assert.Equal(new clsRALMENEXRawFile(raw).RawInfo.RawData[100, 5], ((ScatterPlot)Get(frames, "scatterPlot1")).GetYData()[5]);
@@ -133,7 +141,7 @@ namespace ClassLib_Utilities.Tests
             Application.DoEvents();
             var graph = (Graph)Get(form, "graph1");
             var peaks = (ScatterPlot)Get(form, "peaksPlot");
-            // A new run file has no user positions yet; Original takes the run's own.
+            Assert.Equal(new[] { "5", "40" }, Listed(form));
             Call(form, "btnOriginalLocations_Click", form, EventArgs.Empty);
             Assert.Equal(new ushort[] { 5, 40 }, form.CapLocations);
             // The red threshold cursor starts at 0; raised above both capillaries, Locate finds none.
