@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using FragmentAnalyzer.MethodClasses;
 using Xunit;
@@ -51,6 +52,24 @@ namespace FragmentAnalyzer.Tests
             Field<Button>(d, "openSaveButton").PerformClick();
             return true;
         };
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, ulong delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, ulong delay);
+
+        /// <summary>
+        /// A step that moves the X server's pointer, as the mouse does, to the main window's screen
+        /// point, then presses (true) or releases (false) the left button.
+        /// </summary>
+        private static Func<bool> Mouse(Func<Form, Point> at, bool? press = null) => On("FormMain", f =>
+        {
+            Point p = at(f);
+            IntPtr display = XOpenDisplay(null);
+            XTestFakeMotionEvent(display, -1, p.X, p.Y, 0);
+            if (press != null) XTestFakeButtonEvent(display, 1, press.Value, 0);
+            XCloseDisplay(display);
+        });
 
         [Fact]
         public void SampleIdsTypedPerTrayAndRowSaveToAndLoadFromASampleFile()
@@ -102,6 +121,7 @@ namespace FragmentAnalyzer.Tests
             SaveAlignment();
             string day = Path.Combine(AppInfo.DataPath, DateTime.Now.ToString("yyyy MM dd"));
             var none = new LinkLabelLinkClickedEventArgs(null);
+            Func<int, Func<Form, Point>> overQueue = y => f => Field<FlowLayoutPanel>(f, "flowLayoutPanel1").PointToScreen(new Point(100, y));
             RunProgram(
                 SignedIn("user"),
                 On("FormMain", f => Handler(f, "linkRunCond_LinkClicked", f, none)),
@@ -115,12 +135,15 @@ namespace FragmentAnalyzer.Tests
                 On("FormMain", f => Handler(f, "insertPrimeToolStripMenuItem_Click", f, EventArgs.Empty)),
                 Click("FormGetSolution", "btnOK"),
                 Queued(4),
-                On("FormMain", f =>
+                // The conditioning entry pressed on its header and dragged onto the queue goes last.
+                Mouse(f =>
                 {
-                    // Dragging the conditioning entry onto the queue puts it last.
-                    var queue = Field<FlowLayoutPanel>(f, "flowLayoutPanel1");
-                    Handler(f, "flowLayoutPanel1_DragDrop", queue, new DragEventArgs(new DataObject(queue.Controls[0]), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
-                }),
+                    Control first = Field<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls[0];
+                    return Field<ToolStrip>(first, "_toolStrip").PointToScreen(Field<ToolStripLabel>(first, "_labelHeader").Bounds.Location + new Size(5, 5));
+                }, true),
+                Mouse(overQueue(100)),
+                Mouse(overQueue(110)),   // the drag tells the queue where it is from the second move on
+                Mouse(overQueue(110), false),
                 () =>
                 {
                     Form f = Shown("FormMain");

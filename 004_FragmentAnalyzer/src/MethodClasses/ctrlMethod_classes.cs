@@ -866,6 +866,8 @@ public class ctrlMethod : ctrlTaskBase
         // panelToolBar
         // 
         panelToolBar.Size = new System.Drawing.Size(441, 25);
+        // Pressing on the header drags the method; the queue's DragDrop takes it as a ctrlMethod.
+        _labelHeader.MouseDown += (s, e) => DoDragDrop(this, DragDropEffects.Move);
         // 
         // labSummaryTxt
         // 
