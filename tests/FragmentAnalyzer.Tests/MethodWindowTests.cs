@@ -79,5 +79,25 @@ namespace FragmentAnalyzer.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void EditorsShowTheShippedDefaultMethodsAndBuildTheTasksTheyRun()
+        {
+            // As the build puts them in the program's Methods folder (a read writes missing keys into the file).
+            string methods = Path.Combine(Path.GetDirectoryName(typeof(MethodWindowTests).Assembly.Location), "../../../../004_FragmentAnalyzer/bin/Methods/");
+            using (FormEditSep frm = new FormEditSep(methods + "33cm/Default Separation.mthds"))
+            {
+                frm.Show();
+                Assert.Equal(60, Find<NumericUpDown>(frm, "numSepTime").Value);
+                Assert.Equal(8, Find<NumericUpDown>(frm, "numSepKV").Value);
+                Find<Button>(frm, "btnOK").PerformClick();
+                Assert.Equal(new clsMethodSep(methods + "33cm/Default Separation.mthds").Tasks.Select(t => t.Summary + t.methodStep), frm.Method.Tasks.Select(t => t.Summary + t.methodStep));
+            }
+            using (FormEditCond frm = new FormEditCond(methods + "Default Conditioning.mthdc"))
+            {
+                Assert.Equal(280, Find<NumericUpDown>(frm, "numPres1").Value);
+                Assert.Equal(new clsMethodCond(methods + "Default Conditioning.mthdc").Tasks.Select(t => t.Summary + t.methodStep), frm.CondMethod.Tasks.Select(t => t.Summary + t.methodStep));
+            }
+        }
     }
 }
