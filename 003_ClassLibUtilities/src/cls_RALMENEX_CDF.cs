@@ -330,6 +330,8 @@ namespace ClassLib_Utilities
             // Pointer-based strings seek away from the table. The position is saved so the next
             // record header is read from the right place.
             Int64 recpos = br.BaseStream.Position;
+            // WriteBuf's rule: a payload of 8 bytes or less stays in the record.
+            bool inline = rec.ElementSize * rec.ElementCount <= dataSize;
             switch((eDataTypes)rec.type)
             {
                 case eDataTypes.dtChar:     // ASCIIZ String
@@ -356,14 +358,14 @@ namespace ClassLib_Utilities
                 case eDataTypes.dtUInt16:   // 16-bit Unsigned Integer
                     // Scalars are stored big-endian at the start of the data bytes. Example: bytes
                     // 01 2C give 300. A payload over 8 bytes means the data holds an offset instead.
-                    if (rec.ElementSize * rec.ElementCount <= dataSize)
+                    if (inline)
                         rec.nval = IntFromData(rec.data, 2);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
                     break;
                 case eDataTypes.dtInt32:    // 32-bit Signed Integer
                 case eDataTypes.dtUInt32:   // 32-bit Unsigned Integer
-                    if (rec.ElementSize * rec.ElementCount <= dataSize)
+                    if (inline)
                         rec.nval = IntFromData(rec.data, 4);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
@@ -372,13 +374,13 @@ namespace ClassLib_Utilities
                     // Floats are decoded with BitConverter in machine byte order, not the
                     // big-endian order used for integers here. DataFromFloatArray writes them the
                     // same way.
-                    if (rec.ElementSize * rec.ElementCount <= dataSize)
+                    if (inline)
                         rec.fval = BitConverter.ToSingle(rec.data, 0);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
                     break;
                 case eDataTypes.dtDouble:   // IEEE 64-bit
-                    if (rec.ElementSize * rec.ElementCount <= dataSize)
+                    if (inline)
                         rec.fval = BitConverter.ToDouble(rec.data, 0);
                     else
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
@@ -408,7 +410,7 @@ namespace ClassLib_Utilities
                     break;
             }
             // Inline payloads are read as arrays from the record's own data bytes
-            if (rec.ElementSize * rec.ElementCount <= dataSize)
+            if (inline)
                 rec.pointer = (UInt32)(recpos - dataSize);
 
             // Move back to the original position
