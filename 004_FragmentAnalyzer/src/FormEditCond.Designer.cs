@@ -416,6 +416,7 @@ namespace FragmentAnalyzer
       this.panelLoad.Controls.Add(this.btnCancel);
       this.panelLoad.Controls.Add(this.btnSave);
       this.panelLoad.Location = new System.Drawing.Point(6, 405);
+      this.panelLoad.MinimumSize = new System.Drawing.Size(540, 57);
       this.panelLoad.Name = "panelLoad";
       this.panelLoad.Size = new System.Drawing.Size(540, 57);
       this.panelLoad.TabIndex = 69;
@@ -651,6 +652,7 @@ namespace FragmentAnalyzer
       this.groupBox2.Controls.Add(this.checkPump2);
       this.groupBox2.Font = new System.Drawing.Font("Roboto", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.groupBox2.Location = new System.Drawing.Point(6, 137);
+      this.groupBox2.MinimumSize = new System.Drawing.Size(540, 128);
       this.groupBox2.Name = "groupBox2";
       this.groupBox2.Size = new System.Drawing.Size(540, 128);
       this.groupBox2.TabIndex = 70;
@@ -886,6 +888,7 @@ namespace FragmentAnalyzer
       this.groupBox3.Controls.Add(this.numPump3Time);
       this.groupBox3.Controls.Add(this.checkPump3);
       this.groupBox3.Location = new System.Drawing.Point(6, 271);
+      this.groupBox3.MinimumSize = new System.Drawing.Size(540, 128);
       this.groupBox3.Name = "groupBox3";
       this.groupBox3.Size = new System.Drawing.Size(540, 128);
       this.groupBox3.TabIndex = 71;

@@ -1258,7 +1258,7 @@ namespace FragmentAnalyzer
 		private void linkEditSep_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			string defFile;
-			if (C_Config.lastSepMethod != null)
+			if (File.Exists(C_Config.lastSepMethod))
 			{
 				defFile = C_Config.lastSepMethod;
 			}
@@ -1295,7 +1295,7 @@ namespace FragmentAnalyzer
 			}
 			else
 			{
-				FormViewMethod frmViewMth = new FormViewMethod(defCondMethod);
+				FormViewMethod frmViewMth = new FormViewMethod(defCondMethod ?? new clsMethodCond(defCondMethodFile));
 				frmViewMth.Show();
 			}
 		}

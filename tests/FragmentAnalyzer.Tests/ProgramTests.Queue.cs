@@ -10,7 +10,7 @@ using Xunit;
 
 namespace FragmentAnalyzer.Tests
 {
-    /// <summary>The started program's sample sheet and run queue, through the main window's own handlers.</summary>
+    /// <summary>The started program's sample sheet, default methods and run queue, through the main window's own handlers and links.</summary>
     public partial class ProgramTests
     {
         /// <summary>The private field of the owner or of one of its base classes.</summary>
@@ -59,10 +59,10 @@ namespace FragmentAnalyzer.Tests
         [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, ulong delay);
 
         /// <summary>
-        /// A step that moves the X server's pointer, as the mouse does, to the main window's screen
+        /// A step that moves the X server's pointer, as the mouse does, to the (main) window's screen
         /// point, then presses (true) or releases (false) the left button.
         /// </summary>
-        private static Func<bool> Mouse(Func<Form, Point> at, bool? press = null) => On("FormMain", f =>
+        private static Func<bool> Mouse(Func<Form, Point> at, bool? press = null, string form = "FormMain") => On(form, f =>
         {
             Point p = at(f);
             IntPtr display = XOpenDisplay(null);
@@ -70,6 +70,46 @@ namespace FragmentAnalyzer.Tests
             if (press != null) XTestFakeButtonEvent(display, 1, press.Value, 0);
             XCloseDisplay(display);
         });
+
+        /// <summary>Steps that press and release the left button over the middle of the window's control.</summary>
+        private static Func<bool>[] ClickOn(string form, string control)
+        {
+            Func<Form, Point> at = f => { Control c = Find<Control>(f, control); return c.PointToScreen(new Point(c.Width / 2, c.Height / 2)); };
+            return new[] { Mouse(at, true, form), Mouse(at, false, form) };
+        }
+
+        [Fact]
+        public void DefaultMethodsEditAndViewFromTheMainWindowLinks()
+        {
+            if (RunInChild(nameof(DefaultMethodsEditAndViewFromTheMainWindowLinks))) return;
+            SaveAlignment();
+            string seen = "";
+            RunProgram(new[] { SignedIn("administrator") }
+                .Concat(ClickOn("FormMain", "linkEditSep2"))
+                .Concat(new[] { On("FormEditSep", f =>
+                {
+                    Assert.Equal("Default Separation", Find<TextBox>(f, "textName").Text);
+                    Assert.Equal(new decimal[] { 10, 5, 60, 8 }, new[] { "numSampleTime", "numSampleKV", "numSepTime", "numSepKV" }.Select(n => Find<NumericUpDown>(f, n).Value));
+                }) })
+                .Concat(ClickOn("FormEditSep", "btnCancel"))
+                .Concat(new Func<bool>[] { () => Shown("FormEditSep") == null })
+                .Concat(ClickOn("FormMain", "linkCondMethod"))
+                .Concat(new[] { On("FormEditCond", f =>
+                {
+                    foreach (string name in new[] { "checkPump2", "checkPump3", "btnLoad", "btnSaveAs", "btnSave", "btnCancel" })
+                        for (Control c = Find<Control>(f, name); c != f; c = c.Parent)
+                            Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), name + " lies outside " + c.Parent.Name);
+                }) })
+                .Concat(ClickOn("FormEditCond", "btnCancel"))
+                .Concat(new Func<bool>[] { () => Shown("FormEditCond") == null, ClickItem("logOutToolStripMenuItem"), SignedIn("user"),
+                    () => Shown("FormMain").Enabled && Shown("FormMain").Text.EndsWith("User: user") })
+                .Concat(ClickOn("FormMain", "linkEditSep2"))
+                .Concat(new[] { On("FormViewMethod", f => { seen += Find<TextBox>(f, "textView").Text; f.Close(); }) })
+                .Concat(ClickOn("FormMain", "linkCondMethod"))
+                .Concat(new[] { On("FormViewMethod", f => { seen += Find<TextBox>(f, "textView").Text; f.Close(); }), On("FormMain", f => f.Close()) }).ToArray());
+            Assert.Contains("Name=Default Separation", seen);
+            Assert.Contains("CONDITIONING, Method: 'Default Conditioning'", seen);
+        }
 
         [Fact]
         public void SampleIdsTypedPerTrayAndRowSaveToAndLoadFromASampleFile()
