@@ -26,6 +26,14 @@ namespace FragmentAnalyzer.Tests
 
         private static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
 
+        /// <summary>Each named control lies inside its parent, and each parent inside its own, up to the window.</summary>
+        private static void AssertInsideWindow(Form f, params string[] names)
+        {
+            foreach (string name in names)
+                for (Control c = Find<Control>(f, name); c != f; c = c.Parent)
+                    Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), name + " lies outside " + c.Parent.Name);
+        }
+
         private static Func<bool> Click(string form, string button) => On(form, f => Find<Button>(f, button).PerformClick());
 
         private static string[] Queue(Form main) => Field<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<ctrlMethod>().Select(m => m.Method.Name).ToArray();
@@ -84,6 +92,7 @@ namespace FragmentAnalyzer.Tests
             if (RunInChild(nameof(DefaultMethodsEditAndViewFromTheMainWindowLinks))) return;
             SaveAlignment();
             string seen = "";
+            Func<bool> readView = On("FormViewMethod", f => { seen += Find<TextBox>(f, "textView").Text; f.Close(); });
             RunProgram(new[] { SignedIn("administrator") }
                 .Concat(ClickOn("FormMain", "linkEditSep2"))
                 .Concat(new[] { On("FormEditSep", f =>
@@ -94,19 +103,14 @@ namespace FragmentAnalyzer.Tests
                 .Concat(ClickOn("FormEditSep", "btnCancel"))
                 .Concat(new Func<bool>[] { () => Shown("FormEditSep") == null })
                 .Concat(ClickOn("FormMain", "linkCondMethod"))
-                .Concat(new[] { On("FormEditCond", f =>
-                {
-                    foreach (string name in new[] { "checkPump2", "checkPump3", "btnLoad", "btnSaveAs", "btnSave", "btnCancel" })
-                        for (Control c = Find<Control>(f, name); c != f; c = c.Parent)
-                            Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), name + " lies outside " + c.Parent.Name);
-                }) })
+                .Concat(new[] { On("FormEditCond", f => AssertInsideWindow(f, "checkPump2", "checkPump3", "btnLoad", "btnSaveAs", "btnSave", "btnCancel")) })
                 .Concat(ClickOn("FormEditCond", "btnCancel"))
                 .Concat(new Func<bool>[] { () => Shown("FormEditCond") == null, ClickItem("logOutToolStripMenuItem"), SignedIn("user"),
                     () => Shown("FormMain").Enabled && Shown("FormMain").Text.EndsWith("User: user") })
                 .Concat(ClickOn("FormMain", "linkEditSep2"))
-                .Concat(new[] { On("FormViewMethod", f => { seen += Find<TextBox>(f, "textView").Text; f.Close(); }) })
+                .Concat(new[] { readView })
                 .Concat(ClickOn("FormMain", "linkCondMethod"))
-                .Concat(new[] { On("FormViewMethod", f => { seen += Find<TextBox>(f, "textView").Text; f.Close(); }), On("FormMain", f => f.Close()) }).ToArray());
+                .Concat(new[] { readView, On("FormMain", f => f.Close()) }).ToArray());
             Assert.Contains("Name=Default Separation", seen);
             Assert.Contains("CONDITIONING, Method: 'Default Conditioning'", seen);
         }

@@ -26,9 +26,7 @@ namespace FragmentAnalyzer.Tests
                 {
                     Form f = Shown("FormHardwareTest");
                     if (f == null || Find<Button>(f, "btnHV").Text != "ON") return false;
-                    foreach (string name in new[] { "btnHV", "numKV", "btnSetHV", "btnWasteValve", "LEDbutton", "comboValvePos", "btnSetPump", "listBoxStage", "_StageMoveButton" })
-                        for (Control c = Find<Control>(f, name); c != f; c = c.Parent)
-                            Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), name + " lies outside " + c.Parent.Name);
+                    AssertInsideWindow(f, "btnHV", "numKV", "btnSetHV", "btnWasteValve", "LEDbutton", "comboValvePos", "btnSetPump", "listBoxStage", "_StageMoveButton");
                     Assert.False(Field<Timer>(Shown("FormMain"), "timerUpdate").Enabled);
                     Find<NumericUpDown>(f, "numKV").Value = 12;
                     Find<Button>(f, "btnSetHV").PerformClick();
