@@ -134,6 +134,7 @@ namespace ClassLib_HW.Camera {
         if (this.IsConnected) {   //Wait until current exposure is done...
           done = true;
           Thread.Sleep(1);
+          while ((Cnct != null) && Cnct.IsAlive) { done = true; Thread.Sleep(1); }
         }
       } catch (Exception e) { clsLog.ErrorLog(cName, "StopExposure Error: " + e.Message); }
     }
@@ -287,7 +288,7 @@ namespace ClassLib_HW.Camera {
               // buffer reads as ready.
               gotOne[currImage] = false;
             }
-          } else { Thread.Sleep(1); _Connected = false; }
+          } else { Thread.Sleep(1); }
         } while (!done);
       } catch (Exception e) {
         done = true;
