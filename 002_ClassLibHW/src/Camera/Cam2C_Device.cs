@@ -118,12 +118,11 @@ namespace ClassLib_HW.Camera
 			if (_Image2DArr != null)
 			{
 				// An unset or inverted range would give a zero or negative divisor. Resetting to
-				// 0..255 keeps the scale at 1, e.g. a raw 300 maps to 300, because nothing here
-				// clamps the result.
+				// the full 16-bit range, as GetImage does, maps a raw 65535 to 255.
 				if (minPix >= maxPix)
 				{
 					minPix = 0;
-					maxPix = 255;
+					maxPix = 65535;
 				}
 				// For example minPix 100 and maxPix 1100 give a scale of 0.255, so a raw 600 maps
 				// to 127.5.
@@ -162,8 +161,9 @@ namespace ClassLib_HW.Camera
 		public virtual ushort[][] GetData(Rectangle Window)
 		{
 			ushort[][] values = null;
-			// The lock needs a non-null _Image2DArr, so the later null test cannot stop the
-			// exception that a null array would raise here.
+			// The lock needs a non-null _Image2DArr, so a null array returns before it.
+			if (_Image2DArr == null)
+				return values;
 			lock (_Image2DArr)
 			{
 				try
@@ -199,6 +199,8 @@ namespace ClassLib_HW.Camera
 		public virtual double[] GetAvgOfColmns(Rectangle Window)
 		{
 			double[] values = null;
+			if (_Image2DArr == null)
+				return values;
 			lock (_Image2DArr)
 			{
 				try
@@ -230,6 +232,8 @@ namespace ClassLib_HW.Camera
 			double[] values = null;
 			// Locks the main image array even though it reads the blue array, so it waits on the
 			// same lock as the writers of all three arrays.
+			if (_Image2DArr == null)
+				return values;
 			lock (_Image2DArr)
 			{
                 try
@@ -262,6 +266,8 @@ namespace ClassLib_HW.Camera
         public virtual double[] GetAvgRed()
         {
             double[] values = null;
+            if (_Image2DArr == null)
+                return values;
             lock (_Image2DArr)
             {
                 try
@@ -302,6 +308,8 @@ namespace ClassLib_HW.Camera
             // divisor zero and gives an infinite scale.
             double Denom = 255.0 / (Max - Min);
 
+            if (_Image2DArr == null)
+                return image;
             lock (_Image2DArr)
             {
                 try
