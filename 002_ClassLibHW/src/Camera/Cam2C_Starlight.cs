@@ -76,6 +76,8 @@ namespace ClassLib_HW.Camera
       int Result = 0;
       try
       {
+        running = false; done = true;
+        if (Cnct != null && Cnct.IsAlive) Cnct.Join();
         // Opens a one-slot table, so only the first camera found is used. selectedCamera does not
         // affect the choice.
         SafeFileHandle[] camHandles = new SafeFileHandle[1];
@@ -106,7 +108,9 @@ namespace ClassLib_HW.Camera
       catch (Exception ex) { clsLog.ErrorLog(cName, "Connect Error: " + ex.Message); }
       Cnct = new Thread(new ThreadStart(threadFunc));
       Cnct.Priority = ThreadPriority.Highest;
+      Cnct.IsBackground = true;
       running = false; start = DateTime.Now;
+      done = false;
       Cnct.Start();
       // True also when sxOpen found a camera but sxGetCameraParams returned 0.
       return Result != 0;
@@ -146,6 +150,7 @@ namespace ClassLib_HW.Camera
 
     protected virtual void InitializeImageArrays()
     {
+      lock (myLock)
       lock ((object)_Image2DArr)
       {
         try
@@ -212,6 +217,12 @@ namespace ClassLib_HW.Camera
       ushort[] ToUshorts = new ushort[] { 0, 0, 0, 0, 0, 0 };
       ushort[] ToUshortsLo = new ushort[] { 65535, 65535, 65535, 65535, 65535, 65535 };
       bool good = false;
+      if (_Image2DArr == null)
+      {
+        _Error = true;
+        return;
+      }
+      lock (myLock)
       lock (_Image2DArr)
       {
         try
@@ -367,10 +378,10 @@ namespace ClassLib_HW.Camera
               Now = DateTime.Now;
               str = "";
               Overflow = 0;
-              // Each colour gets half of ExpPerImage. An odd count gives one extra blue exposure
-              // that is summed but not counted, and an ExpPerImage below 2 makes the divisor 0.
+              // Blue gets the larger half of ExpPerImage, so an odd count gives blue one extra
+              // exposure, and an ExpPerImage below 2 makes the red divisor 0.
               // The exception from that division is swallowed and the frame keeps its raw data.
-              maxEx[0] = ExpPerImage / 2;
+              maxEx[0] = (ExpPerImage + 1) / 2;
               maxEx[1] = ExpPerImage / 2;
               Array.Clear(bigpixels[0], 0, (int)bytesPerPic);
               Array.Clear(bigpixels[1], 0, (int)bytesPerPic);
@@ -468,7 +479,8 @@ namespace ClassLib_HW.Camera
               }
               gotOne[ind] = true;
               ind ^= 1;
-              gotOne[ind] = false;
+              lock (myLock)
+                gotOne[ind] = false;
 
               loc = "11";
             }
