@@ -263,8 +263,9 @@ namespace ClassLib_HW.Camera
         {
             Bitmap bmp = null;
             double mult = 255.0 / (Max - Min);
-            // The array is locked before the null check, so a null _Image2DArr throws here,
-            // outside the try block.
+            // With no image read yet there is nothing to draw, so no bitmap is built.
+            if (_Image2DArr == null)
+                return bmp;
             lock (_Image2DArr)
             {
                 try
@@ -374,7 +375,7 @@ namespace ClassLib_HW.Camera
                 if (minPix >= maxPix)
                 {
                     minPix = 0;
-                    maxPix = 255;
+                    maxPix = 65535;
                 }
                 double mult = 255.0 / (maxPix - minPix);
                 lock (_Image2DArr)
@@ -406,6 +407,8 @@ namespace ClassLib_HW.Camera
         public virtual ushort[][] GetData(Rectangle Window)
         {
             ushort[][] retData = null;
+            if (_Image2DArr == null)
+                return retData;
             lock (_Image2DArr)
             {
                 try
@@ -436,6 +439,8 @@ namespace ClassLib_HW.Camera
         public virtual double[] GetAvgOfColmns(Rectangle Window)
         {
             double[] retData = null;
+            if (_Image2DArr == null)
+                return retData;
             lock (_Image2DArr)
             {
                 try
