@@ -126,8 +126,8 @@ namespace ClassLib_HW.Camera
         }
 
         /// <summary>
-        /// Reads ExpPerImage frames and averages them. Short reads still count in the divisor,
-        /// which pulls the average down. One good read is enough to clear _Error.
+        /// Reads ExpPerImage frames and averages them. Short reads are left out of the average.
+        /// One good read is enough to clear _Error.
         /// </summary>
         protected override void OnReadImage()
         {
@@ -144,12 +144,13 @@ namespace ClassLib_HW.Camera
                     int toms = (int)(ExposureMilliSec + 150);
                     for (int j = 0; j < width; j++)
                         imageData[j] = 0;
+                    int good = 0;
                     for (int k = 0; k < ExpPerImage; k++)
                     {
                         byte[] bytes = FTDXX_Usb.GetBuffer(tmpTxt, toms, 2048);
-                        if (bytes != null && bytes.Length >= width * 2)
+                        if (bytes != null && bytes.Length >= (_Window.X + width) * 2)
                         {
-                            int kk = 0;
+                            int kk = _Window.X * 2;
                             for (int j = 0; j < width; j++)
                             {
                                 // Pixels are big-endian 16-bit words. The int sum allows many
@@ -158,12 +159,14 @@ namespace ClassLib_HW.Camera
                                 kk += 2;
                             }
                             imgRdy = true;
+                            good++;
                         }
                         else
                             clsLog.ErrorLog(cName, "PDA short read error.");
                     }
-                    for (int j = 0; j < width; j++)
-                        _Image2DArr[j][0] = (ushort)(imageData[j] / ExpPerImage);
+                    if (good > 0)
+                        for (int j = 0; j < width; j++)
+                            _Image2DArr[j][0] = (ushort)(imageData[j] / good);
                 }
                 else
                     clsLog.ErrorLog(cName, "PDA has not been initialized.");
