@@ -89,6 +89,7 @@ namespace ClassLib_HW.Camera
                 // done is set to true while the camera is opened, then cleared just before the
                 // capture thread starts.
                 done = true;
+                if (Cnct != null && Cnct.IsAlive) Cnct.Join();
                 sxHandle = new IntPtr();
                 ret = sxUSBcam.sxOpen(ref sxHandle);
 
@@ -116,6 +117,7 @@ namespace ClassLib_HW.Camera
             // is false.
             Cnct = new Thread(new ThreadStart(threadFunc));
             Cnct.Priority = ThreadPriority.Highest;
+            Cnct.IsBackground = true;
             running = false;
             done = false;
             start = DateTime.Now;
@@ -133,6 +135,7 @@ namespace ClassLib_HW.Camera
                 running = false;
                 // done stops the capture loop after its current pass.
                 done = true;
+                if (Cnct != null && Cnct.IsAlive) Cnct.Join();
                 if (this.IsConnected)
                 {
                     sxUSBcam.sxClose(sxHandle);
@@ -156,11 +159,12 @@ namespace ClassLib_HW.Camera
             {
                 try
                 {
-                    this._Image2DArr = new UInt16[_Window.Width][];
+                    ushort[][] arr = new UInt16[_Window.Width][];
                     for (int i = 0; i < _Window.Width; i++)
                     {
-                        this._Image2DArr[i] = new UInt16[_Window.Height];
+                        arr[i] = new UInt16[_Window.Height];
                     }
+                    this._Image2DArr = arr;
                 }
                 catch (Exception e)
                 {
@@ -168,6 +172,7 @@ namespace ClassLib_HW.Camera
                     clsLog.ErrorLog(cName, "Initialize _Image2DArr: " + e.Message);
                 }
             }
+            lock (myLock)
             lock (lockCamera)
             {
                 try
@@ -232,6 +237,11 @@ namespace ClassLib_HW.Camera
             ushort[] max6 = new ushort[6] { 0, 0, 0, 0, 0, 0 };
             ushort[] min6 = new ushort[6] { 65535, 65535, 65535, 65535, 65535, 65535 };
             bool b4 = false;
+            if (_Image2DArr == null)
+            {
+                _Error = true;
+                return;
+            }
             lock (_Image2DArr)
             {
                 try
@@ -361,6 +371,8 @@ namespace ClassLib_HW.Camera
                     count1 = 0;
                     if (running && IsConnected && (gotOne[currentImage] == false))
                     {
+                        lock (myLock)
+                        {
                         DateTime beginStart = DateTime.Now;
                         // 32-bit accumulator so that summing several 16-bit exposures does not
                         // overflow. Example: 4 exposures of 65535 sum to 262140.
@@ -421,10 +433,10 @@ namespace ClassLib_HW.Camera
                                     clsLog.ErrorLog(cName, "sxUSBcam: " + e.Message);
                                 }
                             }
-                            // Only the low byte of the read count is tested. After five zero
+                            // The read count is tested. After five zero
                             // results in a row the handle is zeroed, which disconnects the camera
                             // and stops capture.
-                            if ((byte)readL == 0)
+                            if (readL == 0)
                             {
                                 err = "Error rval=" + Convert.ToString(readL, 16);
                                 if (wCnt1 >= 4)
@@ -487,6 +499,7 @@ namespace ClassLib_HW.Camera
                         // the loop skips a buffer until the reader clears its flag.
                         gotOne[currentImage] = true;
                         currentImage ^= 1;
+                        }
                         Thread.Sleep(1);   // starve process
                     }
                     else
