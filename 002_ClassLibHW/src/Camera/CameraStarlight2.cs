@@ -83,6 +83,8 @@ namespace ClassLib_HW.Camera
       int Result = 0;
       try
       {
+        running = false; done = true;
+        if (Cnct != null && Cnct.IsAlive) Cnct.Join();
         // The first connect opens every attached camera into a five-slot table. Later connects
         // reopen only when this index's handle was closed. An out-of-range or null slot ends up in
         // the catch and sets camCount to 0.
@@ -135,7 +137,8 @@ namespace ClassLib_HW.Camera
       // IsConnected holds.
       Cnct = new Thread(new ThreadStart(threadFunc));
       Cnct.Priority = ThreadPriority.Highest;
-      running = false; start = DateTime.Now;
+      Cnct.IsBackground = true;
+      running = false; done = false; start = DateTime.Now;
       Cnct.Start();
 
       // Reports the sxGetCameraParams result. It stays 0 when no camera is at DeviceIndex.
@@ -178,7 +181,9 @@ namespace ClassLib_HW.Camera
     /// </summary>
     protected virtual void InitializeImageArrays()
     {
-      // Locks the old _Image2DArr instance, which is replaced inside the lock.
+      // Locks myLock, which OnReadImage also takes, and the old _Image2DArr instance, which
+      // is replaced inside the lock.
+      lock (myLock)
       lock ((object)_Image2DArr)
       {
         try
@@ -244,6 +249,12 @@ namespace ClassLib_HW.Camera
       ushort[] ToUshortsLo = new ushort[] { 65535, 65535, 65535, 65535, 65535, 65535 };
       bool good = false;
 
+      if (_Image2DArr == null)
+      {
+        _Error = true;
+        return;
+      }
+      lock (myLock)
       lock (_Image2DArr)
       {
         try
@@ -259,6 +270,7 @@ namespace ClassLib_HW.Camera
             if (gotOne[currImage ^ 1])
               currImage ^= 1;
           }
+          lock (lockCamera)
           if (gotOne[currImage])
           {
             int row_bytes = _Window.Width;
@@ -399,7 +411,7 @@ namespace ClassLib_HW.Camera
             }
             // Keeps producing frames until stopped. It returns to the outer check when the window
             // size changes.
-            while (running)
+            while (running && IsConnected)
             {
               if (bigpixels == null || bigpixels.Length != bytesPerPic)
                 break;
@@ -412,7 +424,7 @@ namespace ClassLib_HW.Camera
               maxEx[0] = ExpPerImage;
               Array.Clear(bigpixels, 0, (int)bytesPerPic);
               loc = "4";
-              for (int i = 0; i < ExpPerImage; i++)
+              for (int i = 0; i < ExpPerImage && IsConnected; i++)
               {
                 // Busy-waits the last 20 ms for accurate timing and sleeps only while more time
                 // remains.
@@ -432,7 +444,8 @@ namespace ClassLib_HW.Camera
                   cntRead = (long)cam.sxReadPixels(sxHandle, ref temp, bytesPerPic);
                   if (bytesPerPic <= pixels[ind].Length)
                   {
-                    Buffer.BlockCopy(temp, 0, pixels[ind], 0, (int)bytesPerPic * 2);
+                    lock (lockCamera)
+                      Buffer.BlockCopy(temp, 0, pixels[ind], 0, (int)bytesPerPic * 2);
                   }
                 }
                 catch (Exception ex)
@@ -508,6 +521,8 @@ namespace ClassLib_HW.Camera
                 expTook = (int)(TotCam - Now).TotalMilliseconds;
                 timeLog.Log(expTook + "ms" + str + ", " + Overflow + "vLong exp.");
               }
+              if (!IsConnected)
+                break;
               // Marks this buffer full and moves on. Clearing the next flag lets the loop
               // overwrite a frame that was never read.
               gotOne[ind] = true;
