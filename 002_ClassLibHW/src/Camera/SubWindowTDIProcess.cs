@@ -133,7 +133,10 @@ namespace ClassLib_HW.Camera
                     Items[i].VirWinCnt = count;
                 }
 
-                InitializeDataHistory();
+                if (_Camera != null)
+                {
+                    InitializeDataHistory();
+                }
             }
         }
 
