@@ -179,12 +179,15 @@ namespace ClassLib_HW.Camera
             // The requested window is first mapped to camera base coordinates, then back to the
             // current inner frame; the base value is kept so the sub-window can be rebuilt when
             // the camera window changes.
-            _SubWindowBase = _Camera.GetBaseFrame(window);
-            _SubWindow = _Camera.GetInnerFrame(_SubWindowBase);
-            // Virtual windows must be rebuilt before the TDI buffer, since both depend on the new
-            // _SubWindow size.
-            this.InitializeVirtualWindows(_VirWinCnt, _Direction);
-            this.InitializeDataTDI();
+            lock (_LockTDI)
+            {
+                _SubWindowBase = _Camera.GetBaseFrame(window);
+                _SubWindow = _Camera.GetInnerFrame(_SubWindowBase);
+                // Virtual windows must be rebuilt before the TDI buffer, since both depend on the new
+                // _SubWindow size.
+                this.InitializeVirtualWindows(_VirWinCnt, _Direction);
+                this.InitializeDataTDI();
+            }
         }
 
         /// <summary>
@@ -196,9 +199,12 @@ namespace ClassLib_HW.Camera
             // Zero or negative counts are ignored, so the slice arithmetic never divides by zero.
             if (count > 0)
             {
-                _VirWinCnt = count;
-                this.InitializeVirtualWindows(count, _Direction);
-                this.InitializeDataTDI();
+                lock (_LockTDI)
+                {
+                    _VirWinCnt = count;
+                    this.InitializeVirtualWindows(count, _Direction);
+                    this.InitializeDataTDI();
+                }
             }
         }
         /// <summary>
@@ -524,7 +530,7 @@ namespace ClassLib_HW.Camera
                                 // and Max to that result. Example: Min 0, Max 255 leaves the value
                                 // unchanged.
                                 ushort val = (ushort)((_DataTDI[x][y] - min) * rM);
-                                val = (ushort)(r * ((double)val - Min));
+                                val = (ushort)Math.Max(0.0, Math.Min(255.0, r * ((double)val - Min)));
                                 byte sel;
                                 if (!color)
                                 {
