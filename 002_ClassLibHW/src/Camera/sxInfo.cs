@@ -214,9 +214,9 @@ namespace ClassLib_HW.Camera
         public const ushort CCD_FLAGS_SPARE10 = 0x0004;
         public const ushort CCD_FLAGS_SPARE11 = 0x0008;
         public const ushort CCD_FLAGS_SPARE12 = 0x0010;
-        public const ushort CCD_FLAGS_SHUTTER_MANUAL = 0x0020;
-        public const ushort CCD_FLAGS_SHUTTER_OPEN = 0x0040;
-        public const ushort CCD_FLAGS_SHUTTER_CLOSE = 0x0080;
+        public const ushort CCD_FLAGS_SHUTTER_MANUAL = 0x2000;
+        public const ushort CCD_FLAGS_SHUTTER_OPEN = 0x4000;
+        public const ushort CCD_FLAGS_SHUTTER_CLOSE = 0x8000;
     }
     public class sxInfoPack
     {
