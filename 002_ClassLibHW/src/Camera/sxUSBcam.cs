@@ -109,10 +109,17 @@ namespace ClassLib_HW.Camera
         [DllImport("sxusbcam.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern UInt64 sxGetFirmwareVersion(IntPtr sxHandle);
         /// <summary>
-        /// The handle is passed by reference so that the native side can write into it.
+        /// The native side writes one handle per connected camera; the first handle is returned by reference.
         /// </summary>
-        [DllImport("sxusbcam.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern Int32 sxOpen(ref IntPtr sxHandles);
+        public static Int32 sxOpen(ref IntPtr sxHandles)
+        {
+            IntPtr[] handles = new IntPtr[SXCCD_MAX_CAMS];
+            Int32 count = sxOpenAll(handles);
+            sxHandles = handles[0];
+            return count;
+        }
+        [DllImport("sxusbcam.dll", EntryPoint = "sxOpen", CallingConvention = CallingConvention.Cdecl)]
+        private static extern Int32 sxOpenAll([Out] IntPtr[] sxHandles);
         [DllImport("sxusbcam.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern void sxClose(IntPtr sxHandle);
         [DllImport("sxusbcam.dll", CallingConvention = CallingConvention.Cdecl)]
