@@ -35,6 +35,7 @@ namespace ClassLib_HW.Pumps
 
         private int consecErrors;
         private const int MaxConsecErrors = 2;
+        private bool initSettingFlowRate;
 
         /// <summary>
         /// This value is recomputed from MaxSteps and syringeVol on each SetFlowRate call.
@@ -208,7 +209,15 @@ namespace ClassLib_HW.Pumps
                 {
                     System.Threading.Thread.Sleep(100);
                     // The init command moves the plunger, so velocity is set first at 50 uL/s.
-                    SetFlowRate(50.0);
+                    initSettingFlowRate = true;
+                    try
+                    {
+                        SetFlowRate(50.0);
+                    }
+                    finally
+                    {
+                        initSettingFlowRate = false;
+                    }
                     if (SendCommand(cmdInit, "/0"))
                     {
                         retVal = true;
@@ -219,7 +228,7 @@ namespace ClassLib_HW.Pumps
                     {
                         // This branch runs only on the last try, because tryCount starts at 2 and
                         // is decremented at the end of each loop.
-                        if (tryCount <= 0)
+                        if (tryCount <= 1)
                         {
                             consecErrors++;
                             if (consecErrors >= MaxConsecErrors)
@@ -386,7 +395,10 @@ namespace ClassLib_HW.Pumps
                         tryCount--;
                         if (Reconnect())
                         {
-                            InitPump(0);
+                            if (!initSettingFlowRate)
+                            {
+                                InitPump(0);
+                            }
                         }
                         else
                         {
@@ -409,9 +421,9 @@ namespace ClassLib_HW.Pumps
             bool retVal = false;
             if (PumpReady())
             {
-                // The cast applies to vPos alone, so fractional uL are dropped before scaling;
-                // e.g. 250.7 uL with 3000 steps and 1000 uL gives 750.
-                int tgt = (int)vPos * maxSteps / syringeVol;
+                // The step count is truncated after scaling; e.g. 250.7 uL with 3000 steps and
+                // 1000 uL gives 752.
+                int tgt = (int)(vPos * maxSteps / syringeVol);
                 string cmd = cmdSetPlungerPos.Replace("#", tgt.ToString());
                 int tryCount = 2;
                 do
@@ -436,6 +448,10 @@ namespace ClassLib_HW.Pumps
                         {
                             tryCount--;
                             InitPump(0);
+                        }
+                        else
+                        {
+                            tryCount--;
                         }
                     }
                     else
