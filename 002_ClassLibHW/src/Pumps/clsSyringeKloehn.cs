@@ -232,7 +232,7 @@ namespace ClassLib_HW.Pumps
                     else
                     {
                         // As in the PSD class, the recovery path is reached only on the final try.
-                        if (tryCount <= 0)
+                        if (tryCount <= 1)
                         {
                             consecErrors++;
                             if (consecErrors >= MaxConsecErrors)
@@ -554,7 +554,7 @@ namespace ClassLib_HW.Pumps
             bool retVal = false;
             if (PumpReady())
             {
-                int tgt = (int)vPos * maxSteps / syringeVol;
+                int tgt = (int)(vPos * maxSteps / syringeVol);
                 string cmd = cmdSetPlungerPos.Replace("#", tgt.ToString());
                 int tryCount = 2;
                 do
@@ -576,6 +576,10 @@ namespace ClassLib_HW.Pumps
                         {
                             tryCount--;
                             InitPump(0);
+                        }
+                        else
+                        {
+                            tryCount--;
                         }
                     }
                     else
