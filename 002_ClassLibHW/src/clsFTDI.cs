@@ -591,6 +591,20 @@ namespace ClassLib_HW
             return ret;
         }
 
+        /// <summary>
+        /// SendCommand and the reply it leaves in rcvAck, under one lock, so that another thread's
+        /// command cannot overwrite the reply before it is read.
+        /// </summary>
+        private bool SendCommand(string command, string ack, out string reply)
+        {
+            lock (mLock)
+            {
+                bool sent = SendCommand(command, ack);
+                reply = rcvAck;
+                return sent;
+            }
+        }
+
         //**************************************************************************
         //  getInt
         //**************************************************************************
@@ -605,9 +619,10 @@ namespace ClassLib_HW
                 // text and "=". For example, with ack "*" and command "CNT", a reply "*CNT=42"
                 // leaves "42". Removing the command is case-sensitive, but rcvAck has been
                 // upper-cased, so this works only when the command is already in upper case.
-                if (SendCommand(command, command))
+                string reply;
+                if (SendCommand(command, command, out reply))
                 {
-                    txt = rcvAck.Replace(ackChar, "");
+                    txt = reply.Replace(ackChar, "");
                     txt = txt.Replace(command, "");
                     txt = txt.Replace("=", "");
                     // An empty value is not logged and not re-thrown, so the caller gets 0. A
@@ -658,14 +673,15 @@ namespace ClassLib_HW
             string txt = "";
             try
             {
-                if (SendCommand(command, command))
+                string reply;
+                if (SendCommand(command, command, out reply))
                 {
-                    txt = rcvAck.Replace(ackChar, "");
+                    txt = reply.Replace(ackChar, "");
                     txt = txt.Replace(command, "");
                     txt = txt.Replace("=", "");
 
                     // Unlike GetInt, a parse failure here is only logged, and the caller gets 0.0.
-                    rval = double.Parse(txt.Trim());
+                    rval = double.Parse(txt.Trim(), System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -697,9 +713,10 @@ namespace ClassLib_HW
 
             try
             {
-                if (SendCommand(command, ""))
+                string reply;
+                if (SendCommand(command, "", out reply))
                 {
-                    rval = rcvAck.Trim();
+                    rval = reply.Trim();
                 }
                 else
                 {
