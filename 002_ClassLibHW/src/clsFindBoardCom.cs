@@ -230,10 +230,10 @@ namespace ClassLib_HW
                     {
                         lock (foundPorts)
                         {
-                            // Add throws if two ports report the same board name; the catch below
-                            // then returns whatever was found so far and the second pass is
-                            // skipped.
-                            foundPorts.Add(check.Item1, check.Item2);
+                            // If two ports report the same board name, only the first one kept
+                            // is recorded.
+                            if (!foundPorts.ContainsKey(check.Item1))
+                                foundPorts.Add(check.Item1, check.Item2);
                         }
                     }
                 });
@@ -260,7 +260,8 @@ namespace ClassLib_HW
                     {
                         lock (foundPorts)
                         {
-                            foundPorts.Add(check.Item1, check.Item2);
+                            if (!foundPorts.ContainsKey(check.Item1))
+                                foundPorts.Add(check.Item1, check.Item2);
                         }
                     }
                 });
