@@ -161,7 +161,7 @@ namespace ClassLib_HW
                         consecErrors = 0; // No errors
                         retries = 0; // We are Good to go.
                     }
-                    else if (retries <= 0) // If unable to set the syring move position, and this is the last retry
+                    else if (retries <= 1) // If unable to set the syring move position, and this is the last retry
                     {
                         // Two consecutive failures close the link rather than reconnecting again,
                         // which keeps reconnect attempts from repeating without limit.
@@ -521,7 +521,7 @@ namespace ClassLib_HW
 
             if (FTDXX_Usb.Connected)
             {
-                String xCommand = cmdSetVelocity.Replace("#", SendRate.ToString());
+                String xCommand = cmdSetVelocity.Replace("#", ((int)Math.Round(SendRate)).ToString());
                 int retries = MaxConsecErrors; // Try initial move and one follow-up
                 do
                 {
@@ -605,7 +605,7 @@ namespace ClassLib_HW
                     // The position is passed in uLiters, so we need to convert from uLiters
                     // to the steps required to get to that position for the pump.
                     // Calculation:
-                    int steps = (int)vPos * maxSteps / syringeVol;
+                    int steps = (int)(vPos * maxSteps / syringeVol);
                     String xCommand = cmdSetPlungerPos.Replace("#", steps.ToString());
 
                     int retries = MaxConsecErrors; // Try initial move and one follow-up
@@ -631,6 +631,8 @@ namespace ClassLib_HW
                                 retries--; // We want the 2nd time to succeed.
                                 InitPump(InitValveDefault);
                             }
+                            else
+                                retries--; // One less try
                         }
                         else // What? No response?
                         {
