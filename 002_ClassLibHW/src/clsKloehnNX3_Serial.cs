@@ -151,7 +151,7 @@ namespace ClassLib_HW
                         consecErrors = 0; // No errors
                         retries = 0; // We are Good to go.
                     }
-                    else if (retries <= 0) // If unable to set the syring move position, and this is the last retry
+                    else if (retries <= 1) // If unable to set the syring move position, and this is the last retry
                     {
                         // Two consecutive failures close the link rather than reconnecting again.
                         consecErrors++;
@@ -498,7 +498,7 @@ namespace ClassLib_HW
 
             if (HW_Usb.Connected)
             {
-                String xCommand = cmdSetVelocity.Replace("#", SendRate.ToString());
+                String xCommand = cmdSetVelocity.Replace("#", ((int)Math.Round(SendRate)).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 int retries = MaxConsecErrors; // Try initial move and one follow-up
                 do
                 {
@@ -579,7 +579,7 @@ namespace ClassLib_HW
                     // The position is passed in uLiters, so we need to convert from uLiters
                     // to the steps required to get to that position for the pump.
                     // Calculation:
-                    int steps = (int)vPos * maxSteps / syringeVol;
+                    int steps = (int)(vPos * maxSteps / syringeVol);
                     String xCommand = cmdSetPlungerPos.Replace("#", steps.ToString());
 
                     int retries = MaxConsecErrors; // Try initial move and one follow-up
@@ -603,6 +603,8 @@ namespace ClassLib_HW
                                 retries--; // We want the 2nd time to succeed.
                                 InitPump(InitValveDefault);
                             }
+                            else // Unexpected status, one less try
+                                retries--;
                         }
                         else // What? No response?
                         {
