@@ -132,7 +132,7 @@ namespace ClassLib_HW
                     }
                     else
                     {
-                        if (retry <= 0)
+                        if (retry <= 1)
                         {
                             consecErrors++;
                             if (consecErrors >= MaxConsecErrors)
@@ -171,8 +171,8 @@ namespace ClassLib_HW
                 retry--;
                 CheckForError();
             } while (retry > 0);
-            // Runs after every init attempt, including failed ones. It may call InitPump again,
-            // which ends in another CheckValveType.
+            // Runs after every init attempt, including failed ones. It may re-send the init
+            // commands, which does not lead back here.
             CheckValveType();
             return success;
         }
@@ -218,7 +218,7 @@ namespace ClassLib_HW
                                 clsLog.ErrorLog("Pump Board", "Error setting valve configuration, resetting the pump.");
                                 if (FTDXX_Usb.Connected)
                                 {
-                                    if (InitPump(0))
+                                    if (PumpConfig(0) && FTDXX_Usb.SendCommand(cmdInit, "/0"))
                                     {
                                         retry = MaxConsecErrors;
                                     }
@@ -518,12 +518,12 @@ namespace ClassLib_HW
             }
             bool success = false;
             // Converts volume per second into motor steps per second. For example, rate 100 with
-            // 48000 steps over 2500 units gives 1920. flowRate.ToString() may carry decimals, such
-            // as "1900.8".
+            // 48000 steps over 2500 units gives 1920. The step rate is rounded to a whole number
+            // before it is sent.
             double flowRate = rate * maxSteps / syringeVol;
             if (FTDXX_Usb.Connected)
             {
-                string command = cmdSetVelocity.Replace("#", flowRate.ToString());
+                string command = cmdSetVelocity.Replace("#", ((int)Math.Round(flowRate)).ToString());
                 int retry = MaxConsecErrors;
                 do
                 {
@@ -603,8 +603,8 @@ namespace ClassLib_HW
                         string stResp = FTDXX_Usb.GetString(command);
                         int index = stResp.IndexOf("/0");
                         // '@' (0x40) means ready with no error. '`' (0x60) is ready with the next
-                        // command queued, so it retries without using up a retry. Any other byte
-                        // re-inits the pump and uses one up.
+                        // command queued, so it retries without a re-init. Any other byte
+                        // re-inits the pump. Either way one retry is used up.
                         if (index >= 0 && stResp.Length > (index + 2))
                         {
                             Status = stResp.Substring(index + 2, 1);
@@ -617,6 +617,10 @@ namespace ClassLib_HW
                             {
                                 retry--;
                                 InitPump(0);
+                            }
+                            else
+                            {
+                                retry--;
                             }
                         }
                         else
