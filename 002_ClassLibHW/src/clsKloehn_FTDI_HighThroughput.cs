@@ -37,6 +37,8 @@ namespace ClassLib_HW
 
         // Number of consecutive errors from the Kloehn syringe pump.
         private int consecErrors;
+        // Set while a recovery InitPump is running, so nested calls do not start another one.
+        private bool reinitInProgress;
         /// <summary>
         /// Once consecErrors reaches this count, a method stops reconnecting and either closes the
         /// link or just logs the failure.
@@ -139,9 +141,8 @@ namespace ClassLib_HW
 
             // Two attempts to talk with the peristaltic pump controller.
             int numTries = 2;
-            // numTries is decremented at the bottom of every pass, so the inner "numTries <= 0"
-            // check never sees zero on the first pass and a failed init simply takes a second
-            // pass.
+            // numTries is decremented at the bottom of every pass, so the inner "numTries <= 1"
+            // check runs the recovery on the second pass only.
             do
             {
                 // Configure the peristaltic pump.
@@ -160,7 +161,7 @@ namespace ClassLib_HW
                     }
                     else
                     {
-                        if (numTries <= 0)
+                        if (numTries <= 1)
                         {
                             consecErrors++;
                             if (consecErrors >= MaxConsecErrors)
@@ -253,10 +254,16 @@ namespace ClassLib_HW
                                 clsLog.ErrorLog("Pump Board", "Error setting valve configuration, resetting the pump.");
                                 if (FTDXX_Usb.Connected)
                                 {
-                                    // This calls InitPump, which calls CheckValveType again, so a
-                                    // persistently failing pump nests calls until consecErrors
-                                    // reaches MaxConsecErrors.
-                                    if (InitPump(0))
+                                    // This calls InitPump, which calls CheckValveType again; the
+                                    // nested call does not start another reinitialisation.
+                                    bool reinitOk = false;
+                                    if (!reinitInProgress)
+                                    {
+                                        reinitInProgress = true;
+                                        reinitOk = InitPump(0);
+                                        reinitInProgress = false;
+                                    }
+                                    if (reinitOk)
                                     {
                                         // Try again.
                                         numTries = 2;
@@ -620,11 +627,13 @@ namespace ClassLib_HW
                             FTDXX_Usb.Reconnect();
                             clsLog.ErrorLog("Pump Board", "Error setting flow rate, " + rate.ToString() + "uL/Sec");
                             numTries--;
-                            if (FTDXX_Usb.Connected)
+                            if (FTDXX_Usb.Connected && !reinitInProgress)
                             {
-                                // InitPump calls SetFlowRate(50), so a failing rate change can
-                                // recurse through initialisation.
+                                // InitPump calls SetFlowRate(50); that nested call does not
+                                // start another initialisation.
+                                reinitInProgress = true;
                                 InitPump(0);
+                                reinitInProgress = false;
                             }
                             else
                             {
@@ -667,9 +676,8 @@ namespace ClassLib_HW
             {
                 if (PumpReady())
                 {
-                    // vPos is cast to int before the scaling, so fractional microlitres are
-                    // dropped; e.g. 12.9 µL becomes 12 * maxSteps / syringeVol.
-                    int position = (int)vPos * maxSteps / syringeVol;
+                    // The step count is truncated after scaling, so fractional microlitres count.
+                    int position = (int)(vPos * maxSteps / syringeVol);
                     string posCmd = cmdSetPlungerPos.Replace("#", position.ToString());
                     int numTries = 2;
                     do
@@ -683,8 +691,7 @@ namespace ClassLib_HW
                         {
                             plgrCmd = retStr.Substring((sind + 2), 1);
                             // The characters ' and @ are accepted as success; A or a triggers a
-                            // reinit and one fewer retry; any other character changes nothing, so
-                            // the loop repeats.
+                            // reinit and one fewer retry; any other character costs one retry.
                             if (plgrCmd == "'" || plgrCmd == "@")
                             {
                                 goodResult = true;
@@ -696,6 +703,10 @@ namespace ClassLib_HW
                                 // Command Overflow.
                                 numTries--;
                                 InitPump(0);
+                            }
+                            else
+                            {
+                                numTries--;
                             }
                         }
                         else
