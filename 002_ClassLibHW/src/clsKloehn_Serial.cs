@@ -139,9 +139,8 @@ namespace ClassLib_HW
 
             // Two attempts to talk with the peristaltic pump controller.
             int numTries = 2;
-            // numTries is decremented at the bottom of every pass, so the inner "numTries <= 0"
-            // check never sees zero on the first pass and a failed init simply takes a second
-            // pass.
+            // numTries is decremented at the bottom of every pass, so the inner "numTries <= 1"
+            // check runs the recovery on the second pass only.
             do
             {
                 // Configure the peristaltic pump.
@@ -158,7 +157,7 @@ namespace ClassLib_HW
                     }
                     else
                     {
-                        if (numTries <= 0)
+                        if (numTries <= 1)
                         {
                             consecErrors++;
                             if (consecErrors >= MaxConsecErrors)
@@ -246,9 +245,9 @@ namespace ClassLib_HW
                                 clsLog.ErrorLog("Pump Board", "Error setting valve configuration, resetting the pump.");
                                 if (HW_Usb.Connected)
                                 {
-                                    // This calls InitPump, which calls CheckValveType again, so
-                                    // failures nest until consecErrors reaches MaxConsecErrors.
-                                    if (InitPump(0))
+                                    // The init commands are re-sent without InitPump, which
+                                    // would call CheckValveType again.
+                                    if (PumpConfig(0) && HW_Usb.SendCommand(cmdInit, "/0"))
                                     {
                                         // Try again.
                                         numTries = 2;
@@ -565,13 +564,12 @@ namespace ClassLib_HW
                 return (true);
             }
             bool goodResult = false;
-            // The velocity is kept as a double and formatted with the current culture, so the
-            // command can carry a fraction, e.g. rate 50 with maxSteps 48000 and syringeVol 900
-            // gives about 2666.67.
+            // The velocity is rounded to whole steps per second, e.g. rate 50 with maxSteps 48000
+            // and syringeVol 900 gives 2667.
             double calc = (rate * (double)maxSteps) / syringeVol;
             if (HW_Usb.Connected)
             {
-                string velCmd = cmdSetVelocity.Replace("#", calc.ToString());
+                string velCmd = cmdSetVelocity.Replace("#", ((int)Math.Round(calc)).ToString());
                 // Velocity.
                 int numTries = 2;
                 do
@@ -644,8 +642,8 @@ namespace ClassLib_HW
             {
                 if (PumpReady())
                 {
-                    // vPos is truncated to whole microlitres before scaling.
-                    int positionCalc = (int)vPos * maxSteps / syringeVol;
+                    // The step count is truncated after scaling.
+                    int positionCalc = (int)(vPos * maxSteps / syringeVol);
                     string posCmd = cmdSetPlungerPos.Replace("#", positionCalc.ToString());
                     int numTries = 2;
                     do
@@ -657,7 +655,7 @@ namespace ClassLib_HW
                         {
                             plgrCmd = retStr.Substring((sind + 2), 1);
                             // The characters ' and @ are accepted as success; A or a triggers a
-                            // reinit; any other character changes nothing, so the loop repeats.
+                            // reinit; any other character uses up one try.
                             if (plgrCmd == "'" || plgrCmd == "@")
                             {
                                 goodResult = true;
@@ -669,6 +667,10 @@ namespace ClassLib_HW
                                 // Command Overflow.
                                 numTries--;
                                 InitPump(0);
+                            }
+                            else
+                            {
+                                numTries--;
                             }
                         }
                         else
