@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Globalization;
 using ClassLib_Utilities;
 using System.Windows.Forms;
 
@@ -82,7 +83,7 @@ namespace ClassLib_HW
         {
             try
             {
-                StringBuilder versionLaserDLL = new StringBuilder(); // can be used if you need to check DLL version
+                StringBuilder versionLaserDLL = new StringBuilder(256); // can be used if you need to check DLL version
                 StringBuilder responce = new StringBuilder();
 
                 int errorCode = CohrHOPS_GetDLLVersion(versionLaserDLL);
@@ -162,7 +163,7 @@ namespace ClassLib_HW
             {
                 StringBuilder responce;
                 responce = new StringBuilder(LaserOffCmd);
-                StringBuilder laserVersion = new StringBuilder();
+                StringBuilder laserVersion = new StringBuilder(256);
                 int errorCode = CohrHOPS_SendCommand(this.laserHandle, responce, laserVersion);
                 if (errorCode != 0)
                 {
@@ -186,7 +187,7 @@ namespace ClassLib_HW
             {
                 StringBuilder responce;
                 responce = new StringBuilder(LaserOnCmd);
-                StringBuilder laserVersion = new StringBuilder();
+                StringBuilder laserVersion = new StringBuilder(256);
                 int errorCode = CohrHOPS_SendCommand(this.laserHandle, responce, laserVersion);
                 if (errorCode != 0)
                 {
@@ -216,7 +217,7 @@ namespace ClassLib_HW
                     // is always exact.
                     int mWatt = ((percent * MAX_POWER) / 100);
                     StringBuilder responce = new StringBuilder("PCMD=" + mWatt);
-                    StringBuilder laserOutput = new StringBuilder();
+                    StringBuilder laserOutput = new StringBuilder(256);
                     int errorCode = CohrHOPS_SendCommand(this.laserHandle, responce, laserOutput);
                     if (errorCode != 0)
                     {
@@ -252,17 +253,16 @@ namespace ClassLib_HW
             try
             {
                 StringBuilder responce = new StringBuilder(this.ReadPwrCmd);
-                StringBuilder laserPowerOut = new StringBuilder();
+                StringBuilder laserPowerOut = new StringBuilder(256);
                 int errorCode = CohrHOPS_SendCommand(this.laserHandle, responce, laserPowerOut);
                 if (errorCode != 0)
                 {
                     throw new InvalidOperationException("Swiching on Cohr laser failed: " + getCohrLaserErrorDescription(errorCode));
                 }
 
-                // Double.Parse uses the current culture, so a reply with a decimal point may not
-                // parse where the comma is the separator. Its FormatException is not caught here
-                // and escapes to the caller.
-                MilliWatt = (int)Double.Parse(laserPowerOut.ToString());
+                // Double.Parse uses the invariant culture, so a reply with a decimal point parses
+                // on any system. A FormatException is caught below and logged.
+                MilliWatt = (int)Double.Parse(laserPowerOut.ToString(), CultureInfo.InvariantCulture);
                 // Converts milliwatts back to percent of MAX_POWER and rounds. Example: 437 mW
                 // gives 43.7, which rounds to 44; the fraction of a milliwatt was already dropped
                 // by the cast above.
@@ -271,6 +271,12 @@ namespace ClassLib_HW
                 return true;
             }
             catch (InvalidOperationException exc)
+            {
+                clsLog.ErrorLog("Hardware",exc.Message + " at " + DateTime.Now.ToString());
+                actualPower = -1;
+                return false;
+            }
+            catch (FormatException exc)
             {
                 clsLog.ErrorLog("Hardware",exc.Message + " at " + DateTime.Now.ToString());
                 actualPower = -1;
