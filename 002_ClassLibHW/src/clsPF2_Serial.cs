@@ -99,6 +99,7 @@ namespace ClassLib_HW
 
         public override void SetFrequency(int freq)
         {
+            this.cps = freq;
             // Frequency is sent as a count in units of 0.031247735 Hz, as four bytes, most
             // significant first. For example 1000 Hz gives a count of 32002, sent as "F 0 0 125
             // 2".
