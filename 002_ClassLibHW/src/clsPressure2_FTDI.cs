@@ -91,7 +91,7 @@ namespace ClassLib_HW
 
             int i = 0;
             // Waits up to about 0.9 s for the thread to see _running == false before forcing it.
-            while(this._threadReading.IsAlive && i < 9)
+            while(this._threadReading != null && this._threadReading.IsAlive && i < 9)
             {
                 i++;
                 Thread.Sleep(100);
@@ -102,7 +102,7 @@ namespace ClassLib_HW
             _ftdxxUsb.ClearErrors();
 
             // Abort is used only when the thread did not exit on its own.
-            if(_threadReading.IsAlive)
+            if(_threadReading != null && _threadReading.IsAlive)
             {
                 _threadReading.Abort();
             }
@@ -191,6 +191,8 @@ namespace ClassLib_HW
                             clsLog.EventLog("Hardware", "Attempting Pressure Board disconnect / reconnect.");
                             _connectionRetries++;
                         }
+                        // Gives the reader thread time to take fresh samples before checking again.
+                        Thread.Sleep(ErrorUnder);
                     }
                     else
                     {
@@ -231,7 +233,7 @@ namespace ClassLib_HW
         /// </summary>
         private void ThreadFunc()
         {
-            if(_ftdxxUsb == null || !_ftdxxUsb.Connected) { return; }
+            if(_ftdxxUsb == null) { return; }
             // Ring buffer of the last 10 raw readings. Raw values are used directly until more
             // than 10 good reads have arrived, so the average never includes empty slots.
             int[] avgPress = new int[10];

@@ -54,5 +54,13 @@ namespace ClassLib_HW.Tests
                 Assert.False(board.Connected);
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15), watch.Elapsed.ToString());
         }
+
+        [Fact]
+        public void Pressure2Ftdi_TerminateCollectionTwice_DoesNotThrow()
+        {
+            var press = new clsPressure2_FTDI(new clsFTDI("RALMENEX Pressure"));
+            press.TerminateCollection();
+            press.TerminateCollection();
+        }
     }
 }
