@@ -62,6 +62,7 @@ namespace ClassLib_HW
                     {
                         pressure_mPSI = val;
                         ret = true;
+                        ErrorReported = false;
                     }
                     else
                     {
