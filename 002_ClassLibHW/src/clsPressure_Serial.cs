@@ -53,6 +53,7 @@ namespace ClassLib_HW
             if (HW_Usb.Connected)
             {
                 usePress_Offset = pressure_Offset;
+                ErrorReported = false;
                 while (tries > 0 && !ret)
                 {
                     HW_Usb.ClearErrors();
@@ -105,6 +106,7 @@ namespace ClassLib_HW
             if (HW_Usb.Connected)
             {
                 usePress_Offset = lowPress_Offset;
+                ErrorReported = false;
                 while (tries > 0 && !ret)
                 {
                     HW_Usb.ClearErrors();
