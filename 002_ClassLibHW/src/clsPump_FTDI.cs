@@ -94,7 +94,7 @@ namespace ClassLib_HW
             // The rate goes out in hundredths as a four digit field, truncated rather than
             // rounded: 1.5 sends "PUMPFO0150" and 0.999 sends "0099". Values of 100 or more give
             // five or more digits.
-            int NumInt = (int)(fr * 100.0);
+            int NumInt = (int)((decimal)fr * 100m);
             string NumStr = NumInt.ToString("0000");
             string sCmd = cmdPumpFlow + NumStr;
 
