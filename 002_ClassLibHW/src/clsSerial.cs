@@ -393,12 +393,13 @@ namespace ClassLib_HW
 
             try
             {
+                lock (mLock)
                 if (SendCommand(command, command))
                 {
                     sTemp = rcvAck.Replace(ackChar, "");
-                    // Replace is case sensitive but rcvAck is upper case, so a command written in
-                    // lower case stays in the text and the parse fails.
-                    sTemp = sTemp.Replace(command, "");
+                    // Replace is case sensitive and rcvAck is upper case, so the command is
+                    // matched in upper case.
+                    sTemp = sTemp.Replace(command.ToUpper(), "");
                     sTemp = sTemp.Replace("=", "");
                     Result = Int64.Parse(sTemp.Trim());
                 }
@@ -429,12 +430,13 @@ namespace ClassLib_HW
 
             try
             {
+                lock (mLock)
                 if (SendCommand(command, command))
                 {
                     sTemp = rcvAck.Replace(ackChar, "");
-                    sTemp = sTemp.Replace(command, "");
+                    sTemp = sTemp.Replace(command.ToUpper(), "");
                     sTemp = sTemp.Replace("=", "");
-                    Result = Double.Parse(sTemp.Trim());
+                    Result = Double.Parse(sTemp.Trim(), System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -461,6 +463,7 @@ namespace ClassLib_HW
 
             try
             {
+                lock (mLock)
                 if (SendCommand(command, ""))
                 {
                     Result = rcvAck.Trim();
@@ -607,6 +610,7 @@ namespace ClassLib_HW
                         {
                             aboutCmd = false;
                             Result = ChrStr.Replace("\r", "");
+                            Complete = true;
                         }
                         else
                         {
@@ -645,9 +649,10 @@ namespace ClassLib_HW
                             if (ChrStr.Length > 0)
                             {
                                 // A partial line is saved and then re-read, because ChrStr is
-                                // rebuilt from nextAck on the next pass. Result also keeps its
-                                // characters, so those characters can appear twice.
+                                // rebuilt from nextAck on the next pass. Result is cleared so
+                                // that it is rebuilt from that text.
                                 nextAck = ChrStr;
+                                Result = string.Empty;
                             }
                             System.Threading.Thread.Sleep(100);
                         }
