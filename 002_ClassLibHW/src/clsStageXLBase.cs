@@ -159,7 +159,7 @@ namespace ClassLib_HW
 
         public virtual ushort ReadTraySensors()
         {
-            traySensors = 8191;
+            ushort sensors = traySensors;
             ushort sensorVal = 0x0001;
             // turn off sensor for the tray that stage is currently raised into
             if (holdingTray > 0 && holdingTray < 16)
@@ -167,9 +167,9 @@ namespace ClassLib_HW
                 if (holdingTray > 1)
                     sensorVal <<= (holdingTray - 1);
 
-                traySensors ^= sensorVal;
+                sensors ^= sensorVal;
             }
-            return traySensors;
+            return sensors;
         }
 
         /// <summary>
