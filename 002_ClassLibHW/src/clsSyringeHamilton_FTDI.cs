@@ -27,6 +27,11 @@ namespace ClassLib_HW
 
         private const int MaxConsecErrors = 2;
 
+        /// <summary>
+        /// True while InitPump is sending its default flow rate, so SetFlowRate does not re-enter InitPump.
+        /// </summary>
+        private bool inInitPump;
+
         private string cmdInit = "PUMP/1Z0R";               //send to the syringe pump right after power up
         private string cmdSetPlungerPos = "PUMP/1A#R";      //the #" will be replaced by the number of steps
         private string cmdStatus = "PUMP/1Q";               //returns the error,status and position of the syringe plunger
@@ -156,7 +161,15 @@ namespace ClassLib_HW
                     Thread.Sleep(100);
                     // The flow rate is sent before the init command, so the velocity is in place
                     // when the pump initializes.
-                    SetFlowRate(50);    //set to default value, overriden by parameters
+                    inInitPump = true;
+                    try
+                    {
+                        SetFlowRate(50);    //set to default value, overriden by parameters
+                    }
+                    finally
+                    {
+                        inInitPump = false;
+                    }
                     //send the init command
                     if (HW_Usb.SendCommand(cmdInit, "/0"))
                     {                       
@@ -164,7 +177,7 @@ namespace ClassLib_HW
                         consecErrors = 0;
                         numTries = 0;
                     }
-                    else if (numTries <= 0)
+                    else if (numTries <= 1)
                     {
                         consecErrors++;
                         if (consecErrors >= MaxConsecErrors)
@@ -357,7 +370,10 @@ namespace ClassLib_HW
                             clsLog.ErrorLog("Pump Board", "Error setting flow rate, " + rate.ToString() + "uL/Sec");
                             numTries -= 1;
                             if (HW_Usb.Connected)
-                                InitPump(0);        //try to reset it
+                            {
+                                if (!inInitPump)
+                                    InitPump(0);        //try to reset it
+                            }
                             else
                                 numTries = 0;
                         }
@@ -395,9 +411,9 @@ namespace ClassLib_HW
             {
                 if (PumpReady())
                 {
-                    // (int) casts vPos before the multiplication, so fractional microliters are
-                    // dropped. For example, 12.7 uL becomes 12 * 12000 / 250 = 576 steps.
-                    int Steps = (int)vPos * maxSteps / syringeVol;
+                    // (int) truncates the scaled step count. For example, 12.7 uL becomes
+                    // 12.7 * 12000 / 250 = 609 steps.
+                    int Steps = (int)(vPos * maxSteps / syringeVol);
                     string SendString = cmdSetPlungerPos.Replace("#", Steps.ToString());
                     int numTries = 2;         //try a couple of times before quitting
                     do
