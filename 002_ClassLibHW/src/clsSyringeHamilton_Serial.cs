@@ -25,6 +25,8 @@ namespace ClassLib_HW
         /// </summary>
         const int MaxConsecErrors= 2;
 
+        bool inInitPump;
+
         //PUMP/1Z0R {0x0d}
         string cmdInit = "PUMP/1Z0R";               //Hamilton - send to the syringe pump right after power up
         string cmdSetPlungerPos = "PUMP/1A#R";      //Hamilton - the #" will be replaced by the number of steps, for a 250 µl syringe, there are 12000 steps, each step is approximately 0.02084 µl 
@@ -143,7 +145,9 @@ namespace ClassLib_HW
                 if (PumpConfig(posWaste))
                 {
                     Thread.Sleep(100);
-                    SetFlowRate(50);    //set to default value, overriden by parameters
+                    inInitPump = true;
+                    try { SetFlowRate(50); }    //set to default value, overriden by parameters
+                    finally { inInitPump = false; }
                     //send the init command
                     if (HW_Usb.SendCommand(cmdInit, "/0"))
                     {
@@ -151,7 +155,7 @@ namespace ClassLib_HW
                         consecErrors = 0;
                         numTries = 0;
                     }
-                    else if (numTries <= 0)
+                    else if (numTries <= 1)
                     {
                         consecErrors++;
                         if (consecErrors >= MaxConsecErrors)
@@ -339,7 +343,7 @@ namespace ClassLib_HW
                             // One pass is consumed before InitPump, which calls SetFlowRate again
                             // recursively.
                             numTries -= 1;
-                            if (HW_Usb.Connected)
+                            if (HW_Usb.Connected && !inInitPump)
                                 InitPump(0);        //try to reset it
                             else
                                 numTries = 0;
@@ -378,9 +382,9 @@ namespace ClassLib_HW
             {
                 if (PumpReady())
                 {
-                    // vPos is truncated to whole microliters before scaling. For example, 10.9 uL
-                    // * 24000 / 250 gives 960 steps.
-                    int Steps = (int)vPos * maxSteps / syringeVol;
+                    // vPos is scaled before truncating to whole steps. For example, 10.9 uL
+                    // * 24000 / 250 gives 1046 steps.
+                    int Steps = (int)(vPos * maxSteps / syringeVol);
                     string SendString = cmdSetPlungerPos.Replace("#", Steps.ToString());
                     int numTries = 2;         //try a couple of times before quitting
                     do
