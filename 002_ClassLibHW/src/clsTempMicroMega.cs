@@ -113,7 +113,7 @@ namespace ClassLib_HW
                             TempVal = TempVal.Trim ();
                             try
                             {
-                                tempRead = double.Parse(TempVal);
+                                tempRead = double.Parse(TempVal, System.Globalization.CultureInfo.InvariantCulture);
                                 RetVal = true;
                             }
                             catch (Exception ex)
@@ -161,7 +161,7 @@ namespace ClassLib_HW
                 } while (NumTries-- > 0);
             }
 
-            return NoOp;
+            return RetVal || NoOp;
         }
 
         bool SendCommand(string Cmd)
