@@ -14,7 +14,8 @@ namespace ClassLib_HW
         clsFTDI FTDXX_Usb;
 
         /// <summary>
-        /// Never reset, so only the first failure reconnects and only the first two are logged.
+        /// Reset on a successful command, so the first failure after a success reconnects and
+        /// logging stops after MaxErrors consecutive failures.
         /// </summary>
         int errorCount;
 
@@ -72,6 +73,7 @@ namespace ClassLib_HW
                             {
                                 valveStat = stat;
                                 Successful = true;
+                                errorCount = 0;
                             }
                             else
                             {
