@@ -15,8 +15,8 @@ namespace ClassLib_HW
         clsSerial HW_Usb;
 
         /// <summary>
-        /// Never reset, so the reconnect happens only on the first failure and logging stops after
-        /// MaxErrors.
+        /// Reset on a successful command, so the reconnect happens on the first failure after a success
+        /// and logging stops after MaxErrors consecutive failures.
         /// </summary>
         private int errorCount;
 
@@ -72,6 +72,7 @@ namespace ClassLib_HW
                             {
                                 valveStat = stat;
                                 Successful = true;
+                                errorCount = 0;
                             }
                             else
                             {
