@@ -79,11 +79,11 @@ namespace ClassLib_Utilities
                 // first compare if numeric...
                 if (Char.IsDigit(tok1[0]) && Char.IsDigit(tok2[0]))
                 {
-                    // Digit runs compare by value, so "07" and "7" tie here. A run too long for an
-                    // int makes int.Parse throw.
-                    int v1 = int.Parse(zero1);
-                    int v2 = int.Parse(zero2);
-                    val = v1.CompareTo(v2);
+                    // Digit runs compare by value, so "07" and "7" tie here. Leading zeros are dropped,
+                    // then the longer run is the larger value and equal lengths compare digit by digit.
+                    string v1 = new string(tok1, 0, n1).TrimStart('0');
+                    string v2 = new string(tok2, 0, n2).TrimStart('0');
+                    val = (v1.Length != v2.Length) ? v1.Length.CompareTo(v2.Length) : string.CompareOrdinal(v1, v2);
                 }
                 else
                 {
