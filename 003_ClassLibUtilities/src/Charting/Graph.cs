@@ -938,7 +938,7 @@ namespace ClassLib_Utilities.Charting
 				ZoomOnSelectionMethod();
 				// Restores the requested ZoomOnSelection value after OnMouseDown switches it off
 				// while a cursor is being dragged.
-				_ZoomOnSelection = _ZoomOnSelectionValueSet;
+				_ZoomOnSelection = _ZoomOnSelectionValueSet && InteractionModeDefault == GraphDefaultInteractionMode.None;
 				this.Cursor = System.Windows.Forms.Cursors.Default; // reset cursor to normal arrow
 			}
 			try
