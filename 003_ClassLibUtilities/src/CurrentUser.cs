@@ -88,6 +88,7 @@ namespace ClassLib_Utilities
 
         public static void ConfigureAll(string id)
         {
+            string previousID = UserID;
             try
             {
                 //Get the User
@@ -98,8 +99,8 @@ namespace ClassLib_Utilities
                                where User.UserID == UserID
                                select new { User.UserName, User.Password, User.Password1, User.Password2, User.Password3, User.Password4, User.PasswordDate, User.AccessLevel, User.Active, User.Email };
 
-                // First throws when no row matches. The catch only shows a message, so UserID has
-                // already changed while the other fields keep the previous user's values.
+                // First throws when no row matches. The catch shows a message and puts the previous
+                // UserID back, so the ID stays with the values that are kept.
                 var UserVal = UserVals.First();
 
                 UserName = UserVal.UserName.Trim();
@@ -119,6 +120,7 @@ namespace ClassLib_Utilities
             }
             catch (Exception error)
             {
+                UserID = previousID;
                 MessageBox.Show("Error Updating Current User" + "\n" + error.Message, "Database Error, " + error.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
