@@ -195,6 +195,9 @@ namespace ClassLib_Utilities.DataProcessing {
                             dataOut[mmY] = yvalT;
                             kA_cnt = mmY - i;
                             x0A = yvalT;
+                            if (kA_cnt == 0) {
+                                kB_cnt = 0;
+                            }
                         }
 
                     }
