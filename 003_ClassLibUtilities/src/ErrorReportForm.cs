@@ -22,11 +22,8 @@ namespace ClassLib_Utilities
         private static string m_instrument;
         private readonly string databaseLocation;
 
-        public ErrorReportForm()
+        public ErrorReportForm() : this(m_deviceSN, m_versionNum, m_instrument)
         {
-            string startupPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            databaseLocation = startupPath + Path.DirectorySeparatorChar + "SysLog.db3";
-            Init();
         }
 
         public ErrorReportForm(string deviceSN, string versionNum, string instrument)
@@ -40,8 +37,7 @@ namespace ClassLib_Utilities
             Init();
 
             // The tables are static and shared by every instance, so their columns are added only
-            // once. The parameterless constructor adds none and relies on this one having run
-            // earlier.
+            // once. The parameterless constructor chains to this one, keeping the stored values.
             if (data.Columns.Count == 0 && tempTable.Columns.Count == 0)
             {
                 data.Columns.Add(new System.Data.DataColumn { DataType = Type.GetType("System.String"), ColumnName = "UserName" });
@@ -74,9 +70,6 @@ namespace ClassLib_Utilities
             DateTime dTo = DateTime.Now;
             bool blTimeStamp = false;
             bool blOneDay = false;
-            // One offset, taken for the present moment, is applied to every row, whatever date the
-            // row carries.
-            TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
             // EventDate comes back as text and is parsed below with DateTime.Parse under the
             // current culture.
             string sqL = "SELECT UserName, ComputerName, CAST(EventDate AS NVARCHAR(10)) AS EventDate, ErrorCode, Description FROM ErrorLogUtc";
@@ -132,7 +125,7 @@ namespace ClassLib_Utilities
                     DateTime eventDate = DateTime.Parse(tempTable.Rows[index]["EventDate"].ToString());
                     // Stored times are universal. With an offset of -5 hours, a stored 10:00
                     // becomes 05:00 local.
-                    tempTable.Rows[index]["EventDate"] = eventDate + offset;
+                    tempTable.Rows[index]["EventDate"] = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(eventDate, DateTimeKind.Utc), TimeZoneInfo.Local);
                 }
 
                 // The range test runs after the shift, so it compares local times against the
