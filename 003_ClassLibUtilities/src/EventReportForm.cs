@@ -30,6 +30,7 @@ namespace ClassLib_Utilities
             // The database file sits next to the executing assembly.
             databaseLocation = dbDir + Path.DirectorySeparatorChar + "SysLog.db3";
             Init();
+            EnsureColumns();
         }
 
         public EventReportForm(string deviceSN, string versionNum, string instrument)
@@ -41,6 +42,11 @@ namespace ClassLib_Utilities
             m_instrument = instrument;
 
             Init();
+            EnsureColumns();
+        }
+
+        private static void EnsureColumns()
+        {
             // The tables are static and keep their columns after Clear, so columns are added only
             // on the first construction.
             if (data.Columns.Count != 0 || tempTable.Columns.Count != 0) return;
@@ -81,9 +87,6 @@ namespace ClassLib_Utilities
 
             bool chkTodaysEvents = false;
             bool chkDateEvents = false;
-
-            // Check for the time zone offset
-            var offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
 
             // DateTimeKind=Utc makes System.Data.SQLite read stored dates as UTC.
             var connectionString = "DataSource=" + databaseLocation
@@ -138,9 +141,8 @@ namespace ClassLib_Utilities
                 {
                     var rowlastindex = tempTable.Rows.Count - 1 - i;
                     var datetime = DateTime.Parse(tempTable.Rows[rowlastindex]["EventDate"].ToString());
-                    // Uses the single offset taken at load time for every row, including rows
-                    // logged under a different daylight-saving offset.
-                    tempTable.Rows[rowlastindex]["EventDate"] = datetime + offset;
+                    // Stored times are universal; each row is converted with the offset for its own date.
+                    tempTable.Rows[rowlastindex]["EventDate"] = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(datetime, DateTimeKind.Utc), TimeZoneInfo.Local);
                 }
 
                 // Filters after the shift, so the range is compared in local time.
