@@ -211,7 +211,7 @@ namespace ClassLib_Utilities.Files
             {
                 // Format "###0.0###" keeps at least one and at most four decimals: 3 becomes
                 // "3.0", 2.5 becomes "2.5", and 0.123456 becomes "0.1235".
-                IniWriteValue(Section, Key, Default.ToString("###0.0###"));
+                IniWriteValue(Section, Key, Default.ToString("###0.0###", II.NumberFormat));
             }
             return ReturnDouble;
         }
@@ -258,10 +258,11 @@ namespace ClassLib_Utilities.Files
             {
                 GetPrivateProfileString(Section, Key, "",
                     ReturnValue, 255, this._Path);
-                // Only a decimal point is allowed, so a signed value like "-1.5" fails and is
-                // replaced by the default. Parsing uses the current culture.
+                // A leading sign and a decimal point are allowed, so a value like "-1.5" is
+                // read. Parsing uses the current culture.
                 ReturnDecimal = decimal.Parse(ReturnValue.ToString().Trim(),
-                    System.Globalization.NumberStyles.AllowDecimalPoint);
+                    System.Globalization.NumberStyles.AllowLeadingSign
+                    | System.Globalization.NumberStyles.AllowDecimalPoint);
             }
             catch 
             {
@@ -282,7 +283,7 @@ namespace ClassLib_Utilities.Files
             {
                 // FileMode.Open throws if the file has been removed. The error is logged, and the
                 // sections found so far are returned.
-                using (FileStream fs = new FileStream(_Path, FileMode.Open))
+                using (FileStream fs = new FileStream(_Path, FileMode.Open, FileAccess.Read))
                 {
                     using (StreamReader sr = new StreamReader(fs))
                     {
@@ -329,7 +330,7 @@ namespace ClassLib_Utilities.Files
             bool foundSection = false;
             try
             {
-                using (FileStream fs = new FileStream(_Path, FileMode.Open))
+                using (FileStream fs = new FileStream(_Path, FileMode.Open, FileAccess.Read))
                 {
                     using (StreamReader sr = new StreamReader(fs))
                     {
