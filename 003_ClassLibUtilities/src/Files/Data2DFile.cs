@@ -251,7 +251,7 @@ namespace ClassLib_Utilities.Files
             bool Success = false;
             try
             {
-                using (FileStream fs = new FileStream(this.FileName, Mode))
+                using (FileStream fs = new FileStream(this.FileName, Mode == FileMode.Append ? FileMode.OpenOrCreate : Mode))
                 {
                     using (BinaryWriter bw = new BinaryWriter(fs))
                     {
@@ -435,7 +435,7 @@ namespace ClassLib_Utilities.Files
             {
                 try
                 {
-                    using (FileStream fs = new FileStream(FileName, FileMode.Open))
+                    using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
                     {
                         using (BinaryReader br = new BinaryReader(fs))
                         {
@@ -479,7 +479,7 @@ namespace ClassLib_Utilities.Files
             this._FrameCount = 0;
             try
             {
-                using (FileStream fs = new FileStream(FileName, FileMode.Open))
+                using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
@@ -549,6 +549,7 @@ namespace ClassLib_Utilities.Files
                                         Temp.Add(c);
                                         i++;
                                     }
+                                    i = (int)fs.Position - 1;
                                     DateCreated = new string(Temp.ToArray());
                                     DateCreated = DateCreated.TrimEnd(new char[]{'\0'});
                                     break;
@@ -559,6 +560,7 @@ namespace ClassLib_Utilities.Files
                                         Temp.Add(c);
                                         i++;
                                     }
+                                    i = (int)fs.Position - 1;
                                     TimeCreated = new string(Temp.ToArray());
                                     TimeCreated = TimeCreated.TrimEnd(new char[] { '\0' });
                                     break;
