@@ -174,7 +174,7 @@ namespace ClassLib_Utilities.Files
             try
             {
                 this._FrameCount = 0;
-                using (FileStream fs = new FileStream(FileName, FileMode.Open))
+                using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
@@ -211,7 +211,7 @@ namespace ClassLib_Utilities.Files
             {
                 try
                 {
-                    using (FileStream fs = new FileStream(FileName, FileMode.Open))
+                    using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
                     {
                         using (BinaryReader br = new BinaryReader(fs))
                         {
