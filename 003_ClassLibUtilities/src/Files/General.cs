@@ -133,15 +133,14 @@ namespace ClassLib_Utilities.Files
                     if ((d > trkbr.Maximum))
                     {
                         trkbr.Value = trkbr.Maximum;
-                        // After clamping, the box is given the raw slider limit, not a value
-                        // divided back by 10^Scale, so with Scale other than 0 it shows a
-                        // different unit.
-                        txtbx.Text = trkbr.Maximum.ToString();
+                        // After clamping, the box is given the slider limit divided back by
+                        // 10^Scale, so it shows the same unit as the text that was typed.
+                        txtbx.Text = (trkbr.Maximum / Math.Pow(10, Scale)).ToString();
                     }
                     else if ((d < trkbr.Minimum))
                     {
                         trkbr.Value = trkbr.Minimum;
-                        txtbx.Text = trkbr.Minimum.ToString();
+                        txtbx.Text = (trkbr.Minimum / Math.Pow(10, Scale)).ToString();
                     }
                     else
                     {
