@@ -38,12 +38,12 @@ namespace ClassLib_Utilities.Filters
 
             int iIncreaseCount = 0;
             int iDecreaseCount = 0;
-            ushort uMaxIndex = 0;
+            int uMaxIndex = 0;
             bool bIncreasing = false;
 
             getDerivative(dECData, out dECDataPrime);
 
-            for (ushort i = 0; i < (dECDataPrime.Length-1); i++)
+            for (int i = 0; i < (dECDataPrime.Length-1); i++)
             {
                 double dPrime0 = dECDataPrime[i];
                 double dPrime1 = dECDataPrime[i + 1];
@@ -55,7 +55,7 @@ namespace ClassLib_Utilities.Filters
                     if (Math.Abs(dPrime1) > dPrime0)
                         uMaxIndex = i;
                     else
-                        uMaxIndex = (ushort)(i + 1);
+                        uMaxIndex = i + 1;
                 }
 
                 // A zero derivative counts as rising, so flat stretches and the zeroed edges
@@ -78,8 +78,8 @@ namespace ClassLib_Utilities.Filters
 
                     if (iIncreaseCount >= 2 && iDecreaseCount >= 2)
                     {
-                        if (dECData[uMaxIndex] >= Threshold)
-                            lstPeaks.Add(uMaxIndex);
+                        if (dECData[uMaxIndex] >= Threshold && uMaxIndex <= ushort.MaxValue)
+                            lstPeaks.Add((ushort)uMaxIndex);
                         // Reset after a report, so one long descent is reported only once.
                         iIncreaseCount = 0;
                         iDecreaseCount = 0;
