@@ -200,8 +200,8 @@ namespace ClassLib_Utilities.Filters
                 ld[i] = i - temp;
                 temp += 2;
             }
-            temp = 2;
-            // The right entries start at +m_nl and count down by one.
+            temp = m_nl + 2 - m_nr;
+            // The right entries start at +m_nr and count down by one.
             for (int i = m_nl + 2; i <= m_nl + m_nr + 1; i++)
             {
                 ld[i] = i - temp;
