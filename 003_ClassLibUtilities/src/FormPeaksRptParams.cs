@@ -90,6 +90,7 @@ namespace ClassLib_Utilities
                 {
                     clsPeaksRptParams.WriteParams(openFileDialog1.FileName);
                 }
+                curFile = openFileDialog1.FileName;
                 clsPeaksRptParams.ReadParams(openFileDialog1.FileName);
                 ShowParams();
             }
