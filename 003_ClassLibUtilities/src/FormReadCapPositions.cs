@@ -354,7 +354,7 @@ namespace ClassLib_Utilities
         /// <param name="xLoc"></param>
         void insertCap(int xLoc)
         {
-            List<ushort> loclist = capLocations.ToList();
+            List<ushort> loclist = capLocations != null ? capLocations.ToList() : new List<ushort>();
             // Only an exact duplicate is refused; a position one pixel away is still added.
             if (loclist.Contains( (ushort) xLoc))
             {
@@ -379,7 +379,7 @@ namespace ClassLib_Utilities
             // candidate.
             int error = maxError + 1;
             int x;
-            List<ushort> loclist = capLocations.ToList();
+            List<ushort> loclist = capLocations != null ? capLocations.ToList() : new List<ushort>();
             for (int i = 0; i < loclist.Count; i++)
             {
                 x = Math.Abs(xLoc - loclist[i]);
@@ -488,10 +488,15 @@ namespace ClassLib_Utilities
                 return;
             }
             // The byte-array constructor never sets rawFilePath, so in that case nothing is saved
-            // and the dialog stays open.
+            // and the positions are returned through CapLocations.
             if (rawFilePath != string.Empty && clsRawData != null)
             {
                 clsRawData.SaveCapillaries(rawFilePath, capLocations);
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            else if (rawFilePath == string.Empty && clsRawData != null)
+            {
                 DialogResult = DialogResult.OK;
                 Close();
             }
