@@ -72,6 +72,7 @@ namespace ClassLib_Utilities
         {
             InitializeComponent();
             pLists = new List<double>[MaxCaps];
+            FormViewRaw_Load(this, EventArgs.Empty);
             ShowFile(fname);
         }
 
@@ -534,6 +535,7 @@ namespace ClassLib_Utilities
                 fvFilter = ini.IniReadBool(SectionFileView, KeyFV_Filter, false);
                 fvXTalk = ini.IniReadBool(SectionFileView, KeyFV_XTalk, false);
                 fvFilterIndex = ini.IniReadInt(SectionFileView, KeyFV_FilterIdx, 0);
+                currFilter = (EFILTERS) fvFilterIndex;
                 fvNumbPts = ini.IniReadInt(SectionFileView, KeyFV_NumbPts, 7);
                 fvIterations = ini.IniReadInt(SectionFileView, KeyFV_Iterations, 7);
                 fvSgPts = ini.IniReadInt(SectionFileView, KeyFV_SGPts, 35);
@@ -683,7 +685,7 @@ namespace ClassLib_Utilities
                     // selected (0-based), the columns are capillaries 2, 14 and 26.
                     while (capNum < filtArray.Length && fm.Visible)
                     {
-                        s += filtArray[capNum][i].ToString();
+                        s += filtArray[capNum][i].ToString(CultureInfo.InvariantCulture);
                         capNum += 12;
                         if (capNum < filtArray.Length)
                             s += ", ";
