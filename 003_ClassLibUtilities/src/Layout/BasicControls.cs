@@ -158,9 +158,10 @@ namespace ClassLib_Utilities.Layout
                 // back.
                 if (value != _Minimized)
                 {
-                    // Going through the button's click keeps the size, image and tooltip changes
-                    // in OnButtonResizeClick, and lets derived overrides of it run as well.
-                    _ButtonResize.PerformClick();
+                    // Calling the button's click handler keeps the size, image and tooltip changes
+                    // in OnButtonResizeClick, lets derived overrides of it run as well, and works
+                    // when the button is hidden.
+                    OnButtonResizeClick(_ButtonResize, EventArgs.Empty);
                 }
             }
         }
