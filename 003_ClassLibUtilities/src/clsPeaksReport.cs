@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ClassLib_Utilities.DataProcessing;
@@ -61,6 +62,7 @@ namespace ClassLib_Utilities
             // Cleared first so that callers never see peaks from an earlier file if this run
             // fails.
             peakRecords = null;
+            reportName = null;
             InvertAbsorbanceData = invertAbsorbanceData;
 
             // If the INI file cannot be read, the values from the previous run (or the field
@@ -84,8 +86,7 @@ namespace ClassLib_Utilities
             if (rawFile.RawInfo.ECData != null)
             {
                 // A report name is set only when there are more than two frames. Otherwise
-                // reportName keeps its value from any earlier call, so RunReport may overwrite
-                // that earlier report.
+                // reportName stays null and RunReport writes no report.
                 if (rawFile.RawInfo.ECData.GetUpperBound(1) > 1)
                 {
                     int rows = rawFile.RawInfo.ECData.GetUpperBound(1);
@@ -110,6 +111,7 @@ namespace ClassLib_Utilities
             bool retVal = false;
             double[] rawData;
 
+            if (rawFile.RawInfo.ECData == null) return false;
             // ECData is indexed [capillary, frame]; upper bounds are inclusive, hence the +1.
             int ecCount = rawFile.RawInfo.ECData.GetUpperBound(0) + 1;
             int frameCount = rawFile.RawInfo.ECData.GetUpperBound(1) + 1;
@@ -156,8 +158,8 @@ namespace ClassLib_Utilities
                             writer.WriteLine((i + 1).ToString() + ", " +
                                 peakList[i].pos.ToString() + ", " +
                                 peakList[i].height.ToString() + ", " +
-                                peakList[i].area.ToString("####.0##") + ", " +
-                                peakList[i].norm_area.ToString("#####.0##"));
+                                peakList[i].area.ToString("####.0##", CultureInfo.InvariantCulture) + ", " +
+                                peakList[i].norm_area.ToString("#####.0##", CultureInfo.InvariantCulture));
                         }
                         
                         retVal = true;
@@ -569,9 +571,8 @@ namespace ClassLib_Utilities
 
             for (int Idx = startIdx; Idx <= endIdx; Idx++)
             {
-                // The squared term is (d·Δ)², not d·Δ², so the spread is weighted by intensity
-                // squared.
-                double newTemp = data[Idx] * (Idx - pk.avgPos) * (data[Idx] * (Idx - pk.avgPos));
+                // The squared term is d·Δ², so the spread is weighted by intensity.
+                double newTemp = data[Idx] * (Idx - pk.avgPos) * (Idx - pk.avgPos);
                 Sum += newTemp;
             }
             // A zero or negative area gives NaN or infinity here, and pcntCV inherits it.
