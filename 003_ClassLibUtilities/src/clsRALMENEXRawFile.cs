@@ -515,7 +515,7 @@ namespace ClassLib_Utilities
                 dv.Byte2 = fileData[1];
                 dv.Byte1 = fileData[2];
                 dv.Byte0 = fileData[3];
-                rawInfo.ADHigh = dv.Single0;
+                rawInfo.ADHigh = dv.Int320;
 
                 // DC Cal Targert Voltage Low
                 fs.Seek(ADLow, SeekOrigin.Begin);
@@ -526,7 +526,7 @@ namespace ClassLib_Utilities
                 dv.Byte2 = fileData[1];
                 dv.Byte1 = fileData[2];
                 dv.Byte0 = fileData[3];
-                rawInfo.ADLow = dv.Single0;
+                rawInfo.ADLow = dv.Int320;
 
                 // Voltage Start for DC Cal
                 fs.Seek(VoltGradient, SeekOrigin.Begin);
@@ -544,7 +544,7 @@ namespace ClassLib_Utilities
                 dv.Byte2 = fileData[1];
                 dv.Byte1 = fileData[2];
                 dv.Byte0 = fileData[3];
-                rawInfo.InitialV = dv.Single0;
+                rawInfo.InitialV = dv.Int320;
 
                 // data period
                 fs.Seek(PeriodOffset, SeekOrigin.Begin);
@@ -580,7 +580,7 @@ namespace ClassLib_Utilities
                 dv.Byte2 = fileData[1];
                 dv.Byte1 = fileData[2];
                 dv.Byte0 = fileData[3];
-                rawInfo.VacLevel = dv.Single0;
+                rawInfo.VacLevel = dv.Int320;
 
                 // bDirect
                 fs.Seek(DirectOffset, SeekOrigin.Begin);
@@ -1029,7 +1029,7 @@ namespace ClassLib_Utilities
             try
             {
 
-                using (FileStream fs = new FileStream(fname, Mode))
+                using (FileStream fs = new FileStream(fname, Mode == FileMode.Append ? FileMode.OpenOrCreate : Mode))
                 {
                     using (BinaryWriter bw = new BinaryWriter(fs))
                     {
