@@ -280,9 +280,9 @@ namespace ClassLib_Utilities
                     }
                 }
 
-                // Opened in append mode, so an existing txt file at the destination is added to,
-                // not replaced.
-                using (StreamWriter writer = new StreamWriter(Path.ChangeExtension(destinationPath, "txt"), true))
+                // The first file replaces any existing txt file at the destination; later files
+                // are appended to it.
+                using (StreamWriter writer = new StreamWriter(Path.ChangeExtension(destinationPath, "txt"), fi > 0))
                 {
                     if (fi == 0)
                     {
