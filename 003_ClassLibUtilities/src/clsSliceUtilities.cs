@@ -143,10 +143,10 @@ namespace ClassLib_Utilities
             tempRect.X = 0;
             tempRect.Width = COL;
             tempRect.Y = 0;
-            // The first bottom-up band starts at ROW - height, but its height may then get an
-            // extra leftover row; this is why Y is clamped to 0 below.
+            // Each bottom-up band starts one band height (including any extra leftover row)
+            // above the previous band's start; Y is clamped to 0 after the last band.
             if (bottomUp)
-                tempRect.Y = ROW - height;
+                tempRect.Y = ROW - height - (leftover > 0 ? 1 : 0);
 
             averages.Clear();
             for (int i = 0; i < coefCnt; i++)
@@ -164,7 +164,7 @@ namespace ClassLib_Utilities
 
                 if (bottomUp)
                 {
-                    tempRect.Y -= tempRect.Height;
+                    tempRect.Y -= height + (leftover > 0 ? 1 : 0);
                     if (tempRect.Y < 0)
                         tempRect.Y = 0;
                 }
