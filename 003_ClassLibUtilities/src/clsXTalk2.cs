@@ -97,8 +97,7 @@ namespace ClassLib_Utilities
                             InitPCNT = pcnt;
                             bool stat = false;
                             // Retries on a fresh copy until XTalkSub applies a share without
-                            // overshoot; the result is kept in pLst2 and not written back to
-                            // ecDataIn.
+                            // overshoot; the result is then written back to ecDataIn.
                             do
                             {
                                 pLst2 = ecDataIn[cap1].ToArray();
@@ -111,6 +110,7 @@ namespace ClassLib_Utilities
                                         msg = string.Format("Cap1={0}, Cap2={1}, pcnt={2:##0.00} ", log1, log2, pcnt * 100);
                                         debug.Log(msg);
                                     }
+                                    ecDataIn[cap1] = pLst2;
                                     stat = true;
                                 }
                             } while (!stat);
@@ -177,6 +177,8 @@ namespace ClassLib_Utilities
                 pcnt = pLst2[minI] / pLst1[minI];
                 if (pcnt < minPcnt)
                     pcnt = minPcnt;
+                // Later attempts for this pair no longer count as the first attempt.
+                InitPCNT = double.MaxValue;
             }
             return !found;
         }
