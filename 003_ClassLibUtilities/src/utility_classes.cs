@@ -135,10 +135,9 @@ namespace ClassLib_Utilities
                             // Gaussian with sigma = PeakW, truncated at two sigma; e.g. PeakW 4,
                             // offset 8 gives h*exp(-64/32) = h*0.135 at the window edge.
                             a = h * Math.Exp(-1 * ((t - j) * (t - j)) / (2 * (PeakW * PeakW)));
-                            // Overlapping windows overwrite rather than add, so where two peaks
-                            // lie within 4*PeakW of each other the later peak's values replace the
-                            // earlier ones.
-                            Result[j] = a;
+                            // Overlapping windows add, so where two peaks lie within 4*PeakW of
+                            // each other their values are summed.
+                            Result[j] += a;
                         }
                     }
                 }
