@@ -158,6 +158,13 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
                     {
                         _FltBlue[i] = new AveragingFilter(_AvgPts);
                     }
+
+                    for (int i = 0; i < dataLists.Length; i++)
+                    {
+                        dataLists[i].Clear();
+                    }
+                    numOfElements = 0;
+                    rawData = null;
                    
                 }
             }
