@@ -46,7 +46,7 @@ namespace FragmentAnalyzer.FS10K_Controls
         private int methodID = 0;   //used for logging of method to log database.
 
         private string ConnectionString = "";
-        private readonly string abortMsg = string.Empty;
+        private string abortMsg = string.Empty;
         #endregion
         #region Methods
         public ctrlRunMethod()
@@ -273,6 +273,7 @@ namespace FragmentAnalyzer.FS10K_Controls
                     taskIdx = 0;
                     CalcTime();
                     ErrorMsg = string.Empty;
+                    abortMsg = string.Empty;
                     errorCountHV = 0;
                     hvErrorFlag = false;
                     // Running status and the timer come last, after every step that can throw.
@@ -1095,6 +1096,7 @@ namespace FragmentAnalyzer.FS10K_Controls
             // done makes the next tick finish the method instead of starting another task. The
             // completion work runs once the task thread has exited.
             done = true;
+            abortMsg = "Run aborted " + reason;
             if (method != null && method.Name != null && method.Name != String.Empty)
                 s = method.Name;
 
@@ -1152,6 +1154,11 @@ namespace FragmentAnalyzer.FS10K_Controls
             {
                 alertTitle = "Run Error";
                 alertValue += "\nThe following error occurred: " + ErrorMsg;
+            }
+            else if (abortMsg.Length > 0)
+            {
+                alertTitle = "Run Aborted";
+                alertValue += "\n" + abortMsg;
             }
             else
             {
