@@ -188,6 +188,7 @@ namespace FragmentAnalyzer {
                 retVal = ReadFromDb3(fname);
 
             } else {
+                isDatabase = false;
                 try {
                     ClassLib_Utilities.clsRALMENEXRawFile raw = new ClassLib_Utilities.clsRALMENEXRawFile(fname);
                     rawFileName = fname;
@@ -451,7 +452,7 @@ namespace FragmentAnalyzer {
             // An empty array clears the method. The bytes go through a temporary file because
             // clsMethodSep is built from a path, and the file is deleted once parsed.
             if (methodArray.Length != 0) {
-                using (FileStream fs = new FileStream("C:\\Windows\\Temp\\method.mthd.tmp", FileMode.CreateNew)) {
+                using (FileStream fs = new FileStream("C:\\Windows\\Temp\\method.mthd.tmp", FileMode.Create)) {
                     fs.Write(methodArray, 0, methodArray.Length);
                 }
                 method = new FragmentAnalyzer.MethodClasses.clsMethodSep("C:\\Windows\\Temp\\method.mthd.tmp");
