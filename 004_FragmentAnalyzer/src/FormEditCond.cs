@@ -652,8 +652,8 @@ namespace FragmentAnalyzer
       if (BuildMethod())
       {
         LogChanges();
+        DialogResult = DialogResult.OK;
       }
-      DialogResult = DialogResult.OK;
     }
 
     private void btnCancel_Click(object sender, EventArgs e)
