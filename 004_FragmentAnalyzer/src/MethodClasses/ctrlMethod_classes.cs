@@ -353,9 +353,9 @@ public class clsMethodSep : clsMethod
                 p.IniWriteValue(SecGelPrime, KeyGelBarcode, getGel2Barcode);
 
             p.IniWriteValue(SecGelPrime, KeyPrimeToBuf, primeToBuf.ToString());
-            p.IniWriteValue(SecGelPrime, KeyCondPress, fillCondPress.ToString());
+            p.IniWriteValue(SecGelPrime, KeyCondPress, fillCondPress.ToString(newCulture));
             p.IniWriteValue(SecGelPrime, KeyCondTime, fillCondTime.ToString());
-            p.IniWriteValue(SecGelPrime, KeyGelPress, fillGelPress.ToString());
+            p.IniWriteValue(SecGelPrime, KeyGelPress, fillGelPress.ToString(newCulture));
             p.IniWriteValue(SecGelPrime, KeyGelTime, fillGelTime.ToString());
 
 
@@ -639,8 +639,8 @@ public class ctrlMethod : ctrlTaskBase
         // colour.
         HeaderForeColor = clsColorConverter.GetForeColor(color);
         invertButtonImageColor(color);
-        btnMethodView.ForeColor = clsColorConverter.GetForeColor(color);
-        btnEditNotes.ForeColor = clsColorConverter.GetForeColor(color);
+        if (btnMethodView != null) btnMethodView.ForeColor = clsColorConverter.GetForeColor(color);
+        if (btnEditNotes != null) btnEditNotes.ForeColor = clsColorConverter.GetForeColor(color);
     }
 
     public void TraySchemeUpdate(Color Tray1MethodColor, Color Tray2MethodColor, Color Tray3MethodColor)
@@ -661,8 +661,8 @@ public class ctrlMethod : ctrlTaskBase
                 toolStrip.BackColor = Tray1MethodColor;
                 HeaderForeColor = clsColorConverter.GetForeColor(Tray1MethodColor);
                 invertButtonImageColor(Tray1MethodColor);
-                btnMethodView.ForeColor = clsColorConverter.GetForeColor(Tray1MethodColor);
-                btnEditNotes.ForeColor = clsColorConverter.GetForeColor(Tray1MethodColor);
+                if (btnMethodView != null) btnMethodView.ForeColor = clsColorConverter.GetForeColor(Tray1MethodColor);
+                if (btnEditNotes != null) btnEditNotes.ForeColor = clsColorConverter.GetForeColor(Tray1MethodColor);
                 break;
             case FS10K_StagePositions.Tray5A:
             case FS10K_StagePositions.Tray5B:
@@ -675,8 +675,8 @@ public class ctrlMethod : ctrlTaskBase
                 toolStrip.BackColor = Tray2MethodColor;
                 HeaderForeColor = clsColorConverter.GetForeColor(Tray2MethodColor);
                 invertButtonImageColor(Tray2MethodColor);
-                btnMethodView.ForeColor = clsColorConverter.GetForeColor(Tray2MethodColor);
-                btnEditNotes.ForeColor = clsColorConverter.GetForeColor(Tray2MethodColor);
+                if (btnMethodView != null) btnMethodView.ForeColor = clsColorConverter.GetForeColor(Tray2MethodColor);
+                if (btnEditNotes != null) btnEditNotes.ForeColor = clsColorConverter.GetForeColor(Tray2MethodColor);
                 break;
             case FS10K_StagePositions.Tray6A:
             case FS10K_StagePositions.Tray6B:
@@ -689,8 +689,8 @@ public class ctrlMethod : ctrlTaskBase
                 toolStrip.BackColor = Tray3MethodColor;
                 HeaderForeColor = clsColorConverter.GetForeColor(Tray3MethodColor);
                 invertButtonImageColor(Tray3MethodColor);
-                btnMethodView.ForeColor = clsColorConverter.GetForeColor(Tray3MethodColor);
-                btnEditNotes.ForeColor = clsColorConverter.GetForeColor(Tray3MethodColor);
+                if (btnMethodView != null) btnMethodView.ForeColor = clsColorConverter.GetForeColor(Tray3MethodColor);
+                if (btnEditNotes != null) btnEditNotes.ForeColor = clsColorConverter.GetForeColor(Tray3MethodColor);
                 break;
             default:
                 break;
