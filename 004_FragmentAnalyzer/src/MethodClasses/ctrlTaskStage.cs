@@ -145,6 +145,8 @@ namespace FragmentAnalyzer.MethodClasses
                             msg = "Position (" + Position + ") command failed.";
                         throw new Exception("Position fault: " + msg);
                     }
+                    if (res == TStageStatus.Moving)
+                        throw new Exception("Stage position (" + Position + ") timed out.");
                     this.status = TTaskStatus.Complete;
                     
                     // Failures to save the position are swallowed so a finished move stays
