@@ -348,7 +348,7 @@ namespace FragmentAnalyzer.MethodClasses
                     // A full syringe without reaching the target ends the task with an error;
                     // setting flagCancel makes Run record the elapsed time instead of the
                     // estimate.
-                    if (AppInfo.SyringePump.SyringePos >= syringeVolume_uL)
+                    if (!flag && AppInfo.SyringePump.SyringePos >= syringeVolume_uL)
                     {
                         AppInfo.SyringePump.Stop();
                         flagCancel = true;
@@ -363,9 +363,9 @@ namespace FragmentAnalyzer.MethodClasses
             AppInfo.SyringePump.Stop();
             if (flagCancel)
             {
-                // After a cancel or failure, InjTime is overwritten with the whole seconds
-                // actually spent since the draw began.
-                InjTime = (int)(DateTime.Now - timeStart).TotalSeconds;
+                // After a cancel, the running time is updated to the time actually spent;
+                // the configured InjTime is kept.
+                timeRunningMS = (int)(DateTime.Now - start).TotalMilliseconds;
             }
         }
 
