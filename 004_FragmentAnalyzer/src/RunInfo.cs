@@ -193,7 +193,7 @@ namespace FragmentAnalyzer
         public static void SetSampInfo(SampRec[] sampData)
         {
             // sampData must hold at least numberOfCaps entries, or indexing throws. A null entry
-            // leaves the existing stored record unchanged rather than clearing it.
+            // clears the existing stored record.
             for (int count = 0; count < C_Config.numberOfCaps; count++)
             {
                 // only copies if the sample rec has value
@@ -206,6 +206,10 @@ namespace FragmentAnalyzer
                     sampInfo[count] = new SampRec();
                     sampInfo[count].Well = sampData[count].Well;
                     sampInfo[count].sampID = sampData[count].sampID;
+                }
+                else
+                {
+                    sampInfo[count] = new SampRec();
                 }
             }
         }
