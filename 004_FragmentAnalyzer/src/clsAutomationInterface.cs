@@ -604,10 +604,10 @@ namespace FragmentAnalyzer
           {
             outTray = 5;    // default
 
-            if (buffer.Length > outCommand.Length)
+            if ((buffer.Length - pos) > outCommand.Length)
             {
               // N position provided
-              int i = (int)buffer[outCommand.Length] - 0x30;
+              int i = (int)buffer[outCommand.Length + pos] - 0x30;
               if (i > 0 && i <= 6)
               {
                 outTray = i;
