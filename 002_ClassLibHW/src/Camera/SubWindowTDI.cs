@@ -118,11 +118,14 @@ namespace ClassLib_HW.Camera
         /// </summary>
         protected virtual void SetSubWindow(Rectangle window)
         {
-            _SubWindowBase = _Camera.GetBaseFrame(window);
-            _SubWindow = _Camera.GetInnerFrame(_SubWindowBase);
+            lock (_LockTDI)
+            {
+                _SubWindowBase = _Camera.GetBaseFrame(window);
+                _SubWindow = _Camera.GetInnerFrame(_SubWindowBase);
 
-            InitializeVirtualWindows(_VirWinCnt, _Direction);
-            InitializeDataTDI();
+                InitializeVirtualWindows(_VirWinCnt, _Direction);
+                InitializeDataTDI();
+            }
         }
 
         /// <summary>
@@ -132,9 +135,12 @@ namespace ClassLib_HW.Camera
         {
             if (count > 0)
             {
-                _VirWinCnt = count;
-                InitializeVirtualWindows(count, _Direction);
-                InitializeDataTDI();
+                lock (_LockTDI)
+                {
+                    _VirWinCnt = count;
+                    InitializeVirtualWindows(count, _Direction);
+                    InitializeDataTDI();
+                }
             }
         }
 
@@ -474,14 +480,12 @@ namespace ClassLib_HW.Camera
                                 for (int x = 0; x < pixelCntW; x++)
                                 {
                                     ushort pix = (ushort)((_DataTDI[x][y] - imax) * SF);
-                                    pix = (ushort)((double)svf2 * (pix - Min));
+                                    pix = (ushort)Math.Max(0.0, Math.Min(255.0, (double)svf2 * (pix - Min)));
                                     // Format24bppRgb stores bytes as blue, green, red. Grayscale
                                     // writes the same value to all three, while colour leaves only
                                     // red.
                                     if (color == false)
                                     {
-                                        // Masking keeps the low byte, so values above 255 wrap
-                                        // around rather than clamp.
                                         pixel = (byte)(pix & 0xFF);
                                     }
                                     else

@@ -180,7 +180,10 @@ namespace ClassLib_HW.Camera
                 }
                 // Changing the count resizes the ring buffer and discards the frames already
                 // stored.
-                this.InitializeDataHistory();
+                if (_Camera != null)
+                {
+                    this.InitializeDataHistory();
+                }
             }
         }
         /// <summary>
