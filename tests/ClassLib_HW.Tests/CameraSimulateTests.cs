@@ -81,5 +81,50 @@ namespace ClassLib_HW.Tests
             Assert.False(cam.StartExposure());
             cam.Disconnect();
         }
+
+        [Fact]
+        public void CameraStarlight_WithNoImage_ReadAndGetImageReturnNoImage()
+        {
+            var cam = new CameraStarlight();
+            cam.ReadImage();
+            Assert.True(cam.Error);
+            Assert.Null(cam.GetImage(0, 255, false));
+            Assert.Null(cam.GetAvgOfColmns(new Rectangle(0, 0, 1, 1)));
+        }
+
+        [Fact]
+        public void SubWindowTDIProcess_WithNoCamera_TakesAWindowCount()
+        {
+            var tdi = new SubWindowTDIProcess(null);
+            tdi.VirWinCnt = 3;
+            Assert.Equal(3, tdi.VirWinCnt);
+        }
+
+        [Fact]
+        public void SubWindowTDI_GetImage_ClampsValuesAboveTheDisplayRange()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hwcam" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "sim.raw2D");
+            Data2D.CreateSim2DFile(file);
+            var cam = new CameraSimulate(file);
+            try
+            {
+                Assert.True(cam.Connect());
+                var tdi = new SubWindowTDI("Blue") { Camera = cam };
+                tdi.SubWindow = new Rectangle(0, 0, 3, 1);
+                // Pixels at 0, 600 and 1000: 600 is 153 on the 0..255 scale, and a
+                // display range of 0..128 puts it above 255, so it shows full red.
+                var history = new ushort[][][] { new ushort[][] { new ushort[] { 0 }, new ushort[] { 600 }, new ushort[] { 1000 } } };
+                tdi.SetDataTDI(history, 0);
+                var img = (Bitmap)tdi.GetImage(0, 128, true);
+                Assert.Equal(255, img.GetPixel(1, 0).R);
+            }
+            finally
+            {
+                cam.Disconnect();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
