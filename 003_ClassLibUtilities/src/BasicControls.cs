@@ -177,10 +177,10 @@ namespace ClassLib_Utilities
         {
             set
             {
-                // This goes through the resize button so that size, image and tooltip change
-                // together. Setting the current value does nothing.
+                // This calls the resize button's handler so that size, image and tooltip change
+                // together, also when the button is hidden. Setting the current value does nothing.
                 if (value != _Minimized)
-                    _ButtonResize.PerformClick();
+                    OnButtonResizeClick(_ButtonResize, EventArgs.Empty);
             }
             get
             {
