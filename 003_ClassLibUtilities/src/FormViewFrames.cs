@@ -372,7 +372,7 @@ namespace ClassLib_Utilities
 
         private void insertCap(int xLoc)
         {
-            List<ushort> newAlign = capLocations.ToList();
+            List<ushort> newAlign = capLocations != null ? capLocations.ToList() : new List<ushort>();
             // Exact duplicates are refused. The list is re-sorted after the add, so the order
             // invariant holds.
             if (newAlign.Contains((ushort)xLoc))
@@ -398,7 +398,7 @@ namespace ClassLib_Utilities
             int ipos = -1;
             int minimum = MAXDIST + 1;
             int dist;
-            List<ushort> newAlign = capLocations.ToList();
+            List<ushort> newAlign = capLocations != null ? capLocations.ToList() : new List<ushort>();
             for (int i = 0; i < newAlign.Count; ++i)
             {
                 dist = Math.Abs(xLoc - newAlign[i]);
@@ -499,11 +499,17 @@ namespace ClassLib_Utilities
                 return;
             }
 
-            // Saving and closing happen only when a file was opened by path as .raw. A .db3 or
-            // byte-array source leaves rawFilePath empty, and the dialog stays open.
+            // Saving happens only when a file was opened by path as .raw. A .db3 or
+            // byte-array source leaves rawFilePath empty: nothing is saved, and the positions are
+            // returned through CapLocations.
             if (rawFilePath != string.Empty && clsRawData != null)
             {
                 clsRawData.SaveCapillaries(rawFilePath, capLocations);
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            else if (clsRawData != null)
+            {
                 DialogResult = DialogResult.OK;
                 Close();
             }
