@@ -191,6 +191,16 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void CapillaryWindowWithoutAFileTakesAnInsertedCapillary()
+        {
+            var form = new FormReadCapPositions();
+            form.Show();
+            Call(form, "insertCap", 20);
+            Assert.Equal(new ushort[] { 20 }, form.CapLocations);
+            form.Close();
+        }
+
+        [Fact]
         public void PeaksReportTakesTheParametersFileTheFormsShow()
         {
             string raw = WriteRun();

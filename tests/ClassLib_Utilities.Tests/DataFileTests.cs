@@ -80,6 +80,31 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void ViewerReadsTheCalibrationValuesARunWrites()
+        {
+            string path = Path.Combine(dir, "cal.raw");
+            var raw = new RawFile(path) { PixelsPerFrame = 64, CapillaryLocations = new ushort[] { 6, 41 } };
+            raw.AtoDHigh = 4000;
+            raw.AtoDLow = 100;
+            raw.InitialVoltage = 1500;
+            raw.VacuumLevel = 12;
+            Assert.True(raw.WriteHeader(FileMode.OpenOrCreate));
+            var view = new clsRALMENEXRawFile(path);
+            Assert.Equal(new double[] { 4000, 100, 1500, 12 }, new[] { view.RawInfo.ADHigh, view.RawInfo.ADLow, view.RawInfo.InitialV, view.RawInfo.VacLevel });
+        }
+
+        [Fact]
+        public void MergingAgainReplacesTheMergedSampleFile()
+        {
+            string a = WriteRun("a", 0), b = WriteRun("b", 1000);
+            string merged = Path.Combine(dir, "out", "m.raw");
+            Assert.True(clsRawFileMerge.Instance.mergeRawFiles(new[] { a, b }, merged), clsRawFileMerge.Instance.ErrorMsg);
+            Assert.True(clsRawFileMerge.Instance.mergeRawFiles(new[] { a, b }, merged), clsRawFileMerge.Instance.ErrorMsg);
+            string txt = File.ReadAllText(Path.ChangeExtension(merged, "txt"));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, txt.Split('\n').Where(l => l.StartsWith("Capillary #: ")).Select(l => l.Substring(13)));
+        }
+
+        [Fact]
         public void ResultsDatabaseHoldsTheRunAndItsLogs()
         {
             SysLogFixture.Start();

@@ -59,6 +59,16 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void SavitzkyGolay_EvenPointCountKeepsALine()
+        {
+            // 6 points: 3 to the left, 2 to the right of each sample.
+            var sg = new clsSGFilter();
+            sg.SavitzkyGolayInit(6, 2);
+            sg.Filter(Enumerable.Range(0, 20).Select(i => (double)i).ToArray(), out double[] line);
+            for (int i = 3; i < 17; i++) Assert.Equal(i, line[i], 6);
+        }
+
+        [Fact]
         public void Spikes_AreReplacedByNeighbours()
         {
             double[] d = { 100, 100, 50000, 100, 100, 100 };
@@ -75,6 +85,28 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal(3, clsPeaksReport.findPeaks1D(data, 100, 4, 0, 0, out List<TPeakRecs> peaks));
             Assert.Equal(PeakPos, peaks.Select(p => p.pos));
             Assert.All(peaks, p => Assert.InRange(p.height, 510, 520));
+        }
+
+        [Fact]
+        public void PeaksReport_CVIsTheSpreadOverThePosition()
+        {
+            // Gaussian peaks of sigma 5 on no offset: the peak at 250 spreads 5 / 250 = 2 %.
+            double[] data = Trace().Select(v => v - 20).ToArray();
+            clsPeaksReport.findPeaks1D(data, 100, 4, 0, 0, out List<TPeakRecs> peaks);
+            Assert.Equal(2, peaks[1].pcntCV, 3);
+        }
+
+        [Fact]
+        public void CrossTalk_NeighbourShareIsRemovedFromTheData()
+        {
+            // Capillary 2 holds only 30 % of capillary 1's peak, seen through cross talk.
+            double[][] ec =
+            {
+                Enumerable.Range(0, 300).Select(i => 100 + 1000 * Math.Exp(-(i - 150) * (i - 150) / 50.0)).ToArray(),
+                Enumerable.Range(0, 300).Select(i => 100 + 300 * Math.Exp(-(i - 150) * (i - 150) / 50.0)).ToArray()
+            };
+            Assert.True(clsXTalk2.Instance.RemoveXTalk(ref ec, 1, 0));
+            Assert.True(ec[1].Max() < 0.1 * ec[0].Max());
         }
 
         [Fact]
