@@ -58,6 +58,8 @@ namespace FragmentAnalyzer.Tests
                     Assert.StartsWith("!4, Command 1 failed: Status = Pending", Ask("RUN Default Separation.mthds"));
                     Assert.Equal("*RESET-STATUS", Ask("RESET-STATUS"));
                     Assert.Equal(TRunStatus.Ready, run.Status);
+                    Assert.Equal("*OUT", Ask("1:OUT3"));
+                    Assert.Equal(3, host.CheckOutReceived());
                 }
             }
             finally

@@ -61,6 +61,23 @@ namespace FragmentAnalyzer.Tests
         }
 
         [Fact]
+        public void PrimePressuresReadBackUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var sep = new clsMethodSep { Name = "Sep", fillCondPress = 35.5, fillGelPress = 42.5 };
+                string file = Path.Combine(sim.Dir, "c" + AppInfo.ExtSepMtd);
+                Assert.True(sep.Write(file));
+                var read = new clsMethodSep(file);
+                Assert.Equal(35.5, read.fillCondPress);
+                Assert.Equal(42.5, read.fillGelPress);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
         public void UnknownTasksAreSkippedAndAnUnknownTypeFailsTheRead()
         {
             string file = Path.Combine(sim.Dir, "b" + AppInfo.ExtAdvMtd);

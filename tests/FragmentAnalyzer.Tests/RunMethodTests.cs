@@ -96,6 +96,16 @@ namespace FragmentAnalyzer.Tests
         }
 
         [Fact]
+        public void EmptyPositionsDropThePreviousRunsSamples()
+        {
+            var samples = new ClassLib_Utilities.SampRec[C_Config.numberOfCaps];
+            samples[0] = new ClassLib_Utilities.SampRec { Well = "A1", sampID = "Old" };
+            RunInfo.SetSampInfo(samples);
+            RunInfo.SetSampInfo(new ClassLib_Utilities.SampRec[C_Config.numberOfCaps]);
+            Assert.Equal("", RunInfo.SampInfo[0].sampID);
+        }
+
+        [Fact]
         public void TaskErrorEndsTheRunInError()
         {
             RunInfo.Clear();

@@ -20,6 +20,20 @@ namespace FragmentAnalyzer.Tests
         }
 
         [Fact]
+        public void StageTaskStillMovingAtItsTimeoutEndsInError()
+        {
+            var first = new ctrlTaskStage();
+            first.SetParams(FS10K_StagePositions.Tray1A);
+            SimInstrument.Run(first);
+            var task = new ctrlTaskStage();
+            task.SetParams(FS10K_StagePositions.Tray6H);
+            task.TimeoutSecs = 1;
+            SimInstrument.Run(task);
+            if (AppInfo.Stage.Status == TStageStatus.Moving) AppInfo.Stage.SimDone();
+            Assert.Contains("timed out", task.ErrorMsg);
+        }
+
+        [Fact]
         public void PumpTaskUsesTheSolutionAndFillsTheWaste()
         {
             C_Config.gel1Vol = 100000;
