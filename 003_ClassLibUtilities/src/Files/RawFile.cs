@@ -391,7 +391,7 @@ namespace ClassLib_Utilities.Files
 			bool retVal = false;
 			try
 			{
-				using(FileStream _FileStream = new FileStream(FileName, Mode))
+				using(FileStream _FileStream = new FileStream(FileName, Mode == FileMode.Append ? FileMode.OpenOrCreate : Mode))
 				{
 					using (BinaryWriter _BinaryWriter = new BinaryWriter(_FileStream))
 					{
@@ -651,7 +651,7 @@ namespace ClassLib_Utilities.Files
 
 			try
 			{
-				using (FileStream _FileStream = new FileStream(FileName, FileMode.Open))
+				using (FileStream _FileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
 				{
 					using (BinaryReader _BinaryReader = new BinaryReader(_FileStream))
 					{
@@ -709,6 +709,7 @@ namespace ClassLib_Utilities.Files
 										strList.Add(c);
 										i++;
 									}
+									i = (int)_FileStream.Position - 1;
 									this.DateCreated = new string(strList.ToArray());
 									this.DateCreated = this.DateCreated.TrimEnd('\0');
 									break;
@@ -720,6 +721,7 @@ namespace ClassLib_Utilities.Files
 										strList.Add(c);
 										i++;
 									}
+									i = (int)_FileStream.Position - 1;
 									this.TimeCreated = new string(strList.ToArray());
 									this.TimeCreated = this.TimeCreated.TrimEnd('\0');
 									break;
@@ -1004,7 +1006,7 @@ namespace ClassLib_Utilities.Files
 			{
 				try
 				{
-					using(FileStream _FileStream = new FileStream(FileName, FileMode.Open))
+					using(FileStream _FileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
 					{
 						using (BinaryReader _BinaryReader = new BinaryReader(_FileStream))
 						{
