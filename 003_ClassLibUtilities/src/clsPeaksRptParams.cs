@@ -147,7 +147,7 @@ namespace ClassLib_Utilities
                     iniFile.IniWriteValue(PeakSection, FilterType, FilterId.ToString());
                     iniFile.IniWriteValue(PeakSection, FilterPts, FilterPoints.ToString());
                     // Frac is written with up to three decimals, so finer values lose precision.
-                    iniFile.IniWriteValue(PeakSection, FilterFrac, Frac.ToString("#####0.0##"));
+                    iniFile.IniWriteValue(PeakSection, FilterFrac, Frac.ToString("#####0.0##", System.Globalization.CultureInfo.InvariantCulture));
                     iniFile.IniWriteValue(PeakSection, FilterCoef, Coef.ToString());
                     iniFile.IniWriteValue(PeakSection, FilterOrder, Order.ToString());
                     // Baseline Section
