@@ -105,6 +105,38 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void HeaderWithNonAsciiTimeReadsBack()
+        {
+            // ToShortTimeString on a Korean machine: each Hangul letter takes three bytes in the file.
+            string path = Path.Combine(dir, "ko.raw");
+            var raw = new RawFile(path) { FrameRate = 4, PixelsPerFrame = 64, CapillaryLocations = new ushort[] { 6 }, TimeCreated = "\uC624\uD6C4 3:07" };
+            Assert.True(raw.WriteHeader(FileMode.OpenOrCreate));
+            Assert.True(raw.WriteFrame(new ushort[64]));
+            var back = new RawFile(path);
+            Assert.True(back.ReadHeader());
+            Assert.Equal("\uC624\uD6C4 3:07", back.TimeCreated);
+            Assert.Equal(4, back.FrameRate);
+            Assert.Equal(1, back.FrameCount);
+
+            string image = Path.Combine(dir, "ko.2d");
+            var frames = new Data2DFile(image) { Width = 2, Height = 2, FrameRate = 4, TimeCreated = "\uC624\uD6C4 3:07" };
+            Assert.True(frames.WriteHeader(FileMode.Create));
+            Assert.True(frames.WriteFrame(new ushort[4]));
+            var back2D = new Data2DFile(image);
+            Assert.True(back2D.ReadHeader());
+            Assert.Equal(4, back2D.FrameRate);
+        }
+
+        [Fact]
+        public void FileNamesWithLongNumbersSortByValue()
+        {
+            // The manual menu sorts its files this way; a long part number must not stop the sort.
+            var names = new[] { "Manual 20240315120000.pdf", "Manual 10.pdf", "Manual 2.pdf" };
+            Array.Sort(names, new AlphaNumericSort());
+            Assert.Equal(new[] { "Manual 2.pdf", "Manual 10.pdf", "Manual 20240315120000.pdf" }, names);
+        }
+
+        [Fact]
         public void ResultsDatabaseHoldsTheRunAndItsLogs()
         {
             SysLogFixture.Start();
