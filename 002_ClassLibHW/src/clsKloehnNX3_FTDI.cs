@@ -737,8 +737,8 @@ namespace ClassLib_HW
                 }
             }
 
-            bool gertit = false;
-            bool surrrge = false;
+            bool pumpOn = false;
+            bool vacOn = false;
             // The simulator flags are set only while the pump is busy short of its target with the
             // valve at the reservoir. Moving up toward a higher target sets VacOn; moving down
             // sets PumpOn. In every other case both flags are cleared.
@@ -748,12 +748,12 @@ namespace ClassLib_HW
                 // I'm assuming that until it reaches the requested level, 
                 // it is moving in the direction of the requested level.
                 if (targetPos > syringPos)
-                    surrrge = true;
+                    vacOn = true;
                 else
-                    gertit = true;
+                    pumpOn = true;
             }
-            clsSimData.VacOn = surrrge;
-            clsSimData.PumpOn = gertit;
+            clsSimData.VacOn = vacOn;
+            clsSimData.PumpOn = pumpOn;
 
             return status;
         }

@@ -707,22 +707,22 @@ namespace ClassLib_HW
                 }
             }
 
-            bool gertit = false;
-            bool surrrge = false;
+            bool pumpOn = false;
+            bool vacOn = false;
             // Only while the pump is busy short of its target with the valve at reservoirPos: a
             // higher target sets VacOn, a lower one sets PumpOn. Otherwise both flags are cleared.
             if (status == KloehnStatus.Busy && syringPos != targetPos && valvePos == reservoirPos)
             {
                 // We're busy and not at the target, so get some direction going...
                 // We're assuming that each move is either a pump move AWAY from the reservoir,
-                // or a surrrge move to the reservoir.
+                // or a vacuum move to the reservoir.
                 if (targetPos > syringPos)
-                    surrrge = true;
+                    vacOn = true;
                 else
-                    gertit = true;
+                    pumpOn = true;
             }
-            clsSimData.VacOn = surrrge;
-            clsSimData.PumpOn = gertit;
+            clsSimData.VacOn = vacOn;
+            clsSimData.PumpOn = pumpOn;
 
             return status;
         }

@@ -403,9 +403,9 @@ namespace FragmentAnalyzer
 		{
 			FS10K_StagePositions pos = FS10K_StagePositions.Last;
 
-			if (row >= 1 && row <= 8 && tray >= 1 && tray <= 3) 
+			if (row >= 1 && row <= TotalRows && tray >= 1 && tray <= 3) 
 			{
-				pos = (FS10K_StagePositions)(25 + (tray - 1) * 8 + (row - 1));
+				pos = (FS10K_StagePositions)(25 + (tray - 1) * TotalRows + (row - 1));
 			}
 
 			return pos;
@@ -710,13 +710,13 @@ namespace FragmentAnalyzer
 		{
 			int startIdx = GetStartRowIdx(row);
 
-			int sampsPerRow = GetRowsPerGroup();
+			int rowsPerGroup = GetRowsPerGroup();
 			for (int idx = 0; idx < TotalRows; idx++)
 			{
 				ctrlSelectSample1.SelectedRows[idx] = false;
 			}
 
-			for (int idx = 0; idx < sampsPerRow; idx++)
+			for (int idx = 0; idx < rowsPerGroup; idx++)
 			{
 				int selIdx = startIdx + idx;
 				if (selIdx >= 0)
@@ -734,11 +734,11 @@ namespace FragmentAnalyzer
 		/// </summary>
 		private int GetStartRowIdx(int row)
 		{
-			int sampsPerRow = GetRowsPerGroup();
+			int rowsPerGroup = GetRowsPerGroup();
 			//the 1 is not used but it is there for other capillary array types.
-			int modlevel = (row - 1) / sampsPerRow;
+			int modlevel = (row - 1) / rowsPerGroup;
 
-			return (sampsPerRow * modlevel);
+			return (rowsPerGroup * modlevel);
 		}
 
 		/// <summary>
@@ -747,21 +747,21 @@ namespace FragmentAnalyzer
 		/// </summary>
 		private int GetRowsPerGroup()
         {
-            int sampsPerRow = 8;
+            int rowsPerGroup = TotalRows;
             if (C_Config.numberOfCaps == 12)
             {
-                sampsPerRow = 1;
+                rowsPerGroup = 1;
             }
             else if (C_Config.numberOfCaps == 24)
             {
-                sampsPerRow = 2;
+                rowsPerGroup = 2;
             }
             else if (C_Config.numberOfCaps == 48)
             {
-                sampsPerRow = 4;
+                rowsPerGroup = 4;
             }
 
-            return sampsPerRow;
+            return rowsPerGroup;
         }
 
 		/// <summary>
