@@ -517,12 +517,12 @@ namespace FragmentAnalyzer
         private const int defMaxWasteVol = 450000;
         public static int maxWasteVol;// uL
 
-        private static readonly int defNumRunsBeforeFullConditioning = 10; // Added per CR 457            
-        private static readonly string KeyNumRunsBeforeFullConditioning = "Number of runs before full conditioning requested"; // Added per CR 457        
+        private static readonly int defNumRunsBeforeFullConditioning = 10;
+        private static readonly string KeyNumRunsBeforeFullConditioning = "Number of runs before full conditioning requested";
         public static int NumRunsBeforeFullConditioning;
 
-        private static readonly int defNumRunsSinceLastFullConditioning = 10; // Added per CR 457            
-        private static readonly string KeyNumRunsSinceLastFullConditioning = "Number of runs since full conditioning requested"; // Added per CR 457        
+        private static readonly int defNumRunsSinceLastFullConditioning = 10;
+        private static readonly string KeyNumRunsSinceLastFullConditioning = "Number of runs since full conditioning requested";
         public static int NumRunsSinceLastFullConditioning;
         #endregion
         #region HVMon section
@@ -746,7 +746,7 @@ namespace FragmentAnalyzer
             AutomateIPAddress = "127.0.0.1";
             AutomatePortNumber = 3000;
             #endregion
-            #region Max tray minute 3rd ticket 26 jul 19
+            #region Max tray minutes
             TrayOutMaxMin = 2;
             #endregion
 			
@@ -1191,7 +1191,7 @@ namespace FragmentAnalyzer
             AutomatePortNumber = iniFile.IniReadInt(SectionTCPIO, KeyAutomatePortNumber, AutomatePortNumber);
             // Stored in the TCP section. A missing key keeps the current value, 2 minutes as
             // seeded by the static constructor.
-            TrayOutMaxMin = iniFile.IniReadInt(SectionTCPIO, KeyTrayOutMaxMin, TrayOutMaxMin); // Third Ticket 26 jul 19
+            TrayOutMaxMin = iniFile.IniReadInt(SectionTCPIO, KeyTrayOutMaxMin, TrayOutMaxMin);
         }
 
         static void ReadSectionCapillaryArray(CIniFile iniFile)
@@ -1562,7 +1562,7 @@ namespace FragmentAnalyzer
             iniFile.IniWriteValue(SectionTCPIO, KeyEnableTCPAutomate, EnableAutomateTCP.ToString());
             iniFile.IniWriteValue(SectionTCPIO, KeyAutomateIPAddress, AutomateIPAddress);
             iniFile.IniWriteValue(SectionTCPIO, KeyAutomatePortNumber, AutomatePortNumber.ToString());
-            iniFile.IniWriteValue(SectionTCPIO, KeyTrayOutMaxMin, TrayOutMaxMin.ToString()); //// Third Ticket 26 jul 19
+            iniFile.IniWriteValue(SectionTCPIO, KeyTrayOutMaxMin, TrayOutMaxMin.ToString());
         }
 
         static void WriteSectionCamera(CIniFile iniFile)
