@@ -115,7 +115,7 @@ namespace ClassLib_HW
                 {
                     // Forcing the count to the limit means the reconnect below is attempted only
                     // once until some command succeeds and resets the count.
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                     HW_Usb.Reconnect();
                 }
@@ -291,7 +291,7 @@ namespace ClassLib_HW
                 uAmps = 0;
                 if (consecErrors < MaxConsecErrors)
                 {
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 }
             }
@@ -363,7 +363,7 @@ namespace ClassLib_HW
                 curVolts_mv = 0;
                 if (consecErrors < MaxConsecErrors)
                 {
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 }
             }
@@ -447,7 +447,7 @@ namespace ClassLib_HW
             }
             else if (consecErrors < MaxConsecErrors)
             {
-                consecErrors = 3;
+                consecErrors = MaxConsecErrors;
                 clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
             }
             // The base fields are overwritten even on failure, so a failed read publishes zeros.
@@ -499,7 +499,7 @@ namespace ClassLib_HW
             }
             else if (consecErrors < MaxConsecErrors)
             {
-                consecErrors = 3;
+                consecErrors = MaxConsecErrors;
                 clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 HW_Usb.Reconnect();
             }

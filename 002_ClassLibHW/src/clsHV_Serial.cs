@@ -92,7 +92,7 @@ namespace ClassLib_HW
             {
                 if (consecErrors < MaxConsecErrors)
                 {
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                     HW_Usb.Reconnect();
                 }
@@ -162,7 +162,7 @@ namespace ClassLib_HW
                 uAmps = 0;
                 if (consecErrors < MaxConsecErrors)
                 {
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 }
             }
@@ -230,7 +230,7 @@ namespace ClassLib_HW
                 curVolts_mv = 0;
                 if (consecErrors < MaxConsecErrors)
                 {
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 }
             }
@@ -299,7 +299,7 @@ namespace ClassLib_HW
             {
                 if (consecErrors < MaxConsecErrors)
                 {
-                    consecErrors = 3;
+                    consecErrors = MaxConsecErrors;
                     clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 }
             }
@@ -343,7 +343,7 @@ namespace ClassLib_HW
             }
             else if (consecErrors < MaxConsecErrors)
             {
-                consecErrors = 3;
+                consecErrors = MaxConsecErrors;
                 clsLog.ErrorLog("HV VOLTAGE", "Connection Error");
                 HW_Usb.Reconnect();
             }

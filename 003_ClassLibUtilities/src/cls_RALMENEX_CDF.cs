@@ -337,7 +337,7 @@ namespace ClassLib_Utilities
                 case eDataTypes.dtChar:     // ASCIIZ String
                     // Up to 8 elements fit inline in the 8 data bytes. Beyond that, the leading 4
                     // bytes are a big-endian offset into the file.
-                    if (rec.ElementCount <= 8)
+                    if (rec.ElementCount <= dataSize)
                     {
                         rec.sval = Encoding.ASCII.GetString(rec.data, 0, rec.ElementCount);
                         rec.nval = rec.data[0];
@@ -346,7 +346,7 @@ namespace ClassLib_Utilities
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
                     break;
                 case eDataTypes.dtByte:     // Unsigned Byte
-                    if (rec.ElementCount <= 8)
+                    if (rec.ElementCount <= dataSize)
                     {
                         rec.sval = Encoding.ASCII.GetString(rec.data, 0, rec.ElementCount);
                         rec.nval = rec.data[0];
@@ -390,7 +390,7 @@ namespace ClassLib_Utilities
                     {
                         // The string fits inline when ElementSize is 8 or less, matching
                         // StrFieldToRec, which spills only strings longer than dataSize.
-                        if (rec.ElementSize <= 8)
+                        if (rec.ElementSize <= dataSize)
                             rec.sval = Encoding.ASCII.GetString(rec.data, 0, rec.ElementSize);
                         else
                         {
@@ -1290,7 +1290,7 @@ namespace ClassLib_Utilities
             try
             {
                 // Write the ID
-                Byte[] buf = new Byte[6];
+                Byte[] buf = new Byte[idSize];
                 // IDs are cut to 6 bytes or zero-padded to 6. ReadRecords decodes the padding as
                 // NUL characters, which the Contains matching allows for.
                 Byte[] chk = Encoding.ASCII.GetBytes(rec.ID);

@@ -257,29 +257,29 @@ namespace ClassLib_Utilities.Files
                     {
                         // Zero ints are written until the file is at least 2000 bytes, e.g. 500
                         // writes for a new file. Header bytes that get no field stay zero.
-                        while (fs.Length < 2000)
+                        while (fs.Length < FrameOffset)
                             bw.Write((int)0);
                         _DV.UInt320 = _StartNumber;
                         // Each field is written at its fixed offset with the most significant byte
                         // first. ReadHeader and ReadFrame read the bytes back in this same order.
-                        bw.Seek((int)0, SeekOrigin.Begin);
+                        bw.Seek(StartNumberOffset, SeekOrigin.Begin);
                         bw.Write(_DV.Byte3);
                         bw.Write(_DV.Byte2);
                         bw.Write(_DV.Byte1);
                         bw.Write(_DV.Byte0);
 
                         _DV.UInt160 = _Wavelength1;
-                        bw.Seek(10, SeekOrigin.Begin);
+                        bw.Seek(Wavelength1Offset, SeekOrigin.Begin);
                         bw.Write(_DV.Byte1);
                         bw.Write(_DV.Byte0);
 
                         _DV.UInt160 = _Wavelength2;
-                        bw.Seek(20, SeekOrigin.Begin);
+                        bw.Seek(Wavelength2Offset, SeekOrigin.Begin);
                         bw.Write(_DV.Byte1);
                         bw.Write(_DV.Byte0);
 
                         _DV.Single0 = _FloatingPointNumber;
-                        bw.Seek(50, SeekOrigin.Begin);
+                        bw.Seek(FloatingPointNumberOffset, SeekOrigin.Begin);
                         bw.Write(_DV.Byte3);
                         bw.Write(_DV.Byte2);
                         bw.Write(_DV.Byte1);
@@ -315,13 +315,13 @@ namespace ClassLib_Utilities.Files
                         bw.Write(_DV.Byte1);
                         bw.Write(_DV.Byte0);
 
-                        bw.Seek(100, SeekOrigin.Begin);
+                        bw.Seek(DateCreatedOffset, SeekOrigin.Begin);
                         // The characters are encoded by BinaryWriter's default UTF-8 encoding. The
                         // zero padding after them acts as the terminator ReadHeader looks for. The
                         // date must fit before offset 150, and the time before offset 200.
                         bw.Write(_DateCreated.ToCharArray(), 0, DateCreated.Length);
 
-                        bw.Seek(150, SeekOrigin.Begin);
+                        bw.Seek(TimeCreatedOffset, SeekOrigin.Begin);
                         bw.Write(_TimeCreated.ToCharArray(), 0, TimeCreated.Length);
 
                         // The frame rate takes 4 bytes, high byte first, at offset 200.
@@ -442,7 +442,7 @@ namespace ClassLib_Utilities.Files
                             Frame = new UInt16[Width * Height];
                             // For a 400 x 400 file, frame 3 starts at 2000 + 3 * 160000 * 2 =
                             // 962000.
-                            fs.Seek((2000 + frameIndex * (Width * Height) * 2), SeekOrigin.Begin);
+                            fs.Seek((FrameOffset + frameIndex * (Width * Height) * 2), SeekOrigin.Begin);
                             for (int j = 0; j < (Width * Height); j++)
                             {
                                 _DV.Byte1 = br.ReadByte();
@@ -487,59 +487,59 @@ namespace ClassLib_Utilities.Files
                         // shorter than that throws, which is logged, and false is returned. Each
                         // case advances i by the extra bytes it consumes so that i keeps matching
                         // the stream position.
-                        for (int i = 0; i <= 2000; i++)
+                        for (int i = 0; i <= FrameOffset; i++)
                         {
                             switch (i)
                             {
-                                case 10:
+                                case Wavelength1Offset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     Wavelength1 = _DV.UInt160;
                                     i++;
                                     break;
-                                case 20:
+                                case Wavelength2Offset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     Wavelength2 = _DV.UInt160;
                                     i++;
                                     break;
-                                case 80:
+                                case HeightOffset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     Height = _DV.UInt160;
                                     i++;
                                     break;
-                                case 84:
+                                case WidthOffset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     Width = _DV.UInt160;
                                     i++;
                                     break;
-                                case 72:
+                                case BinXOffset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     BinX = _DV.UInt160;
                                     i++;
                                     break;
-                                case 76:
+                                case BinYOffset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     BinY = _DV.UInt160;
                                     i++;
                                     break;
-                                case 92:
+                                case XOffsetOffset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     this._XOffset = _DV.UInt160;
                                     i++;
                                     break;
-                                case 88:
+                                case YOffsetOffset:
                                     _DV.Byte1 = br.ReadByte();
                                     _DV.Byte0 = br.ReadByte();
                                     this._YOffset = _DV.UInt160;
                                     i++;
                                     break;
-                                case 100:
+                                case DateCreatedOffset:
                                     Temp.Clear();
                                     char c;
                                     // ReadChar decodes characters until it reaches the first zero
@@ -553,7 +553,7 @@ namespace ClassLib_Utilities.Files
                                     DateCreated = new string(Temp.ToArray());
                                     DateCreated = DateCreated.TrimEnd(new char[]{'\0'});
                                     break;
-                                case 150:
+                                case TimeCreatedOffset:
                                     Temp.Clear();
                                     while ((c = br.ReadChar()) != 0)
                                     {
@@ -564,7 +564,7 @@ namespace ClassLib_Utilities.Files
                                     TimeCreated = new string(Temp.ToArray());
                                     TimeCreated = TimeCreated.TrimEnd(new char[] { '\0' });
                                     break;
-                                case 200:
+                                case FrameRateOffset:
                                     _DV.Byte3 = br.ReadByte();
                                     _DV.Byte2 = br.ReadByte();
                                     _DV.Byte1 = br.ReadByte();
@@ -580,7 +580,7 @@ namespace ClassLib_Utilities.Files
                         // For example, 60 frames of 400 x 400 give a length of 2000 + 60 * 320000
                         // = 19202000, and (19202000 - 2000) / 2 / 160000 = 60. Because _FrameCount
                         // is a double, a partial trailing frame gives a fractional count.
-                        _FrameCount = (fs.Length - 2000) / 2;
+                        _FrameCount = (fs.Length - FrameOffset) / 2;
                         _FrameCount = _FrameCount / (Width * Height);
                         br.Close();
                         fs.Close();

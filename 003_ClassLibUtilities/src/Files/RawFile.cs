@@ -395,7 +395,7 @@ namespace ClassLib_Utilities.Files
 				{
 					using (BinaryWriter _BinaryWriter = new BinaryWriter(_FileStream))
 					{
-						while (_FileStream.Length < 2000) _BinaryWriter.Write(0);
+						while (_FileStream.Length < FrameOffset) _BinaryWriter.Write(0);
 
 						// Device ID is limited to 9 characters so it ends before the first
 						// wavelength field at offset 10.

@@ -76,7 +76,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
         /// Stage Z for picking each hotel tray, indexed by tray number - 1. These are the same
         /// values as Y_BUFFER through Y_Tray3.
         /// </summary>
-        private static readonly int[] ZTray = { 68, 124, 159, 194, 229, 264 };
+        private static readonly int[] ZTray = { Y_BUFFER, Y_WASTE, Y_MARKER, Y_Tray1, Y_Tray2, Y_Tray3 };
 
         private const int Y_Up = 2;         // top of hotel area
         private const int Y_Up2 = 22;       // top of hotel area
