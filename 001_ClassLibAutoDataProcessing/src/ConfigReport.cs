@@ -288,8 +288,7 @@ namespace ClassLib_AutoDataProcessing
             }
             sbArgs.Append("\"export path:" + exportPath + "\" ");
             sbArgs.Append("\"userid:" + StripQuotes(userid) + "\" ");
-            string args = sbArgs.ToString();
-            return args;
+            return sbArgs.ToString();
         }
 
         private int LoadPlugins()

@@ -194,7 +194,7 @@ namespace ClassLib_HW
         {
             bool success = true;
             flowRate = rate;
-            clsSimData.SetFlRate = (double)rate;
+            clsSimData.SetFlRate = rate;
             return success;
         }
 

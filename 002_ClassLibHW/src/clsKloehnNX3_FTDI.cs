@@ -531,7 +531,7 @@ namespace ClassLib_HW
                         // flowRate and the simulator rate change only after the pump acknowledges
                         // the command.
                         flowRate = rate;
-                        clsSimData.SetFlRate = (double)rate;
+                        clsSimData.SetFlRate = rate;
                         consecErrors = 0; // No errors
                         retries = 0; // Good to go
                     }

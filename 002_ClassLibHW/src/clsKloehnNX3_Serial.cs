@@ -508,7 +508,7 @@ namespace ClassLib_HW
                         // The stored and simulator rates change only after the command is
                         // acknowledged.
                         flowRate = rate;
-                        clsSimData.SetFlRate = (double)rate;
+                        clsSimData.SetFlRate = rate;
                         consecErrors = 0; // No errors
                         retries = 0; // Good to go
                     }

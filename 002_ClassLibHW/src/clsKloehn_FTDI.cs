@@ -531,7 +531,7 @@ namespace ClassLib_HW
                     {
                         success = true;
                         this.flowRate = rate;
-                        clsSimData.SetFlRate = (double)rate;
+                        clsSimData.SetFlRate = rate;
                         consecErrors = 0;
                         retry = 0;
                     }

@@ -606,7 +606,7 @@ namespace ClassLib_HW
                     {
                         goodResult = true;
                         flowRate = rate;
-                        clsSimData.SetFlRate = (double)rate;
+                        clsSimData.SetFlRate = rate;
                         consecErrors = 0;
                         numTries = 0;
                     }

@@ -617,11 +617,11 @@ namespace ClassLib_HW
                             // NewLine ends the command
                             for (int ix = 0; ix < ChrStr.Length && !Complete; ix++)
                             {
-                                if (ChrStr[ix] == (char)NEWLINE)
+                                if (ChrStr[ix] == NEWLINE)
                                 {
                                     Complete = true;
                                     // clear out any extra crlf's before the next command (so on next read, it will read the command)
-                                    for (; (ix < ChrStr.Length && ChrStr[ix] <= (char)CARRIAGE_RETURN); ix++) ;
+                                    for (; (ix < ChrStr.Length && ChrStr[ix] <= CARRIAGE_RETURN); ix++) ;
                                     if (ix + 1 <= ChrStr.Length)
                                     {
                                         nextAck = ChrStr.Substring(ix);
@@ -631,7 +631,7 @@ namespace ClassLib_HW
                                 {
                                     // Control characters up to and including a carriage return are
                                     // dropped from the result.
-                                    if (ChrStr[ix] > (char)CARRIAGE_RETURN)
+                                    if (ChrStr[ix] > CARRIAGE_RETURN)
                                         Result += ChrStr[ix].ToString();
                                 }
                             }

@@ -353,7 +353,7 @@ namespace ClassLib_HW
                         flowRate = rate;
                         // The simulation display receives the requested rate, not the clamped
                         // count.
-                        clsSimData.SetFlRate = (double)rate;
+                        clsSimData.SetFlRate = rate;
                         consecErrors = 0;
                         numTries = 0;
                     }

@@ -327,7 +327,7 @@ namespace ClassLib_HW
                     {
                         RetVal = true;
                         flowRate = rate;
-                        clsSimData.SetFlRate = (double)rate;
+                        clsSimData.SetFlRate = rate;
                         consecErrors = 0;
                         numTries = 0;
                     }

@@ -169,7 +169,7 @@ namespace ClassLib_Utilities
                     clsRawData = new clsRALMENEXRawFile(fname);
                 }
 
-                rfi = ((clsRALMENEXRawFile)clsRawData).RawInfo;
+                rfi = clsRawData.RawInfo;
                 // Nothing is plotted or listed unless all three are present; the form then stays
                 // blank without a message.
                 if (rfi.initCapPoss != null && clsRawData.BaselineFilteredData != null && clsRawData.AverageIntensity != null)
@@ -203,7 +203,7 @@ namespace ClassLib_Utilities
             {
                 clsRawData = new clsRALMENEXRawFile(raw);
 
-                rfi = ((clsRALMENEXRawFile)clsRawData).RawInfo;
+                rfi = clsRawData.RawInfo;
                 // The byte-array source needs at least two frames before anything is shown.
                 if (rfi.RawData.GetLength(0) > 1 && rfi.initCapPoss != null && clsRawData.BaselineFilteredData != null)
                 {

@@ -656,8 +656,7 @@ namespace ClassLib_Utilities
 
         private bool ExtractSCF(string fname)
         {
-            var result = false;
-            return result;
+            return false;
         }
 
         private bool ExtractCSV(string fname)

@@ -817,7 +817,7 @@ namespace FragmentAnalyzer
             holdingTray = 0;
             #endregion
             #region solutions
-            gel1Sz = (int)defGel1Sz;
+            gel1Sz = defGel1Sz;
             gel1Name = C_Config.defGel1Name;
             consumableBarcoding = defConsumableBarcoding;
             gel1Barcode = defGel1Barcode;

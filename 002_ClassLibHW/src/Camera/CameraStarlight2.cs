@@ -515,7 +515,7 @@ namespace ClassLib_HW.Camera
                 }
                 catch { ; }
               }
-              if ((object)timeLog != null)
+              if (timeLog != null)
               {
                 TotCam = DateTime.Now;
                 expTook = (int)(TotCam - Now).TotalMilliseconds;

@@ -515,7 +515,7 @@ namespace ClassLib_HW.Pumps
                 {
                     ok = true;
                     flowRate = rate;
-                    clsSimData.SetFlRate = (double)rate;
+                    clsSimData.SetFlRate = rate;
                     consecErrors = 0;
                     tryCount = 0;
                 }

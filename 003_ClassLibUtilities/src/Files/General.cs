@@ -183,8 +183,7 @@ namespace ClassLib_Utilities.Files
 
             // Gives, for example, Prefix + "2024 03 07 09H 05M" + Suffix + ".csv"; the spaces and
             // the H and M markers are part of the format that other code may parse.
-            string RET = Prefix + Year + " " + Month + " " + Day + " " + Hour + "H " + Minute + "M" + Suffix + Extension;
-            return RET;
+            return Prefix + Year + " " + Month + " " + Day + " " + Hour + "H " + Minute + "M" + Suffix + Extension;
         }
 
         /// <summary>
@@ -202,8 +201,7 @@ namespace ClassLib_Utilities.Files
             string Month = dateTime.Month.ToString().PadLeft(2, '0'); //MM
             string Day = dateTime.Day.ToString().PadLeft(2, '0'); //dd
 
-            string RET = Prefix + Year + " " + Month + " " + Day + Suffix;
-            return RET;
+            return Prefix + Year + " " + Month + " " + Day + Suffix;
         }
 
         /// <summary>
@@ -222,8 +220,7 @@ namespace ClassLib_Utilities.Files
             string Minute = dateTime.Minute.ToString().PadLeft(2, '0'); //mm
 
             // Holds only hour and minute, so two runs in the same minute get the same name.
-            string RET = Prefix + Hour + "H " + Minute + "M" + Suffix;
-            return RET;
+            return Prefix + Hour + "H " + Minute + "M" + Suffix;
         }
 
         /// <summary>

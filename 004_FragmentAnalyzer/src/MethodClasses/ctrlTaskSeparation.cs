@@ -510,7 +510,7 @@ namespace FragmentAnalyzer.MethodClasses
             _RawFile.VacuumLevel = (byte)0;
             _RawFile.Direct = false;
             _RawFile.VACEbool = false;
-            _RawFile.VACEdouble = (double)0.0;
+            _RawFile.VACEdouble = 0.0;
             _RawFile.ReferenceCorrection = false;
             _RawFile.DetectionType = (ushort)2;
             _RawFile.PixelsPerFrame = Convert.ToUInt16(_SelBluePix.Width);
@@ -597,7 +597,7 @@ namespace FragmentAnalyzer.MethodClasses
         {
             try
             {
-                ushort[][] frame2D = (ushort[][])clsCameraConnect.Instance.Camera.Image2DArr;
+                ushort[][] frame2D = clsCameraConnect.Instance.Camera.Image2DArr;
 
                 if (_Frame2DRaw.Length != (frame2D.Length * frame2D[0].Length))
                     _Frame2DRaw = new ushort[(frame2D.Length * frame2D[0].Length)];

@@ -199,7 +199,7 @@ namespace FragmentAnalyzer.MethodClasses
 
                 // The vent opens before the syringe is driven back to zero.
                 AppInfo.ValveResVent.ValveOpen();
-                System.Threading.Thread.Sleep((int)50);
+                System.Threading.Thread.Sleep(50);
                 if (!AppInfo.SyringePump.SetFlowRate((double)C_Config.emptyResRate))
                 {
                     throw (new Exception("Error setting flow:" + C_Config.emptyResRate));
@@ -295,7 +295,7 @@ namespace FragmentAnalyzer.MethodClasses
             _ = AppInfo.SyringePump.SetSyringePos(syringeVolume_uL);
             System.Threading.Thread.Sleep(100);
             _ = AppInfo.PressTrans.ReadPressure(out pressure);
-            System.Threading.Thread.Sleep((int)80);
+            System.Threading.Thread.Sleep(80);
             DateTime timeStart = DateTime.Now;
             while (timeOut > DateTime.Now & !flagCancel)
             {
@@ -335,13 +335,13 @@ namespace FragmentAnalyzer.MethodClasses
                             // lasts InjTime seconds from that moment; flag makes the switch to the
                             // hold rate happen only once.
                             timeOut = DateTime.Now.AddSeconds(InjTime);
-                            System.Threading.Thread.Sleep((int)50);
+                            System.Threading.Thread.Sleep(50);
                             startRate = C_Config.holdPressRate;
                             if (!AppInfo.SyringePump.SetFlowRate(startRate))
                             {
                                 throw (new Exception("Error setting flow rate: " + startRate));
                             }
-                            System.Threading.Thread.Sleep((int)50);
+                            System.Threading.Thread.Sleep(50);
                         }
                     }
 
