@@ -84,7 +84,7 @@ namespace FragmentAnalyzer.Tests
         public void EditorsShowTheShippedDefaultMethodsAndBuildTheTasksTheyRun()
         {
             // As the build puts them in the program's Methods folder (a read writes missing keys into the file).
-            string methods = Path.Combine(Path.GetDirectoryName(typeof(MethodWindowTests).Assembly.Location), "../../../../004_FragmentAnalyzer/bin/Methods/");
+            string methods = Path.Combine(Path.GetDirectoryName(typeof(MethodWindowTests).Assembly.Location), "../../../../FragmentAnalyzer/bin/Methods/");
             using (FormEditSep frm = new FormEditSep(methods + "33cm/Default Separation.mthds"))
             {
                 frm.Show();

@@ -38,7 +38,7 @@ namespace FragmentAnalyzer.Tests
             string bin = Directory.CreateDirectory(Path.Combine(root, "bin")).FullName;
             foreach (string f in Directory.GetFiles(here).Concat(Directory.GetFiles(Path.GetDirectoryName(runner))).Where(f => !f.EndsWith(".db3")))
                 File.Copy(f, Path.Combine(bin, Path.GetFileName(f)), true);
-            string methods = Path.GetFullPath(Path.Combine(here, "../../../../004_FragmentAnalyzer/Methods"));
+            string methods = Path.GetFullPath(Path.Combine(here, "../../../../FragmentAnalyzer/Methods"));
             foreach (string f in Directory.GetFiles(methods, "*", SearchOption.AllDirectories))
             {
                 string to = Path.Combine(root, "Methods", f.Substring(methods.Length + 1));
