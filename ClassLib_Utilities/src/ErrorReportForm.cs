@@ -68,7 +68,7 @@ namespace ClassLib_Utilities
             FormDateSelect dateSelect = new FormDateSelect();
             DateTime dFrom = DateTime.Now.AddDays(-7);
             DateTime dTo = DateTime.Now;
-            bool blTimeStamp = false;
+            bool blAllEntries = false;
             bool blOneDay = false;
             // EventDate comes back as text and is parsed below with DateTime.Parse under the
             // current culture.
@@ -79,13 +79,13 @@ namespace ClassLib_Utilities
                                                                               Resources.DatabasePassword +
                                       ";Version=3;DateTimeKind=Utc";
 
-            if (dateSelect.GetDateRange(ref dFrom, ref dTo, ref blTimeStamp, ref blOneDay))
+            if (dateSelect.GetDateRange(ref dFrom, ref dTo, ref blAllEntries, ref blOneDay))
             {
                 SysLog.ErrorLogDataTable errorLogTable = new SysLogTableAdapters.ErrorLogTableAdapter().GetData();
                 List<SysLog.ErrorLogRow> eList = null;
 
-                // A time-stamp selection takes every row, with no date filter.
-                if (blTimeStamp)
+                // "All entries" takes every row, with no date filter.
+                if (blAllEntries)
                 {
                     eList = errorLogTable.OrderBy(p => p.AutoKey).ToList();
                 }
@@ -134,7 +134,7 @@ namespace ClassLib_Utilities
                 foreach (DataRow row in tempTable.Rows)
                 {
                     DateTime eventDate = DateTime.Parse(row["EventDate"].ToString());
-                    if (blTimeStamp)
+                    if (blAllEntries)
                     {
                         RowsToCopy.Add(row);
                     }

@@ -85,7 +85,7 @@ namespace ClassLib_Utilities
             DateTime dFrom = DateTime.Now.AddDays(-7);
             DateTime dTo = DateTime.Now;
 
-            bool chkTodaysEvents = false;
+            bool chkAllEntries = false;
             bool chkDateEvents = false;
 
             // DateTimeKind=Utc makes System.Data.SQLite read stored dates as UTC.
@@ -93,13 +93,13 @@ namespace ClassLib_Utilities
                                                  + ";Password=" + Resources.DatabasePassword + ";Version=3;DateTimeKind=Utc";
 
             // A false result closes the form without building a report.
-            if(fds.GetDateRange(ref dFrom, ref dTo, ref chkTodaysEvents, ref chkDateEvents))
+            if(fds.GetDateRange(ref dFrom, ref dTo, ref chkAllEntries, ref chkDateEvents))
             {
                 // Get events from SysLog.db3 by queries
                 SysLog.EventLogDataTable eld1 = new SysLogTableAdapters.EventLogTableAdapter().GetData();
                 List<SysLog.EventLogRow> eList;
 
-                if(chkTodaysEvents)
+                if(chkAllEntries)
                 {
                     eList = eld1.OrderBy(p => p.AutoKey).ToList();
                 }
@@ -150,7 +150,7 @@ namespace ClassLib_Utilities
                 foreach (DataRow ttr in tempTable.Rows)
                 {
                     DateTime datetime = DateTime.Parse(ttr["EventDate"].ToString());
-                    if (chkTodaysEvents)
+                    if (chkAllEntries)
                     {
                         rowList.Add(ttr);
                     }
