@@ -591,20 +591,6 @@ namespace ClassLib_HW
             return ret;
         }
 
-        /// <summary>
-        /// SendCommand and the reply it leaves in rcvAck, under one lock, so that another thread's
-        /// command cannot overwrite the reply before it is read.
-        /// </summary>
-        private bool SendCommand(string command, string ack, out string reply)
-        {
-            lock (mLock)
-            {
-                bool sent = SendCommand(command, ack);
-                reply = rcvAck;
-                return sent;
-            }
-        }
-
         //**************************************************************************
         //  getInt
         //**************************************************************************
@@ -619,10 +605,10 @@ namespace ClassLib_HW
                 // text and "=". For example, with ack "*" and command "CNT", a reply "*CNT=42"
                 // leaves "42". Removing the command is case-sensitive, but rcvAck has been
                 // upper-cased, so this works only when the command is already in upper case.
-                string reply;
-                if (SendCommand(command, command, out reply))
+                lock (mLock)
+                if (SendCommand(command, command))
                 {
-                    txt = reply.Replace(ackChar, "");
+                    txt = rcvAck.Replace(ackChar, "");
                     txt = txt.Replace(command, "");
                     txt = txt.Replace("=", "");
                     // An empty value is not logged and not re-thrown, so the caller gets 0. A
@@ -673,10 +659,10 @@ namespace ClassLib_HW
             string txt = "";
             try
             {
-                string reply;
-                if (SendCommand(command, command, out reply))
+                lock (mLock)
+                if (SendCommand(command, command))
                 {
-                    txt = reply.Replace(ackChar, "");
+                    txt = rcvAck.Replace(ackChar, "");
                     txt = txt.Replace(command, "");
                     txt = txt.Replace("=", "");
 
@@ -713,10 +699,10 @@ namespace ClassLib_HW
 
             try
             {
-                string reply;
-                if (SendCommand(command, "", out reply))
+                lock (mLock)
+                if (SendCommand(command, ""))
                 {
-                    rval = reply.Trim();
+                    rval = rcvAck.Trim();
                 }
                 else
                 {
