@@ -547,7 +547,6 @@ namespace ClassLib_Utilities.Files
                                     while ((c = br.ReadChar()) != 0)
                                     {
                                         Temp.Add(c);
-                                        i++;
                                     }
                                     i = (int)fs.Position - 1;
                                     DateCreated = new string(Temp.ToArray());
@@ -558,7 +557,6 @@ namespace ClassLib_Utilities.Files
                                     while ((c = br.ReadChar()) != 0)
                                     {
                                         Temp.Add(c);
-                                        i++;
                                     }
                                     i = (int)fs.Position - 1;
                                     TimeCreated = new string(Temp.ToArray());

@@ -707,7 +707,6 @@ namespace ClassLib_Utilities.Files
 									while ((c = _BinaryReader.ReadChar()) != '\0')
 									{
 										strList.Add(c);
-										i++;
 									}
 									i = (int)_FileStream.Position - 1;
 									this.DateCreated = new string(strList.ToArray());
@@ -719,7 +718,6 @@ namespace ClassLib_Utilities.Files
 									while ((c = _BinaryReader.ReadChar()) != '\0')
 									{
 										strList.Add(c);
-										i++;
 									}
 									i = (int)_FileStream.Position - 1;
 									this.TimeCreated = new string(strList.ToArray());

@@ -296,7 +296,6 @@ namespace FragmentAnalyzer.MethodClasses
             System.Threading.Thread.Sleep(100);
             _ = AppInfo.PressTrans.ReadPressure(out pressure);
             System.Threading.Thread.Sleep(80);
-            DateTime timeStart = DateTime.Now;
             while (timeOut > DateTime.Now & !flagCancel)
             {
                 if (debugLog != null)
