@@ -41,37 +41,33 @@ namespace FragmentAnalyzer
 
         private void HandleHittingLoginCap(object sender, EventArgs e)
         {
-            // proceed if not the login bypass user IDs
-            if (login.userID != "ralmenex" && login.userID != "service")
+            // exit if cap is exceeded
+            if (!login.Enabled && Method().Status != TRunStatus.Running && !main.RunQueue)
             {
-                // exit if cap is exceeded
-                if (!login.Enabled && Method().Status != TRunStatus.Running && !main.RunQueue)
-                {
-                    // This check comes before the disabling step below, so the exit happens on a
-                    // later tick, never on the tick that disables the form.
-                    timer.Stop();
-                    Environment.Exit(0);
-                }
+                // This check comes before the disabling step below, so the exit happens on a
+                // later tick, never on the tick that disables the form.
+                timer.Stop();
+                Environment.Exit(0);
+            }
 
-                // disable if cap will be exceeded
-                if (AttemptedLoginCount() >= maxLoginAttempts)
+            // disable if cap will be exceeded
+            if (AttemptedLoginCount() >= maxLoginAttempts)
+            {
+                if (Method().Status == TRunStatus.Running || main.RunQueue)
                 {
-                    if (Method().Status == TRunStatus.Running || main.RunQueue)
+                    if (login.InvokeRequired)
                     {
-                        if (login.InvokeRequired)
+                        if (login.Enabled)
                         {
-                            if (login.Enabled)
-                            {
-                                // Elapsed runs on a pool thread, so the form is changed through
-                                // Invoke. The Enabled check skips repeated cross-thread calls on
-                                // later ticks.
-                                login.Invoke(new System.Windows.Forms.MethodInvoker(() => login.Enabled = false));
-                            }
+                            // Elapsed runs on a pool thread, so the form is changed through
+                            // Invoke. The Enabled check skips repeated cross-thread calls on
+                            // later ticks.
+                            login.Invoke(new System.Windows.Forms.MethodInvoker(() => login.Enabled = false));
                         }
-                        else
-                        {
-                            login.Enabled = false;
-                        }
+                    }
+                    else
+                    {
+                        login.Enabled = false;
                     }
                 }
             }
