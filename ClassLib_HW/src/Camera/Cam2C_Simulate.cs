@@ -26,6 +26,7 @@ namespace ClassLib_HW.Camera
 		private volatile bool _StopExp = false;
 		private int _FrameIdx = 0;
 		private Thread _ExpRtn = null;
+		private object myLock = new object();
 
 		public override bool IsConnected { get { return _IsConnected; } }
 
@@ -110,8 +111,9 @@ namespace ClassLib_HW.Camera
         }
         protected virtual void InitializeImageArrays()
 		{
-			// The lock is on the old array, but the field is then replaced, so later callers lock
-			// the new object and are not serialised against a caller still holding the old one.
+			// Locks myLock, which OnReadImage also takes, and the old _Image2DArr instance, which
+			// is replaced inside the lock.
+			lock (myLock)
 			lock (_Image2DArr)
 			{
 				try
@@ -181,6 +183,7 @@ namespace ClassLib_HW.Camera
 
             // Reads two consecutive frames: the first fills the main and blue arrays, the next
             // fills the red array. Each read advances _FrameIdx and wraps it to 0 at FrameCount.
+            lock (myLock)
             lock (_Image2DArr)
 			{
 				try
