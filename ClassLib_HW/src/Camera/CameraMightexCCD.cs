@@ -309,6 +309,7 @@ namespace ClassLib_HW.Camera
                     if (running && IsConnected && !gotOne[currImage])
                     {
                         lock (myLock)
+                        lock (pixels[currImage])
                         {
                             double msec = (DateTime.Now - start).TotalMilliseconds;
                             if (msec >= frame_ms - 1 && count > 0)
