@@ -139,6 +139,8 @@ namespace ClassLib_HW.Camera
                 //we need to set the exposure here =>This is when the experiment is done
                 if (IsConnected)
                 {
+                    running = false;
+                    if (Cnct != null && Cnct.IsAlive) Cnct.Join();
                     myCam.SetExposureTime((int)this.ExposureMilliSec);
 
                     // The frame period is recomputed, so an FPS change after Connect takes effect
@@ -164,7 +166,7 @@ namespace ClassLib_HW.Camera
                         debugLog.Log("StartExposure success");
                     Cnct = new System.Threading.Thread(new System.Threading.ThreadStart(threadFunc));
                     Cnct.Priority = ThreadPriority.Highest;
-                    running = false;
+                    running = true;
                     start = DateTime.Now;
                     Cnct.Start();
                 }
@@ -301,7 +303,6 @@ namespace ClassLib_HW.Camera
         /// </summary>
         private void threadFunc()
         {
-            running = true;
             try
             {
                 while (running)
