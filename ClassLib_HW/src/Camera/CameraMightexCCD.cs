@@ -96,6 +96,7 @@ namespace ClassLib_HW.Camera
         {
             try
             {
+                running = false;
                 if (IsConnected)
                 {
                     // Stop grabbing and stop camera engine before leave
