@@ -69,6 +69,15 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void SavitzkyGolay_KeepsAConstantAtTheStart()
+        {
+            // The first samples have fewer than 16 points to their left.
+            var sg = new clsSGFilter();
+            sg.Filter(Enumerable.Repeat(100.0, 60).ToArray(), out double[] flat);
+            Assert.All(flat, v => Assert.Equal(100, v, 6));
+        }
+
+        [Fact]
         public void Spikes_AreReplacedByNeighbours()
         {
             double[] d = { 100, 100, 50000, 100, 100, 100 };

@@ -188,7 +188,7 @@ namespace ClassLib_Utilities.Filters
 
         public void Filter(double[] plst1, out double[] plst2)
         {
-            double val;
+            double val, lost;
             int[] ld = new int[m_np+2];
             
             ld[0] = 0;
@@ -218,14 +218,17 @@ namespace ClassLib_Utilities.Filters
             for (int i = 1; i < cLength - m_nr; i++)
             {
                 val = 0;
+                lost = 0;
                 for (int j = 1; j <= m_nl + m_nr + 1; j++)
                 {
-                    // Points before the start of the data are skipped, and the remaining weights
-                    // are not rescaled.
+                    // Points before the start of the data are skipped, and the remaining weights,
+                    // which with the skipped ones sum to 1, are rescaled to sum to 1.
                     if((i+ld[j]) > 0)
                         val += m_c[j] * plst1[i + ld[j] - 1];
+                    else
+                        lost += m_c[j];
                 }
-                plst2[newIndx++] = val;
+                plst2[newIndx++] = val / (1 - lost);
             }
         }
     }
