@@ -140,6 +140,9 @@ namespace ClassLib_Utilities
                 // anything else is read as a raw file.
                 if (Path.GetExtension(fname).Equals(".db3"))
                 {
+                    // No raw file path is kept for a database, so OK cannot save into a raw file
+                    // opened before it.
+                    rawFilePath = string.Empty;
                     using (SQLiteConnection conn = new SQLiteConnection("DataSource=" + fname +
                         ";Password=" + Properties.Resources.DatabasePassword))
                     {

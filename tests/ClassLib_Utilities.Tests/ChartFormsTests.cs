@@ -163,6 +163,24 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void OkOnADatabaseOpenedAfterARawFileLeavesTheRawFileAsItWas()
+        {
+            string raw = WriteRun();
+            clsResultsDB.RawtoDB(dir);
+            byte[] before = File.ReadAllBytes(raw);
+            var frames = new FormViewFrames(raw);
+            frames.Show();
+            typeof(FormViewFrames).GetMethod("ShowFileCapInfo", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(bool) }, null)
+                .Invoke(frames, new object[] { Path.ChangeExtension(raw, "db3"), false });
+            Assert.Equal(new[] { "5", "40" }, Listed(frames));
+            Call(frames, "btnOK_Click", frames, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, frames.DialogResult);
+            Assert.Equal(new ushort[] { 5, 40 }, frames.CapLocations);
+            Assert.Equal(before, File.ReadAllBytes(raw));
+            frames.Dispose();
+        }
+
+        [Fact]
         public void GelViewContrastFollowsTheContrastForm()
         {
             var graph = new Graph { Size = new Size(400, 300) };
