@@ -1179,7 +1179,9 @@ namespace ClassLib_Utilities
         // Item Field UInt16 Data to Record
         private void UInt16ArrayFieldToRec(ref Byte[] buf, ref TItemRecord rec, BinaryWriter bw, UInt16[] data, Int32 idx, eDataTypes dt)
         {
-            if(data != null && data.Length > 0)
+            // An empty array, as a channel with no peaks gives, still gets a record of count 0 here
+            // and in the Int32 and float helpers, so the lists read back keep one entry per channel.
+            if(data != null)
             {
                 rec = CreateBlankRec(idx);
                 rec.type = (Byte)dt;
@@ -1193,7 +1195,7 @@ namespace ClassLib_Utilities
         // Item Field Int32 Data to Record
         private void Int32ArrayFieldToRec(ref Byte[] buf, ref TItemRecord rec, BinaryWriter bw, Int32[] data, Int32 idx, eDataTypes dt)
         {
-            if(data != null && data.Length > 0)
+            if(data != null)
             {
                 rec = CreateBlankRec(idx);
                 rec.type = (Byte)dt;
@@ -1207,7 +1209,7 @@ namespace ClassLib_Utilities
         // Item Field Single Data to Record
         private void FloatArrayFieldToRec(ref Byte[] buf, ref TItemRecord rec, BinaryWriter bw, Single[] data, Int32 idx)
         {
-            if(data != null && data.Length > 0)
+            if(data != null)
             {
                 rec = CreateBlankRec(idx);
                 rec.type = (Byte)eDataTypes.dtFloat;

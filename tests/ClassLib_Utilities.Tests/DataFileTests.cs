@@ -193,6 +193,32 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void ContainerFileKeepsAChannelWithNoPeaks()
+        {
+            // Channel 1 found no peaks; channel 2 two, whose areas fit inline in the record.
+            string file = Path.Combine(dir, "peaks" + cls_RALMENEX_CDF.Extension);
+            var cdf = new cls_RALMENEX_CDF();
+            cdf.DevName = "FA";
+            cdf.DyeWL = new short[] { 470, 520, 570, 620 };
+            cdf.pkIdxList.Add(new short[0]);
+            cdf.pkIdxList.Add(new short[] { 12, 40 });
+            cdf.pkAreaList.Add(new float[0]);
+            cdf.pkAreaList.Add(new float[] { 1.5f, 2.5f });
+            Assert.True(cdf.write(file));
+
+            var back = new cls_RALMENEX_CDF();
+            Assert.True(back.read(file));
+            Assert.Equal("FA", back.DevName);
+            Assert.Equal(new short[] { 470, 520, 570, 620 }, back.DyeWL);
+            Assert.Equal(2, back.pkIdxList.Count);
+            Assert.Empty(back.pkIdxList[0]);
+            Assert.Equal(new short[] { 12, 40 }, back.pkIdxList[1]);
+            Assert.Equal(2, back.pkAreaList.Count);
+            Assert.Empty(back.pkAreaList[0]);
+            Assert.Equal(new float[] { 1.5f, 2.5f }, back.pkAreaList[1]);
+        }
+
+        [Fact]
         public void TraceFileWritesAndReadsBackTheTraces()
         {
             string file = Path.Combine(dir, "A01" + cls_FSA.Extension);
