@@ -52,7 +52,7 @@ namespace ClassLib_Utilities
         private static string capSN = "[None]";
         /// <summary>
         /// Next free position for out-of-line tag payloads during write; reset to 128 at every
-        /// write.
+        /// write, then set to the end of the directory before the directory is written.
         /// </summary>
         private static int dataOffset = 128;
 
@@ -122,8 +122,9 @@ namespace ClassLib_Utilities
             return rt;
         }
         /// <summary>
-        /// Layout: signature, traces from byte 250, then the tag directory, and finally the root
-        /// entry rewritten at byte 6 pointing to it. Returns true once the file is written.
+        /// Layout: signature, traces from byte 250, then the tag directory and the payloads too
+        /// large to sit inline, and finally the root entry rewritten at byte 6 pointing to the
+        /// directory. Returns true once the file is written.
         /// </summary>
         public static bool write(string fileName)
         {
@@ -243,9 +244,10 @@ namespace ClassLib_Utilities
                         drList.Add(dr);
                     }
 
-                    // The directory starts wherever writing ended, after all traces and any
-                    // payload placed past it.
+                    // The directory starts where the traces end, and the payloads larger than 4
+                    // bytes follow it, so none of them overwrites a trace.
                     loc = (int)bw.BaseStream.Position;
+                    dataOffset = loc + drList.Count * 28;
                     for (int k = 0; k < drList.Count; k++)
                     {
                         writeDirEntry(bw, drList[k]);

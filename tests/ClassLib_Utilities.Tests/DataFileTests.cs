@@ -237,5 +237,28 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal(new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } }, cls_FSA.TraceData);
             Assert.Equal("DNA 35-5000 bp assay", cls_FSA.AssayName);
         }
+
+        [Fact]
+        public void TraceFileWithLongTextsKeepsItsTraces()
+        {
+            // The names and texts together take well over the 122 bytes between the header and byte 250.
+            string file = Path.Combine(dir, "B01" + cls_FSA.Extension);
+            string content = string.Join(", ", Enumerable.Range(1, 12).Select(i => "fragment " + i));
+            cls_FSA.TraceData = new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } };
+            cls_FSA.DyeCount = 2;
+            cls_FSA.DyeNames = new string[] { "6-FAM", "ROX-500" };
+            cls_FSA.Well = "B01";
+            cls_FSA.AssayName = "DNA 35-5000 bp assay";
+            cls_FSA.AssayContent = content;
+            cls_FSA.CapSN = "CAP-0042-LONG-SERIAL";
+            Assert.True(cls_FSA.write(file));
+
+            cls_FSA.TraceData = null;
+            Assert.True(cls_FSA.read(file));
+            Assert.Equal(new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } }, cls_FSA.TraceData);
+            Assert.Equal(content, cls_FSA.AssayContent);
+            Assert.Equal("CAP-0042-LONG-SERIAL", cls_FSA.CapSN);
+            cls_FSA.AssayContent = null;
+        }
     }
 }
