@@ -571,7 +571,7 @@ namespace ClassLib_Utilities
         }
         /// <summary>
         /// Reads the directory named by the root entry, elementsize bytes apart. Parse errors are
-        /// logged and swallowed, leaving any entries not yet read as default structs.
+        /// logged and thrown on, so read fails rather than read traces by an earlier file's tags.
         /// </summary>
         private static int readTags(BinaryReader br, DirEntry drEntry)
         {
@@ -600,6 +600,7 @@ namespace ClassLib_Utilities
             catch (Exception ex)
             {
                 clsLog.ErrorLog("readTags", ex.Message);
+                throw;
             }
             return tags.Length;
         }

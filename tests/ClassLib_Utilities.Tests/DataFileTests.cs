@@ -260,5 +260,26 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal("CAP-0042-LONG-SERIAL", cls_FSA.CapSN);
             cls_FSA.AssayContent = null;
         }
+
+        [Fact]
+        public void TraceFileCutShortFailsToReadAfterAnotherFile()
+        {
+            // A good two-dye file read first, then a one-dye file whose directory is cut off in its fourth entry.
+            string first = Path.Combine(dir, "C01" + cls_FSA.Extension), second = Path.Combine(dir, "C02" + cls_FSA.Extension);
+            cls_FSA.TraceData = new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } };
+            cls_FSA.DyeCount = 2;
+            cls_FSA.DyeNames = new string[] { "FAM", "ROX" };
+            Assert.True(cls_FSA.write(first));
+            cls_FSA.TraceData = new short[1, 100];
+            cls_FSA.DyeCount = 1;
+            Assert.True(cls_FSA.write(second));
+            byte[] bytes = File.ReadAllBytes(second);
+            int dirOffset = (bytes[26] << 24) | (bytes[27] << 16) | (bytes[28] << 8) | bytes[29];
+            File.WriteAllBytes(second, bytes.Take(dirOffset + 3 * 28 + 10).ToArray());
+
+            Assert.True(cls_FSA.read(first));
+            Assert.False(cls_FSA.read(second));
+            Assert.Null(cls_FSA.TraceData);
+        }
     }
 }
