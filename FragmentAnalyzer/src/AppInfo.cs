@@ -447,9 +447,9 @@ namespace FragmentAnalyzer
             // Shown once the bar is full and before the wait form closes.
             showErrorLog();
 
-            // Relies on InitVentValve having created swUvLamp. The lamp is switched on at the end
-            // of start-up unless it is already open.
-            if (SwUvLamp.ValveStat != TValveStat.VALVE_OPEN)
+            // swUvLamp is null when platform initialization failed before InitVentValve. The lamp
+            // is switched on at the end of start-up unless it is already open.
+            if (SwUvLamp != null && SwUvLamp.ValveStat != TValveStat.VALVE_OPEN)
             {
                 SwUvLamp.ValveOpen();
             }
