@@ -62,5 +62,29 @@ namespace FragmentAnalyzer.Tests
                 Assert.Equal(string.Empty, task.ErrorMsg);
             }
         }
+
+        class FailingSupply : clsHVBase
+        {
+            public override bool ReadCurrent(out double Value) => throw new System.Exception("supply fault");
+        }
+
+        [Fact]
+        public void PrerunWithAFailingSupplyReportsTheError()
+        {
+            var hvSupply = typeof(AppInfo).GetProperty(nameof(AppInfo.HvSupply));
+            object sim = hvSupply.GetValue(null);
+            hvSupply.SetValue(null, new FailingSupply());
+            try
+            {
+                var prerun = new ctrlTaskPrerun();
+                prerun.SetParams(7000, 1);
+                SimInstrument.Run(prerun);
+                Assert.Equal("supply fault", prerun.ErrorMsg);
+            }
+            finally
+            {
+                hvSupply.SetValue(null, sim);
+            }
+        }
     }
 }

@@ -178,6 +178,7 @@ namespace FragmentAnalyzer.MethodClasses
             catch (Exception e)
             {
                 ClassLib_Utilities.clsLog.ErrorLog("Exception", "Task [" + taskName + "] " + e.Message);
+                errorMsg = e.Message;
             }
             finally
             {
