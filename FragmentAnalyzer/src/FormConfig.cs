@@ -2166,16 +2166,12 @@ namespace FragmentAnalyzer
         /// </summary>
         private void SaveTrayPositions()
         {
-            // The count is looked up from NumCapOptions by list position. For ProteoAnalyzer it is
-            // replaced below by parsing the item text.
-            int devIdx = comboNumCaps.SelectedIndex;
-            int numCaps = AppInfo.NumCapOptions[devIdx];
+            // The count is parsed from the item text, as btnSaveDevice_Click does, since the list
+            // positions differ between instrument types.
+            int numCaps = int.Parse(comboNumCaps.SelectedItem.ToString());
             char row;
             int r, t;
             FS10K_StagePositions pos;
-
-            if(deviceTypeSelection.SelectedItem.Equals("ProteoAnalyzer"))
-                numCaps = int.Parse(comboNumCaps.SelectedItem.ToString());
 
             // An empty row falls back to 'A'.
             row = 'A';

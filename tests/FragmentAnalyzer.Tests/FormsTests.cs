@@ -88,6 +88,24 @@ namespace FragmentAnalyzer.Tests
         }
 
         [Fact]
+        public void DeviceSettingsOfTheSecondTypeSaveTheTrayOfTheCountChosen()
+        {
+            C_Config.PosBuf12 = FS10K_StagePositions.Tray1A;
+            ShowAndClose(new FormConfig(), f =>
+            {
+                // The second type's count list begins with an extra "96".
+                Find<ComboBox>(f, "deviceTypeSelection").SelectedIndex = 1;
+                typeof(FormConfig).GetMethod("InitDevSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                Find<ComboBox>(f, "comboNumCaps").SelectedItem = "12";
+                Find<ComboBox>(f, "comboTrayBuf").SelectedIndex = 2;
+                Find<ComboBox>(f, "comboRowBuf").SelectedIndex = 1;
+                typeof(FormConfig).GetMethod("SaveTrayPositions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+            });
+            Assert.Equal(AppInfo.GetAbsStagePos(1, 2), C_Config.PosBuf12);
+            C_Config.ReadConfiguration();
+        }
+
+        [Fact]
         public void AdvancedConfigurationSavesToTheIni()
         {
             int dipDelay = C_Config.dipDelay;
