@@ -10,8 +10,7 @@ namespace ClassLib_HW
 {
     /// <summary>
     /// Serial version of the pump driver; it differs from the FTDI class in that it sets no initial
-    /// flow rate during init, sends a fractional velocity, and flags simulation only at the
-    /// reservoir port.
+    /// flow rate during init and flags simulation only at the reservoir port.
     /// </summary>
     public class clsKloehn_Serial : clsKloehnBase
     {
