@@ -119,7 +119,7 @@ namespace FragmentAnalyzer
             checkBaseline.Checked = correctBaseline;
 
             // close UV
-            if (AppInfo.SwUvLamp.ValveStat == TValveStat.VALVE_CLOSED)
+            if (AppInfo.SwUvLamp.ValveStat != TValveStat.VALVE_CLOSED)
             {
                 // close
                 AppInfo.SwUvLamp.ValveClose();

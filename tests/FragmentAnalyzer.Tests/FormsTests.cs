@@ -62,6 +62,15 @@ namespace FragmentAnalyzer.Tests
             }
         }
 
+        /// <summary>The capillary alignment opens with the UV lamp switch closed, whatever it was before.</summary>
+        [Fact]
+        public void CapillaryAlignmentClosesAnOpenUvLampSwitch()
+        {
+            AppInfo.SwUvLamp.ValveOpen();
+            ShowAndClose(new FormCapillaryAlignment());
+            Assert.Equal(ClassLib_HW.TValveStat.VALVE_CLOSED, AppInfo.SwUvLamp.ValveStat);
+        }
+
         [Fact]
         public void SolutionVolumesAndConditioningMethodsSave()
         {
