@@ -638,10 +638,10 @@ namespace FragmentAnalyzer {
                 ShowLevels();
             }
             catch (Exception ex) {
-                // Any exception is shown once and then latches errorState, so the same failure is
-                // not reported again every 500 ms.
-                MessageBox.Show(ex.ToString());
+                // Any exception latches errorState before it is shown, so the ticks that go on
+                // behind the box, and every later one, do not report the same failure again.
                 errorState = true;
+                MessageBox.Show(ex.ToString());
             }
             finally {
                 timerBusy = false;
