@@ -419,9 +419,12 @@ namespace FragmentAnalyzer {
             int posIdx = listBoxStage.SelectedIndex;
             if (posIdx >= 0 && mStagePosIdx[posIdx] < AppInfo.Stage.PosNames.Length) {
                 // The whole form stays disabled until timer1_Tick sees the stage leave BUSY and
-                // sets Enabled back to true.
+                // sets Enabled back to true. BUSY is shown and taken as seen here, so a move that
+                // has ended by the next tick, or within SetPosition, still counts as leaving it.
                 Enabled = false;
                 AppInfo.Stage.SetPosition(mStagePosIdx[posIdx]);
+                prevstageStat = TStageStatus.Moving;
+                toolStripStatusLabel1.Text = translate.TranslateTStageStatus(prevstageStat);
             }
             timer1.Enabled = true;
         }

@@ -71,6 +71,22 @@ namespace FragmentAnalyzer.Tests
             Assert.Equal(ClassLib_HW.TValveStat.VALVE_CLOSED, AppInfo.SwUvLamp.ValveStat);
         }
 
+        /// <summary>A stage move that ends before a tick sees it moving still gives the form back.</summary>
+        [Fact]
+        public void HardwareTestIsEnabledAgainAfterAMoveEndedBetweenTicks()
+        {
+            Action wait = () => { for (DateTime end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20)) Application.DoEvents(); };
+            ShowAndClose(new FormHardwareTest(), f =>
+            {
+                wait();
+                Find<ListBox>(f, "listBoxStage").SelectedIndex = 1;
+                Find<Button>(f, "_StageMoveButton").PerformClick();
+                AppInfo.Stage.SimDone();
+                wait();
+                Assert.True(f.Enabled);
+            });
+        }
+
         [Fact]
         public void SolutionVolumesAndConditioningMethodsSave()
         {

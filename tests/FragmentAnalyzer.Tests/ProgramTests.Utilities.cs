@@ -56,7 +56,7 @@ namespace FragmentAnalyzer.Tests
                     Assert.False(f.Enabled);
                     return true;
                 },
-                // The simulated stage ends its move once a tick has shown it moving.
+                // The simulated stage ends its move once the form has shown it moving.
                 () =>
                 {
                     if (Find<StatusStrip>(Shown("FormHardwareTest"), "statusStrip1").Items[0].Text != "Moving") return false;
