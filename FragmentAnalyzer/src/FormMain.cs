@@ -636,10 +636,10 @@ namespace FragmentAnalyzer
 							vol += _waterPrimeVolume;
 							waste += _waterPrimeVolume;
 						}
-                        //calculation per 1-minute
+                        //one more syringe per further 4 minutes of fill
                         if (((ctrlTaskSyringePump)tsk).FillCapTime > 4)
                         {
-                            vol += _syringeResVol * (((ctrlTaskSyringePump)tsk).FillCapTime % 4 - 1);
+                            vol += _syringeResVol * (((ctrlTaskSyringePump)tsk).FillCapTime / 4 - 1);
                         }
                     }
 					

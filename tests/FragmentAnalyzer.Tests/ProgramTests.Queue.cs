@@ -157,6 +157,35 @@ namespace FragmentAnalyzer.Tests
                 });
         }
 
+        /// <summary>
+        /// The Gel 1 a queued method is counted to use: a pump task that keeps the reservoir draws a
+        /// syringe for each 4 minutes of capillary fill, so 8 and 12 minutes count two and three.
+        /// </summary>
+        [Fact]
+        public void PumpTaskCountsASyringeOfSolutionPerFourMinutesOfFill()
+        {
+            if (RunInChild(nameof(PumpTaskCountsASyringeOfSolutionPerFourMinutesOfFill))) return;
+            Func<Form, int, int> gel1 = (f, minutes) =>
+            {
+                var task = new ctrlTaskSyringePump();
+                task.SetParams(1000, 1000, 1000, 10, minutes, (int)clsMethod.SolPositions.GEL1, true, false);
+                var method = new clsMethod(methodTypes.UTILITY);
+                method.Tasks.Add(task);
+                object[] volumes = { method, 0, 0, 0, 0 };
+                typeof(FormMain).GetMethod("GetMethodVolumes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, volumes);
+                return (int)volumes[1];
+            };
+            RunProgram(
+                SignedIn("user"),
+                Box("Capillary alignment not valid"),
+                On("FormMain", f =>
+                {
+                    C_Config.dumpToWaste = false;
+                    Assert.Equal(new[] { 2 * gel1(f, 4), 3 * gel1(f, 4) }, new[] { gel1(f, 8), gel1(f, 12) });
+                    f.Close();
+                }));
+        }
+
         [Fact]
         public void QueuedSeparationConditioningPauseAndPrimeReorderRunPauseAbortAndClear()
         {
