@@ -2818,9 +2818,9 @@ namespace FragmentAnalyzer
                         MessageBox.Show(capArrayReplacementReminder, "Reminder!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         capArrayReplacementReminder = "";
                     }
-
-                    timerChecks.Start();
                 }
+
+                timerChecks.Start();
             }
 
             // Shows one queued alert per tick, oldest first.

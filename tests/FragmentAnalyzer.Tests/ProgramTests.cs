@@ -178,6 +178,25 @@ namespace FragmentAnalyzer.Tests
                 .Concat(new[] { On("FormMain", f => f.Close()) }).ToArray());
         }
 
+        /// <summary>
+        /// With reminders hidden, as the test ini has them, an idle checks tick leaves its timer
+        /// running for the next tray-out and alert checks.
+        /// </summary>
+        [Fact]
+        public void ChecksTimerRunsOnAfterAnIdleTickWithRemindersHidden()
+        {
+            if (RunInChild(nameof(ChecksTimerRunsOnAfterAnIdleTickWithRemindersHidden))) return;
+            RunProgram(
+                SignedIn("user"),
+                Box("Capillary alignment not valid"),
+                On("FormMain", f => Handler(f, "timerChecks_Tick", f, EventArgs.Empty)),
+                On("FormMain", f =>
+                {
+                    Assert.True(Field<Timer>(f, "timerChecks").Enabled);
+                    f.Close();
+                }));
+        }
+
         [Fact]
         public void AutomationOverTcpRunsTheDefaultSeparationIntoItsRunFolder()
         {
