@@ -1,4 +1,7 @@
+using System.Reflection;
+using System.Windows.Forms;
 using ClassLib_HW;
+using FragmentAnalyzer.FS10K_Controls.Snapin;
 using FragmentAnalyzer.MethodClasses;
 using Xunit;
 
@@ -17,6 +20,22 @@ namespace FragmentAnalyzer.Tests
             Assert.Equal(string.Empty, task.ErrorMsg);
             Assert.Equal((int)FS10K_StagePositions.Tray3D, AppInfo.Stage.LastPos);
             Assert.Equal(FS10K_StagePositions.Tray3D, C_Config.lastPos);
+        }
+
+        /// <summary>The task thread's move hides the snap-in's timeout label on the window's thread.</summary>
+        [Fact]
+        public void StageTaskHidesTheSnapinTimeoutOnTheUiThread()
+        {
+            var task = new ctrlTaskStage();
+            task.SetParams(FS10K_StagePositions.Tray2B);
+            var snapin = (SnpInStage)task.Snapin;
+            var label = (Label)typeof(SnpInStage).GetField("labTimeout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(snapin);
+            snapin.MotorTimeout();
+            bool offThread = false;
+            label.VisibleChanged += (s, e) => offThread |= label.InvokeRequired;
+            SimInstrument.Run(task);
+            Assert.Equal(string.Empty, task.ErrorMsg);
+            Assert.False(offThread);
         }
 
         [Fact]

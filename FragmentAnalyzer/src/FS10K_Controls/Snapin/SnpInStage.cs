@@ -230,7 +230,6 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
 
         public void SetPosition(FS10K_StagePositions pos)
         {
-            labTimeout.Visible = false;
             if (InvokeRequired)
             {
                 // This re-enters on the UI thread without blocking the caller; all control and
@@ -238,6 +237,7 @@ namespace FragmentAnalyzer.FS10K_Controls.Snapin
                 BeginInvoke(new MethodInvoker(() => SetPosition(pos)));
                 return;
             }
+            labTimeout.Visible = false;
 
             // StageNames is indexed by the enum's integer value, so its order must follow
             // FS10K_StagePositions.
