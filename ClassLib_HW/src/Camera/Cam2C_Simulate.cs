@@ -246,6 +246,8 @@ namespace ClassLib_HW.Camera
 
 		protected override void OnSetFrame(Rectangle Frame)
 		{
+			// Under myLock, so a read never sees the new window with the old arrays.
+			lock (myLock)
 			if (_IsConnected && CameraDevice.IsSubframe(WindowMax, Frame))
 			{
 				_Window = Frame;
