@@ -51,10 +51,10 @@ namespace ClassLib_Utilities
         private static string assayContent = null;
         private static string capSN = "[None]";
         /// <summary>
-        /// Next free position for out-of-line tag payloads during write; reset to 128 at every
-        /// write, then set to the end of the directory before the directory is written.
+        /// Next free position for out-of-line tag payloads during write; set to the end of the
+        /// directory before the directory is written.
         /// </summary>
-        private static int dataOffset = 128;
+        private static int dataOffset;
 
 
         private const string NameAssayName = "AsyN";
@@ -133,7 +133,6 @@ namespace ClassLib_Utilities
             UInt32[] ModelData = { 0x33, 0x31, 0x30, 0x20 };
             byte[] FSA_ID = { 0x41, 0x42, 0x49, 0x46, 0x00, 0x65 };
             bool rt = false;
-            dataOffset = 128;
 
             if (traceData != null)
             {
