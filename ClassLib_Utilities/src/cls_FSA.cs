@@ -101,7 +101,7 @@ namespace ClassLib_Utilities
             {
                 if (File.Exists(fileName))
                 {
-                    using (BinaryReader br = new BinaryReader(File.Open(fileName, FileMode.Open)))
+                    using (BinaryReader br = new BinaryReader(File.OpenRead(fileName)))
                     {
                         // base -- dyeCount, tags, etc.
                         dr = readDirEntry(br, 6);   // first directory entry
@@ -201,7 +201,7 @@ namespace ClassLib_Utilities
                     }
 
                     // DYE Names
-                    for (int k = 0; (k < dyeCount) && (k < dyeNames.Length); k++)
+                    for (int k = 0; (dyeNames != null) && (k < dyeCount) && (k < dyeNames.Length); k++)
                     {
                         if ((dyeNames[k] == null) || (dyeNames[k].Length < 1))
                         {

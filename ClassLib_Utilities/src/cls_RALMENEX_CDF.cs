@@ -207,7 +207,7 @@ namespace ClassLib_Utilities
             {
                 if (File.Exists(filename))
                 {
-                    using (BinaryReader br = new BinaryReader(File.Open(filename, FileMode.Open)))
+                    using (BinaryReader br = new BinaryReader(File.OpenRead(filename)))
                     {
                         Byte[] buf = br.ReadBytes(4);
                         // The first 4 bytes are taken as the file ID, yet write emits all 8 bytes
@@ -260,11 +260,10 @@ namespace ClassLib_Utilities
 
                 // Move to the Record Offset
                 bw.Seek(RecordsOffset, SeekOrigin.Begin);
-                writeAllRecords(bw);
+                retval = writeAllRecords(bw);
 
                 bw.Flush();
                 bw.Close();
-                retval = true;
             }
             catch (Exception e)
             {
@@ -406,7 +405,12 @@ namespace ClassLib_Utilities
                         }
                     }
                     else if (rec.ElementCount > 1)
+                    {
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
+                        // A string too long for ElementSize is stored as ElementCount 1-byte elements
+                        if (rec.ElementSize == 1 && FitsInStream(br, rec.pointer, rec.ElementCount, 1) && br.BaseStream.Seek(rec.pointer, SeekOrigin.Begin) == rec.pointer)
+                            rec.sval = Encoding.ASCII.GetString(br.ReadBytes(rec.ElementCount));
+                    }
                     break;
             }
             // Inline payloads are read as arrays from the record's own data bytes
@@ -778,7 +782,7 @@ namespace ClassLib_Utilities
                         // Parsing and formatting use the current culture on both write and read,
                         // so files move between cultures with different date orders at some risk.
                         if (DateTime.TryParse("1/1/0001 " + rec.sval, out dt))
-                            runDateTime = DateTime.Parse(runDateTime.ToShortDateString() + " " + dt.ToShortTimeString());
+                            runDateTime = DateTime.Parse(runDateTime.ToShortDateString() + " " + dt.ToLongTimeString());
                     }
                     break;
                 case eItems.Raw:
@@ -1077,7 +1081,7 @@ namespace ClassLib_Utilities
                     case eItems.R_Time:
                         if (runDateTime > DateTime.MinValue)
                         {
-                            String sval = runDateTime.ToShortTimeString();
+                            String sval = runDateTime.ToLongTimeString();
                             StrFieldToRec(ref buf, ref rec, bw, sval, recIdx);
                         }
                         break;
@@ -1267,10 +1271,10 @@ namespace ClassLib_Utilities
                 {
                     rec = CreateBlankRec(idx);
                     rec.type = (Byte)eDataTypes.dtString;
-                    // ElementSize is Int16, so a string longer than 32767 characters wraps around
-                    // here. Non-ASCII characters are encoded as '?'.
-                    rec.ElementSize = (Int16)sval.Length;
-                    rec.ElementCount = 1;
+                    // ElementSize is Int16, so a string longer than 32767 characters is stored as
+                    // that many 1-byte elements. Non-ASCII characters are encoded as '?'.
+                    rec.ElementSize = (sval.Length > Int16.MaxValue) ? (Int16)1 : (Int16)sval.Length;
+                    rec.ElementCount = (sval.Length > Int16.MaxValue) ? sval.Length : 1;
                     rec.sval = sval;
                     buf = Encoding.ASCII.GetBytes(sval);
                     if (rec.ElementSize * rec.ElementCount > dataSize)
@@ -1317,12 +1321,12 @@ namespace ClassLib_Utilities
 
                 // Write the record data
                 bw.Write(rec.data);
+                retval = true;
             }
             catch (Exception e)
             {
                 clsLog.TxtLog(GetType().ToString() + ",WriteRecord: " + e.ToString());
             }
-            // This returns false even after a complete write. writeAllRecords ignores the result.
             return retval;
         }
         #endregion
@@ -1357,9 +1361,9 @@ namespace ClassLib_Utilities
                 // overwrites the zeroed table. If there are more than 104 records, the table runs
                 // into the first payloads.
                 bw.Seek(RecordsOffset, SeekOrigin.Begin);
-                for (Int32 i = 0; i < RecordsList.Count; i++)
-                    WriteRecord(RecordsList[i], bw);
                 retval = RecordsList.Count > 0;
+                for (Int32 i = 0; i < RecordsList.Count; i++)
+                    retval &= WriteRecord(RecordsList[i], bw);
             }
             catch (Exception e)
             {
@@ -1508,9 +1512,7 @@ namespace ClassLib_Utilities
                             val += (UInt32)pkEndList[i][j];
                     }
                 }
-                // The run time is included to the second. This differs from what round-trips
-                // through the file (see R_Time), so a value read back may not reproduce the stored
-                // check.
+                // The run time is included to the second, as R_Time keeps it in the file.
                 val += checkStr(runDateTime.ToString("MM/dd/yyyy HH:mm:ss"));
                 val &= 0xFFFFFFFF;
                 if (RunC != null)

@@ -178,10 +178,18 @@ namespace ClassLib_Utilities.Tests
             cdf.LadPeaks = new short[] { 35, 50, 75 };
             cdf.rawList.Add(new ushort[] { 1, 2, 3, 4, 60000 });
             cdf.traceList.Add(new int[] { -5, 0, 100000 });
+            cdf.runDateTime = new DateTime(2026, 3, 4, 15, 7, 42);
+            cdf.methodXML = new string('m', 40000);
+            cdf.check = cdf.calcCheck();
             Assert.True(cdf.write(file));
 
             var back = new cls_RALMENEX_CDF();
-            Assert.True(back.read(file));
+            // Read while the viewer, say, has the file open too.
+            using (File.OpenRead(file))
+                Assert.True(back.read(file));
+            Assert.Equal(cdf.runDateTime, back.runDateTime);
+            Assert.Equal(40000, back.methodXML.Length);
+            Assert.Equal(back.check, back.calcCheck());
             Assert.Equal("CAP-0042-LONG-SERIAL", back.capSN);
             Assert.Equal("FA", back.DevName);
             Assert.Equal(4, back.FrmRt);
@@ -190,6 +198,10 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal(new short[] { 35, 50, 75 }, back.LadPeaks);
             Assert.Equal(new ushort[] { 1, 2, 3, 4, 60000 }, Assert.Single(back.rawList));
             Assert.Equal(new int[] { -5, 0, 100000 }, Assert.Single(back.traceList));
+
+            // A dye ID left unset fails the write.
+            cdf.DyeID = new string[] { "FAM", null };
+            Assert.False(cdf.write(file));
         }
 
         [Fact]
@@ -233,9 +245,16 @@ namespace ClassLib_Utilities.Tests
             Assert.Equal(new byte[] { 0x41, 0x42, 0x49, 0x46, 0x00, 0x65 }, bytes.Take(6).ToArray());
 
             cls_FSA.TraceData = null;
-            Assert.True(cls_FSA.read(file));
+            using (File.OpenRead(file))
+                Assert.True(cls_FSA.read(file));
             Assert.Equal(new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } }, cls_FSA.TraceData);
             Assert.Equal("DNA 35-5000 bp assay", cls_FSA.AssayName);
+
+            // Traces with no dye names set.
+            cls_FSA.DyeNames = null;
+            Assert.True(cls_FSA.write(file));
+            Assert.True(cls_FSA.read(file));
+            Assert.Equal(new short[,] { { 10, 20, 30, -4 }, { 5, 6, 7, 8 } }, cls_FSA.TraceData);
         }
 
         [Fact]
