@@ -93,6 +93,12 @@ namespace ClassLib_AutoDataProcessing
         private string pathCalFile = string.Empty;
         public string PathCalFile { get { return pathCalFile; } set { pathCalFile = value;  } }
 
+        /// <summary>
+        /// Set while the settings are the ones passed to ReadSettingsXML, which DoReport keeps
+        /// rather than reloading the INI file.
+        /// </summary>
+        private bool settingsPassed = false;
+
         private string errorMsg = string.Empty;
         public string ErrorMsg { get { return errorMsg; } }
 
@@ -115,6 +121,7 @@ namespace ClassLib_AutoDataProcessing
             {
                 // Plugin keys are the plugin file names, so the list is rebuilt first, with every
                 // flag off. It uses ReportApp as it stands before this call reads it.
+                settingsPassed = false;
                 LoadPlugins();
                 CIniFile configFile = new CIniFile();
                 EnableAutoReport = configFile.IniReadBool(sectionName, KeyEnableAutoReport, EnableAutoReport);
@@ -189,6 +196,7 @@ namespace ClassLib_AutoDataProcessing
             bool status = false;
             try
             {
+                settingsPassed = true;
                 EnableAutoReport = enabled;
                 ReportApp = reportApp;
                 ExportPath = exportPath;
@@ -331,8 +339,11 @@ namespace ClassLib_AutoDataProcessing
                 if (File.Exists(ReportApp))
                 {
                     // This also recomputes waitCount from the timeout read and rebuilds the plugin
-                    // list.
-                    ReadSettings(); // reload the info that may have changed since the last doReport
+                    // list. Settings passed to ReadSettingsXML are kept, with waitCount reset.
+                    if (!settingsPassed)
+                        ReadSettings(); // reload the info that may have changed since the last doReport
+                    else
+                        waitCount = (waitTimeSec * 1000) / WaitTime;
                     Process proc = new Process();
                     string args = GetArgStr(rawPath, userid);
                     proc.StartInfo.FileName = ReportApp;

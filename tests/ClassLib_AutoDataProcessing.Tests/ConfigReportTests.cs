@@ -63,6 +63,14 @@ namespace ClassLib_AutoDataProcessing.Tests
 
             report.ReportApp = ReportApp(3);
             Assert.False(report.DoReport("/data/run.raw", "u"));
+
+            // Settings passed in by the caller are the ones the report runs with.
+            Assert.True(report.ReadSettingsXML(true, ReportApp(0), Path.Combine(dir, "passed"), 30, new[] { 0, 1, 0, 0, 0, 0, 0, 0, 0 }));
+            Assert.True(report.DoReport("/data/run.raw", "u"), report.ErrorMsg);
+            args = File.ReadAllLines(Path.Combine(dir, "args.txt"));
+            Assert.Contains("pdf:0", args);
+            Assert.Contains("std peak table:1", args);
+            Assert.Contains("export path:" + Path.Combine(dir, "passed"), args);
         }
 
         [Fact]
