@@ -495,8 +495,8 @@ namespace ClassLib_Utilities
         private void btnOK_Click(object sender, EventArgs e)
         {
             // fixedCapCount is positive only when the form was built from bytes; -1 turns this
-            // count check off.
-            if (fixedCapCount > 0 && fixedCapCount != capLocations.Length)
+            // count check off. Bytes that failed to load leave no capillaries.
+            if (fixedCapCount > 0 && (capLocations == null || fixedCapCount != capLocations.Length))
             {
                 MessageBox.Show("Capillary count must = " + fixedCapCount);
                 return;

@@ -181,6 +181,34 @@ namespace ClassLib_Utilities.Tests
         }
 
         [Fact]
+        public void OkOnRunBytesTooShortToShowAsksForTheCapillaryCount()
+        {
+            // One frame: too few for the window to show any capillaries.
+            string path = Path.Combine(dir, "one.raw");
+            var raw = new RawFile(path) { PixelsPerFrame = 64, CapillaryLocations = new ushort[] { 6, 41 } };
+            Assert.True(raw.WriteHeader(FileMode.OpenOrCreate));
+            Assert.True(raw.WriteFrame(new ushort[64]));
+            var frames = new FormViewFrames(File.ReadAllBytes(path), 2);
+            frames.Show();
+            string box = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    box = (string)Get(f, "msgbox_text");
+                    f.Close();
+                }
+            };
+            timer.Start();
+            Call(frames, "btnOK_Click", frames, EventArgs.Empty);
+            timer.Dispose();
+            Assert.Equal("Capillary count must = 2", box);
+            Assert.NotEqual(DialogResult.OK, frames.DialogResult);
+            frames.Dispose();
+        }
+
+        [Fact]
         public void GelViewContrastFollowsTheContrastForm()
         {
             var graph = new Graph { Size = new Size(400, 300) };
