@@ -74,9 +74,12 @@ namespace FragmentAnalyzer
                 Icon = Properties.Resources.ProteoAnalyzer_simplified_16_32; 
             textDeviceSN.Text = C_Config._DeviceName;
             // The combo index matches the InstrumentType value, except for ProteoAnalyzer, which
-            // is shown at index 2.
+            // is added and shown at index 2.
             if (C_Config.InstrumentType == InstrumentType.PRO)
+            {
+                deviceTypeSelection.Items.Add("ProteoAnalyzer");
                 deviceTypeSelection.SelectedIndex = 2;
+            }
             else 
                 deviceTypeSelection.SelectedIndex = (int)C_Config.InstrumentType;
             // This is a working copy of the capillary count. User picks change it, and C_Config is
@@ -2837,7 +2840,10 @@ namespace FragmentAnalyzer
         }
         private bool correctProSize(string file)
         {
-            // GetVersionInfo throws FileNotFoundException when the file does not exist.
+            // GetVersionInfo throws when the file does not exist, so a missing file counts as the
+            // wrong version.
+            if (!File.Exists(file))
+                return false;
             System.Diagnostics.FileVersionInfo myFileVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(file);
 
             if (myFileVersionInfo.FileMajorPart >= 3)
@@ -2984,9 +2990,10 @@ namespace FragmentAnalyzer
         {
             C_Config.EnableAutomateTCP = radioTCPAutomation.Checked;
             C_Config.AutomateIPAddress = comboIPAddress.Text;
-            // Text that is not a whole number makes Convert.ToInt32 throw, and the Save handler
-            // then never reaches WriteConfiguration.
-            C_Config.AutomatePortNumber = Convert.ToInt32(textPortNumber.Text);
+            // Text that is not a whole number leaves the port as it was.
+            int port;
+            if (int.TryParse(textPortNumber.Text, out port))
+                C_Config.AutomatePortNumber = port;
 
         }
 

@@ -130,6 +130,43 @@ namespace FragmentAnalyzer.Tests
             C_Config.ReadConfiguration();
         }
 
+        /// <summary>
+        /// The configuration opens for a ProteoAnalyzer; its automation save keeps the port for text
+        /// that is no number and writes the rest; 21 CFR Part 11 with no report program found offers
+        /// to redirect to one.
+        /// </summary>
+        [Fact]
+        public void ConfigurationOpensForAProteoAnalyzerAndSavesPastABadPortOrAMissingReportProgram()
+        {
+            var type = C_Config.InstrumentType;
+            C_Config.InstrumentType = ClassLib_Utilities.InstrumentType.PRO;
+            ShowAndClose(new FormConfig(), f => Assert.Equal("ProteoAnalyzer", Find<ComboBox>(f, "deviceTypeSelection").SelectedItem));
+            C_Config.ReadConfiguration();
+
+            // The automation settings show for the second type.
+            C_Config.InstrumentType = ClassLib_Utilities.InstrumentType.FAI;
+            bool tcp = !C_Config.EnableAutomateTCP;
+            int port = C_Config.AutomatePortNumber;
+            var messages = ShowAndClose(new FormConfig(), f =>
+            {
+                Find<TabControl>(f, "tabPump").SelectedTab = Find<TabPage>(f, "tabAutomation");
+                Find<TextBox>(f, "textPortNumber").Text = "30a0";
+                Find<RadioButton>(f, "radioTCPAutomation").Checked = tcp;
+                ((ToolStripButton)typeof(FormConfig).GetField("btnSaveAutomation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                C_Config.reportingEnabled = true;
+                C_Config.reportApp = "";
+                Find<CheckBox>(f, "check21CFR_Part11").Checked = true;
+                typeof(FormConfig).GetMethod("check21CFR_Part11_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+            });
+            Assert.Contains("Incorrect PROSize version", messages);
+            C_Config.ReadConfiguration();
+            Assert.Equal(tcp, C_Config.EnableAutomateTCP);
+            Assert.Equal(port, C_Config.AutomatePortNumber);
+            C_Config.EnableAutomateTCP = !tcp;
+            C_Config.InstrumentType = type;
+            C_Config.WriteConfiguration();
+        }
+
         [Fact]
         public void AdvancedConfigurationSavesToTheIni()
         {
