@@ -332,6 +332,9 @@ namespace FragmentAnalyzer
 		/// </summary>
 		private void SetScrollBar()
 		{
+			// With no row selected (the tray vial) the bar keeps its place.
+			if (this.selRow < 'A')
+				return;
 			ignoreScrollAction = true;
 			int val = (this.selRow - 'A') * 12 + this.selCol;
 			this.vScrollBar1.Value = val;

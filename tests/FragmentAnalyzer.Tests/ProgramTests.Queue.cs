@@ -122,6 +122,7 @@ namespace FragmentAnalyzer.Tests
             string file = Path.Combine(Environment.GetEnvironmentVariable(InChild), "tray 2.csv");
             var none = new LinkLabelLinkClickedEventArgs(null);
             DataGridView grid = null;
+            int ticks = 0;
             RunProgram(
                 SignedIn("user"),
                 Box("Capillary alignment not valid"),
@@ -152,6 +153,16 @@ namespace FragmentAnalyzer.Tests
                 {
                     if (!"ladder C5".Equals(grid.Rows[4].Cells[2].Value)) return false;
                     Assert.Equal("C5", grid.Rows[4].Cells[1].Value);
+                    // The tray vial clears the row; a click in the grid then leaves the program as it was.
+                    Field<CtrlSelectSample3>(Shown("FormMain"), "ctrlSelectSample1").btnTrayVial.PerformClick();
+                    return true;
+                },
+                Mouse(f => grid.PointToScreen(grid.GetCellDisplayRectangle(2, 4, false).Location + new Size(5, 5)), true),
+                Mouse(f => grid.PointToScreen(grid.GetCellDisplayRectangle(2, 4, false).Location + new Size(5, 5)), false),
+                () => ++ticks > 3,
+                () =>
+                {
+                    Assert.Equal(new[] { "FormMain" }, Application.OpenForms.Cast<Form>().Where(x => x.Visible).Select(x => x.Name));
                     Shown("FormMain").Close();
                     return true;
                 });
