@@ -221,7 +221,7 @@ namespace ClassLib_HW.Camera
 
         /// <summary>
         /// Polls both buffers alternately for up to one second. It copies only as many pixels as
-        /// the image array holds, taken from index 0 of the full line. The buffer's gotOne flag is
+        /// the image array holds, taken from the window's X offset in the full line. The buffer's gotOne flag is
         /// not cleared, so the same frame can be read again.
         /// </summary>
         protected override void OnReadImage()
@@ -249,7 +249,7 @@ namespace ClassLib_HW.Camera
                             int length = Image2DArr.GetLength(0);
                             for (int i = 0; i < length; ++i)
                             {
-                                this.Image2DArr[i][0] = pixels[currBuffer][i];
+                                this.Image2DArr[i][0] = pixels[currBuffer][_Window.X + i];
                             }
                         }
                         imgRdy = true;
@@ -318,10 +318,9 @@ namespace ClassLib_HW.Camera
                             {
                                 for (int i = 0; i < tbuf.Length; ++i)
                                 {
-                                    // The sum is divided by ExpPerImage rather than by count. If
-                                    // more or fewer callbacks arrived than ExpPerImage, the result
-                                    // scales accordingly.
-                                    pixels[currImage][i] = (ushort)((long)tbuf[i] / ExpPerImage);
+                                    // The sum is divided by the number of callbacks that
+                                    // arrived in the period, which may differ from ExpPerImage.
+                                    pixels[currImage][i] = (ushort)((long)tbuf[i] / count);
                                     tbuf[i] = 0;
                                 }
                                 gotOne[currImage] = true;
