@@ -407,7 +407,7 @@ namespace ClassLib_Utilities
                     else if (rec.ElementCount > 1)
                     {
                         rec.pointer = (UInt32)IntFromData(rec.data, 4);
-                        // A string too long for ElementSize is stored as ElementCount 1-byte elements
+                        // A string too long for ElementSize is stored as ElementCount 1-byte elements.
                         if (rec.ElementSize == 1 && FitsInStream(br, rec.pointer, rec.ElementCount, 1) && br.BaseStream.Seek(rec.pointer, SeekOrigin.Begin) == rec.pointer)
                             rec.sval = Encoding.ASCII.GetString(br.ReadBytes(rec.ElementCount));
                     }

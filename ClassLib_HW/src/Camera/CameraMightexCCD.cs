@@ -221,8 +221,8 @@ namespace ClassLib_HW.Camera
 
         /// <summary>
         /// Polls both buffers alternately for up to one second. It copies only as many pixels as
-        /// the image array holds, taken from the window's X offset in the full line. The buffer's gotOne flag is
-        /// not cleared, so the same frame can be read again.
+        /// the image array holds, taken from the window's X offset in the full line. The buffer's
+        /// gotOne flag is not cleared, so the same frame can be read again.
         /// </summary>
         protected override void OnReadImage()
         {
