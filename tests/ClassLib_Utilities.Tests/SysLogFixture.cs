@@ -3,6 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
+// The test classes open windows on their own threads; Mono's Windows Forms runs them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ClassLib_Utilities.Tests
 {
     /// <summary>
