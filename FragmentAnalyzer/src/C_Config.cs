@@ -1537,7 +1537,7 @@ namespace FragmentAnalyzer
             iniFile.IniWriteValue(SectionGeneral, KeyUpdateCount, updateCount.ToString());
 
             iniFile.IniWriteValue(SectionGeneral, KeyResetRALMENEXPassword, resetRALMENEXPassword.ToString());
-
+            iniFile.IniWriteValue(SectionGeneral, KeyHideReminders, HideReminders.ToString());
             iniFile.IniWriteValue(SectionGeneral, KeyEnableLotBarcodes, EnableLotBarcodes.ToString());
             iniFile.IniWriteValue(SectionGeneral, KeyForceCond, forceCond.ToString());
             iniFile.IniWriteValue(SectionGeneral, KeyMigrateSoftware, migrateSoftware.ToString());

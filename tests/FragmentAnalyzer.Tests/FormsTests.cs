@@ -145,13 +145,14 @@ namespace FragmentAnalyzer.Tests
 
             // The automation settings show for the second type.
             C_Config.InstrumentType = ClassLib_Utilities.InstrumentType.FAI;
-            bool tcp = !C_Config.EnableAutomateTCP;
+            bool tcp = !C_Config.EnableAutomateTCP, hide = !C_Config.HideReminders;
             int port = C_Config.AutomatePortNumber;
             var messages = ShowAndClose(new FormConfig(), f =>
             {
                 Find<TabControl>(f, "tabPump").SelectedTab = Find<TabPage>(f, "tabAutomation");
                 Find<TextBox>(f, "textPortNumber").Text = "30a0";
                 Find<RadioButton>(f, "radioTCPAutomation").Checked = tcp;
+                Find<CheckBox>(f, "checkHideReminders").Checked = hide;
                 ((ToolStripButton)typeof(FormConfig).GetField("btnSaveAutomation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
                 C_Config.reportingEnabled = true;
                 C_Config.reportApp = "";
@@ -160,9 +161,10 @@ namespace FragmentAnalyzer.Tests
             });
             Assert.Contains("Incorrect PROSize version", messages);
             C_Config.ReadConfiguration();
-            Assert.Equal(tcp, C_Config.EnableAutomateTCP);
+            Assert.Equal(new[] { tcp, hide }, new[] { C_Config.EnableAutomateTCP, C_Config.HideReminders });
             Assert.Equal(port, C_Config.AutomatePortNumber);
             C_Config.EnableAutomateTCP = !tcp;
+            C_Config.HideReminders = !hide;
             C_Config.InstrumentType = type;
             C_Config.WriteConfiguration();
         }
