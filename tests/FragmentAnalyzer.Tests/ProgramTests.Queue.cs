@@ -123,6 +123,7 @@ namespace FragmentAnalyzer.Tests
             var none = new LinkLabelLinkClickedEventArgs(null);
             DataGridView grid = null;
             int ticks = 0;
+            Func<Form, Point> cell = f => grid.PointToScreen(grid.GetCellDisplayRectangle(2, 4, false).Location + new Size(5, 5));
             RunProgram(
                 SignedIn("user"),
                 Box("Capillary alignment not valid"),
@@ -157,8 +158,8 @@ namespace FragmentAnalyzer.Tests
                     Field<CtrlSelectSample3>(Shown("FormMain"), "ctrlSelectSample1").btnTrayVial.PerformClick();
                     return true;
                 },
-                Mouse(f => grid.PointToScreen(grid.GetCellDisplayRectangle(2, 4, false).Location + new Size(5, 5)), true),
-                Mouse(f => grid.PointToScreen(grid.GetCellDisplayRectangle(2, 4, false).Location + new Size(5, 5)), false),
+                Mouse(cell, true),
+                Mouse(cell, false),
                 () => ++ticks > 3,
                 () =>
                 {
